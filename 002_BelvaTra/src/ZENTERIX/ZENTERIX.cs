@@ -1,0 +1,666 @@
+using System.Collections.Generic;
+using System.Text;
+
+using Wup.Jce;
+
+namespace ZENTERIX
+{
+	/// <summary>
+	/// httpdns的ip
+	/// </summary>
+	public sealed class HttpDnsItem : JceStruct
+	{
+		/// <summary>
+		/// ipv4
+		/// </summary>
+		public List<string> vIp
+		{
+			// Has no initializer, so it stays null until assigned or read, unlike iExpireTime,
+			// which starts at 0.
+			get;
+			set;
+		}
+
+		public long iExpireTime
+		{
+			get
+			{
+				return _iExpireTime;
+			}
+			set
+			{
+				this._iExpireTime = value;
+			}
+		}
+		/// <summary>
+		/// ipv6
+		/// </summary>
+		public List<string> vIpv6
+		{
+			get;
+			set;
+		}
+
+		/// <summary>
+		/// Tags 0, 1 and 2 are the wire layout shared with the peer. WriteTo and ReadFrom must use
+		/// the same tag and the same type for each field, or decoding on the other side breaks.
+		/// </summary>
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(vIp, 0);
+			_os.Write(this.iExpireTime, 1);
+			_os.Write(vIpv6, 2);
+		}
+
+		/// <summary>
+		/// Every read passes false as the required flag, so a missing tag is not an error. The
+		/// current value is passed in as the fallback.
+		/// </summary>
+		public override void ReadFrom(JceInputStream _is)
+		{
+			vIp = (List<string>)_is.Read<List<string>>(vIp, 0, false);
+			this.iExpireTime = _is.Read(this.iExpireTime, 1, false);
+			vIpv6 = (List<string>)_is.Read<List<string>>(vIpv6, 2, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			// Fields are printed in the same order and under the same names as they are written,
+			// so a dump lines up with the wire tags.
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(vIp, "vIp");
+			_ds.Display(this.iExpireTime, "iExpireTime");
+			_ds.Display(vIpv6, "vIpv6");
+		}
+
+		long _iExpireTime = 0;
+
+	}
+
+	/// <summary>
+	/// Scalar fields start at 0 or an empty string. vDomain has no default and stays null until
+	/// assigned.
+	/// </summary>
+	public sealed class QueryHttpDnsReq : JceStruct
+	{
+		public long lUid
+		{
+			get
+			{
+				return _lUid;
+			}
+			set
+			{
+				this._lUid = value;
+			}
+		}
+
+		/// <summary>
+		/// 客户端手机机型
+		/// </summary>
+		public string sUA
+		{
+			get
+			{
+				return _sUA;
+			}
+			set
+			{
+				this._sUA = value;
+			}
+		}
+		/// <summary>
+		/// 域名
+		/// </summary>
+		public List<string> vDomain
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// 客户端APP来源
+		/// </summary>
+		public string sAppSrc
+		{
+			get
+			{
+				return _sAppSrc;
+			}
+			set
+			{
+				this._sAppSrc = value;
+			}
+		}
+		/// <summary>
+		/// 客户端IP
+		/// </summary>
+		public string sClientIp
+		{
+			get
+			{
+				return _sClientIp;
+			}
+			set
+			{
+				this._sClientIp = value;
+			}
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			// Tags 0 to 4 follow the property order. A new field takes the next free tag rather
+			// than reusing one the peer already decodes.
+			_os.Write(this.lUid, 0);
+			_os.Write(this.sUA, 1);
+			_os.Write(vDomain, 2);
+			_os.Write(this.sAppSrc, 3);
+			_os.Write(this.sClientIp, 4);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			this.lUid = _is.Read(this.lUid, 0, false);
+			this.sUA = _is.Read(this.sUA, 1, false);
+			vDomain = (List<string>)_is.Read<List<string>>(vDomain, 2, false);
+			this.sAppSrc = _is.Read(this.sAppSrc, 3, false);
+			this.sClientIp = _is.Read(this.sClientIp, 4, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(this.lUid, "lUid");
+			_ds.Display(this.sUA, "sUA");
+			_ds.Display(vDomain, "vDomain");
+			_ds.Display(this.sAppSrc, "sAppSrc");
+			_ds.Display(this.sClientIp, "sClientIp");
+		}
+
+		long _lUid = 0;
+
+		string _sUA = "";
+
+		string _sAppSrc = "";
+
+		string _sClientIp = "";
+	}	
+
+	public sealed class QueryHttpDnsRsp : JceStruct
+	{
+		/// <summary>
+		/// 域名和IP映射关系, key域名 value httpDnsItem
+		/// </summary>
+		public Dictionary<string, HttpDnsItem> mDomain2Ip
+		{
+			get;
+			set;
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(mDomain2Ip, 0);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			// The generic read returns an object, so the cast restores the concrete dictionary
+			// type.
+			mDomain2Ip = (Dictionary<string, HttpDnsItem>)_is.Read<Dictionary<string, HttpDnsItem>>(mDomain2Ip, 0, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(mDomain2Ip, "mDomain2Ip");
+		}
+
+	}
+	/// <summary>
+	/// 长连推送消息结构体
+	/// </summary>
+	public sealed class WSMsgItem : JceStruct
+	{
+		/// <summary>
+		/// 推送协议枚举
+		/// </summary>
+		public long iUri
+		{
+			get
+			{
+				return _iUri;
+			}
+			set
+			{
+				this._iUri = value;
+			}
+		}
+		/// <summary>
+		/// 推送协议序列化后的byte数组
+		/// </summary>
+		public List<byte> sMsg
+		{
+			// Holds an already serialized push message as raw bytes. Which message it decodes to
+			// is given by iUri.
+			get;
+			set;
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(this.iUri, 0);
+			// The payload is written as a byte list at tag 1, after the protocol number at tag 0.
+			_os.Write(sMsg, 1);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			this.iUri = _is.Read(this.iUri, 0, false);
+			sMsg = (List<byte>)_is.Read<List<byte>>(sMsg, 1, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(this.iUri, "iUri");
+			_ds.Display(sMsg, "sMsg");
+		}
+
+		long _iUri = 0;
+
+	}
+	/// <summary>
+	/// 长连推送协议结构体
+	/// </summary>
+	public sealed class WSPushMessage_V2 : JceStruct
+	{
+		/// <summary>
+		/// 区分监听推送的业务线
+		/// </summary>
+		public string sGroupId
+		{
+			get
+			{
+				return _sGroupId;
+			}
+			set
+			{
+				this._sGroupId = value;
+			}
+		}
+		/// <summary>
+		/// 业务线监听的推送协议数组
+		/// </summary>
+		public List<WSMsgItem> vMsgItem
+		{
+			// Each item pairs a protocol number with its payload, all for the group named by
+			// sGroupId.
+			get;
+			set;
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(this.sGroupId, 0);
+			_os.Write(vMsgItem, 1);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			this.sGroupId = _is.Read(this.sGroupId, 0, false);
+			vMsgItem = (List<WSMsgItem>)_is.Read<List<WSMsgItem>>(vMsgItem, 1, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(this.sGroupId, "sGroupId");
+			_ds.Display(vMsgItem, "vMsgItem");
+		}
+
+		string _sGroupId = "";
+
+	}
+	/// <summary>
+	/// 注册请求结构体
+	/// </summary>
+	public sealed class WSRegisterGroupReq : JceStruct
+	{
+		/// <summary>
+		/// 注册的业务线
+		/// </summary>
+		public List<string> vGroupId
+		{
+			// Stays null until assigned, while sToken starts as an empty string.
+			get;
+			set;
+		}
+		/// <summary>
+		/// Token
+		/// </summary>
+		public string sToken
+		{
+			get
+			{
+				return _sToken;
+			}
+			set
+			{
+				this._sToken = value;
+			}
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(vGroupId, 0);
+			_os.Write(this.sToken, 1);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			vGroupId = (List<string>)_is.Read<List<string>>(vGroupId, 0, false);
+			this.sToken = _is.Read(this.sToken, 1, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(vGroupId, "vGroupId");
+			_ds.Display(this.sToken, "sToken");
+		}
+
+		string _sToken = "";
+
+	}
+	/// <summary>
+	/// 注册业务线应答结构体
+	/// </summary>
+	public sealed class WSRegisterGroupRsp : JceStruct
+	{
+		/// <summary>
+		/// 注册业务线结果
+		/// </summary>
+		public int iResCode
+		{
+			// Register result code. It starts at 0 before any read.
+			get
+			{
+				return _iResCode;
+			}
+			set
+			{
+				this._iResCode = value;
+			}
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(this.iResCode, 0);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			this.iResCode = _is.Read(this.iResCode, 0, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(this.iResCode, "iResCode");
+		}
+
+		int _iResCode = 0;
+
+	}
+	/// <summary>
+	/// 反注册请求结构体
+	/// </summary>
+	public sealed class WSUnRegisterGroupReq : JceStruct
+	{
+		/// <summary>
+		/// 取消注册业务线
+		/// </summary>
+		public List<string> vGroupId
+		{
+			// Stays null until assigned.
+			get;
+			set;
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(vGroupId, 0);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			vGroupId = (List<string>)_is.Read<List<string>>(vGroupId, 0, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(vGroupId, "vGroupId");
+		}
+
+	}
+	/// <summary>
+	/// 反注册应答结构体
+	/// </summary>
+	public sealed class WSUnRegisterGroupRsp : JceStruct
+	{
+		/// <summary>
+		/// 取消注册业务线结果
+		/// </summary>
+		public int iResCode
+		{
+			// Unregister result code. It starts at 0 before any read.
+			get
+			{
+				return _iResCode;
+			}
+			set
+			{
+				this._iResCode = value;
+			}
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(this.iResCode, 0);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			this.iResCode = _is.Read(this.iResCode, 0, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(this.iResCode, "iResCode");
+		}
+
+		int _iResCode = 0;
+
+	}
+	/// <summary>
+	/// 未认证请求结构
+	/// </summary>
+	public sealed class WSUNVerifyReq : JceStruct
+	{
+		/// <summary>
+		/// 用户ID需要填入
+		/// </summary>
+		public UserId tId
+		{
+			// Has no initializer, so it stays null until the caller assigns it.
+			get;
+			set;
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(tId, 0);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			tId = (UserId)_is.Read<UserId>(tId, 0, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(tId, "tId");
+		}
+
+	}
+	/// <summary>
+	/// 未认证应答
+	/// </summary>
+	public sealed class WSUNVerifyRsp : JceStruct
+	{
+		/// <summary>
+		/// 函数处理后的返回值
+		/// </summary>
+		public string sMsg
+		{
+			// Starts as an empty string before any read.
+			get
+			{
+				return _sMsg;
+			}
+			set
+			{
+				this._sMsg = value;
+			}
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(this.sMsg, 0);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			this.sMsg = _is.Read(this.sMsg, 0, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(this.sMsg, "sMsg");
+		}
+
+		string _sMsg = "";
+
+	}
+	/// <summary>
+	/// 验证请求结构体
+	/// </summary>
+	public sealed class WSVerifyZenterixTokenReq : JceStruct
+	{
+		/// <summary>
+		/// 用户ID
+		/// </summary>
+		public UserId tId
+		{
+			// Has no initializer, so it stays null until assigned, unlike bAutoRegisterUid, which
+			// starts at 0.
+			get;
+			set;
+		}
+		/// <summary>
+		/// 是否自动注册用户
+		/// </summary>
+		public int bAutoRegisterUid
+		{
+			// Carried as an int rather than a bool, so tag 1 is encoded as an integer. Changing
+			// the type changes the wire format the peer expects.
+			get
+			{
+				return _bAutoRegisterUid;
+			}
+			set
+			{
+				this._bAutoRegisterUid = value;
+			}
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(tId, 0);
+			_os.Write(this.bAutoRegisterUid, 1);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			tId = (UserId)_is.Read<UserId>(tId, 0, false);
+			this.bAutoRegisterUid = _is.Read(this.bAutoRegisterUid, 1, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(tId, "tId");
+			_ds.Display(this.bAutoRegisterUid, "bAutoRegisterUid");
+		}
+
+		int _bAutoRegisterUid = 0;
+
+	}
+	/// <summary>
+	/// 验证应答结构体
+	/// </summary>
+	public sealed class WSVerifyZenterixTokenRsp : JceStruct
+	{
+		/// <summary>
+		/// 验证是否通过
+		/// </summary>
+		public int iValidate
+		{
+			// Carried as an int at tag 0. It starts at 0 before any read.
+			get
+			{
+				return _iValidate;
+			}
+			set
+			{
+				this._iValidate = value;
+			}
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(this.iValidate, 0);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			this.iValidate = _is.Read(this.iValidate, 0, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(this.iValidate, "iValidate");
+		}
+
+		int _iValidate = 0;
+
+	}
+
+}
