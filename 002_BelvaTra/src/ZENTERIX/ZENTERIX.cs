@@ -662,5 +662,406 @@ namespace ZENTERIX
 		int _iValidate = 0;
 
 	}
+	/// <summary>
+	/// 长连命令字; the values are this client's wire numbers and must not repeat 15, 17 or 19,
+	/// which DoLaunchWsReceived routes to the Jce request map.
+	/// </summary>
+	public enum EWebSocketCommandType
+	{
+		EWSCmd_RegisterRsp = 2,
+		EWSCmd_WupReq = 3,
+		EWSCmd_WupRsp = 4,
+		EWSCmd_HeartBeatReq = 5,
+		EWSCmd_CmdReq = 6,
+		EWSCmdS2C_MsgPushReq = 7,
+		EWSCmdS2C_MsgPushReq_V2 = 8,
+		EWSCmdC2S_RegisterGroupReq = 9,
+		EWSCmdS2C_RegisterGroupRsp = 10,
+		EWSCmdC2S_UnRegisterGroupReq = 11,
+		EWSCmdS2C_UnRegisterGroupRsp = 12,
+		EWSCmdS2C_RoomUpdateRsp = 13,
+	}
+	/// <summary>
+	/// 长连命令包: the command type, the request id a reply is matched by, and the payload
+	/// </summary>
+	public sealed class WebSocketCommand : JceStruct
+	{
+		public int iCmdType
+		{
+			get
+			{
+				return _iCmdType;
+			}
+			set
+			{
+				this._iCmdType = value;
+			}
+		}
+
+		public List<byte> vData
+		{
+			get;
+			set;
+		}
+
+		public long lRequestId
+		{
+			get
+			{
+				return _lRequestId;
+			}
+			set
+			{
+				this._lRequestId = value;
+			}
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(this.iCmdType, 0);
+			_os.Write(vData, 1);
+			_os.Write(this.lRequestId, 2);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			this.iCmdType = _is.Read(this.iCmdType, 0, false);
+			vData = (List<byte>)_is.Read<List<byte>>(vData, 1, false);
+			this.lRequestId = _is.Read(this.lRequestId, 2, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(this.iCmdType, "iCmdType");
+			_ds.Display(vData, "vData");
+			_ds.Display(this.lRequestId, "lRequestId");
+		}
+
+		int _iCmdType = 0;
+
+		long _lRequestId = 0;
+
+	}
+	/// <summary>
+	/// 长连推送消息
+	/// </summary>
+	public sealed class WSPushMessage : JceStruct
+	{
+		public long iUri
+		{
+			get
+			{
+				return _iUri;
+			}
+			set
+			{
+				this._iUri = value;
+			}
+		}
+
+		public List<byte> sMsg
+		{
+			get;
+			set;
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(this.iUri, 0);
+			_os.Write(sMsg, 1);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			this.iUri = _is.Read(this.iUri, 0, false);
+			sMsg = (List<byte>)_is.Read<List<byte>>(sMsg, 1, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(this.iUri, "iUri");
+			_ds.Display(sMsg, "sMsg");
+		}
+
+		long _iUri = 0;
+
+	}
+	/// <summary>
+	/// 用户身份: the logged-in user, its token and the client's user-agent (product&version&channel)
+	/// </summary>
+	public sealed class UserId : JceStruct
+	{
+		public long lUid
+		{
+			get
+			{
+				return _lUid;
+			}
+			set
+			{
+				this._lUid = value;
+			}
+		}
+
+		public string sGuid
+		{
+			get
+			{
+				return _sGuid;
+			}
+			set
+			{
+				this._sGuid = value;
+			}
+		}
+
+		public string sToken
+		{
+			get
+			{
+				return _sToken;
+			}
+			set
+			{
+				this._sToken = value;
+			}
+		}
+
+		public string sZenteRixUA
+		{
+			get
+			{
+				return _sZenteRixUA;
+			}
+			set
+			{
+				this._sZenteRixUA = value;
+			}
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(this.lUid, 0);
+			_os.Write(this.sGuid, 1);
+			_os.Write(this.sToken, 2);
+			_os.Write(this.sZenteRixUA, 3);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			this.lUid = _is.Read(this.lUid, 0, false);
+			this.sGuid = _is.Read(this.sGuid, 1, false);
+			this.sToken = _is.Read(this.sToken, 2, false);
+			this.sZenteRixUA = _is.Read(this.sZenteRixUA, 3, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(this.lUid, "lUid");
+			_ds.Display(this.sGuid, "sGuid");
+			_ds.Display(this.sToken, "sToken");
+			_ds.Display(this.sZenteRixUA, "sZenteRixUA");
+		}
+
+		long _lUid = 0;
+
+		string _sGuid = "";
+
+		string _sToken = "";
+
+		string _sZenteRixUA = "";
+
+	}
+	/// <summary>
+	/// 版本更新查询请求
+	/// </summary>
+	public sealed class GetMobileUpdateInfoReq : JceStruct
+	{
+		public UserId tId
+		{
+			get;
+			set;
+		}
+
+		public string sSystemMobileInfo
+		{
+			get
+			{
+				return _sSystemMobileInfo;
+			}
+			set
+			{
+				this._sSystemMobileInfo = value;
+			}
+		}
+
+		public string sMd5
+		{
+			get
+			{
+				return _sMd5;
+			}
+			set
+			{
+				this._sMd5 = value;
+			}
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(tId, 0);
+			_os.Write(this.sSystemMobileInfo, 1);
+			_os.Write(this.sMd5, 2);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			tId = (UserId)_is.Read<UserId>(tId, 0, false);
+			this.sSystemMobileInfo = _is.Read(this.sSystemMobileInfo, 1, false);
+			this.sMd5 = _is.Read(this.sMd5, 2, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(tId, "tId");
+			_ds.Display(this.sSystemMobileInfo, "sSystemMobileInfo");
+			_ds.Display(this.sMd5, "sMd5");
+		}
+
+		string _sSystemMobileInfo = "";
+
+		string _sMd5 = "";
+
+	}
+	/// <summary>
+	/// 版本更新查询应答: iIsUpdate 1 when sNewVersion is newer, iTipType 0 shows the dialog at once and 2 a red dot, iIsUpdateType 2 forces the update
+	/// </summary>
+	public sealed class GetMobileUpdateInfoRsp : JceStruct
+	{
+		public int iIsUpdate
+		{
+			get
+			{
+				return _iIsUpdate;
+			}
+			set
+			{
+				this._iIsUpdate = value;
+			}
+		}
+
+		public string sNewVersion
+		{
+			get
+			{
+				return _sNewVersion;
+			}
+			set
+			{
+				this._sNewVersion = value;
+			}
+		}
+
+		public string sAppUrl
+		{
+			get
+			{
+				return _sAppUrl;
+			}
+			set
+			{
+				this._sAppUrl = value;
+			}
+		}
+
+		public string sInfo
+		{
+			get
+			{
+				return _sInfo;
+			}
+			set
+			{
+				this._sInfo = value;
+			}
+		}
+
+		public int iTipType
+		{
+			get
+			{
+				return _iTipType;
+			}
+			set
+			{
+				this._iTipType = value;
+			}
+		}
+
+		public int iIsUpdateType
+		{
+			get
+			{
+				return _iIsUpdateType;
+			}
+			set
+			{
+				this._iIsUpdateType = value;
+			}
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{
+			_os.Write(this.iIsUpdate, 0);
+			_os.Write(this.sNewVersion, 1);
+			_os.Write(this.sAppUrl, 2);
+			_os.Write(this.sInfo, 3);
+			_os.Write(this.iTipType, 4);
+			_os.Write(this.iIsUpdateType, 5);
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			this.iIsUpdate = _is.Read(this.iIsUpdate, 0, false);
+			this.sNewVersion = _is.Read(this.sNewVersion, 1, false);
+			this.sAppUrl = _is.Read(this.sAppUrl, 2, false);
+			this.sInfo = _is.Read(this.sInfo, 3, false);
+			this.iTipType = _is.Read(this.iTipType, 4, false);
+			this.iIsUpdateType = _is.Read(this.iIsUpdateType, 5, false);
+		}
+
+		public override void Display(StringBuilder _os, int _level)
+		{
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+
+			_ds.Display(this.iIsUpdate, "iIsUpdate");
+			_ds.Display(this.sNewVersion, "sNewVersion");
+			_ds.Display(this.sAppUrl, "sAppUrl");
+			_ds.Display(this.sInfo, "sInfo");
+			_ds.Display(this.iTipType, "iTipType");
+			_ds.Display(this.iIsUpdateType, "iIsUpdateType");
+		}
+
+		int _iIsUpdate = 0;
+
+		string _sNewVersion = "";
+
+		string _sAppUrl = "";
+
+		string _sInfo = "";
+
+		int _iTipType = 0;
+
+		int _iIsUpdateType = 0;
+
+	}
 
 }

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using ZENTERIX;
 using BelvaTra.NetService.Model;
 using BelvaTra.NetService.Net;
-using BelvaTra.NetService.Taf;
 using BelvaTra.NetService.Utils;
 using Wup;
 using Wup.Jce;
@@ -80,6 +79,7 @@ namespace BelvaTra.NetService
                 m_bDevEnv = bDevEnv;
                 m_sDevHttpUri = sDevHttpUri; m_sDevWSUri = sDevWSUri;
                 HttpWrapper.g_sDevHttpUri = sDevHttpUri;
+                HttpWrapper.g_bDevEnv = bDevEnv;
                 // The path must be set before InitAsync loads the cached IPs from it.
                 InitLocalPath(m_bDevEnv, sPro);
                 FileLogFunc.UsingLog(sPro);

@@ -173,7 +173,7 @@ namespace BelvaTra.NetService.Model {
                 if (wsCmd == null || wsCmd.vData == null) {
                     return;
                 }
-                if (wsCmd.iCmdType == (int)ZENTERIX.WebSocketCmdType.EWSCmd_RegisterRsp) {
+                if (wsCmd.iCmdType == (int)ZENTERIX.EWebSocketCommandType.EWSCmd_RegisterRsp) {
                     if (!WsIsChecked()) {
                         m_sType = _type;
                         if (WsSetConnected?.Invoke(this, wsCmd) == false) {
@@ -193,7 +193,7 @@ namespace BelvaTra.NetService.Model {
                 var launch = new ZENTERIX.QueryHttpDnsReq();
                 // With ver "1.0" and cha "web" the agent reads "pc_exe&1.0&web".
                 launch.sUA = String.Format("pc_exe&{0}&{1}", m_sVer, m_sCha);
-                launch.vDomain = new List<string> { "cdnws.api.stream.example", "wsapi.relay.example" };
+                launch.vDomain = new List<string> { "cdnws.api.zenterix.com", "wsapi.master.live" };
                 var launchPack = WupHelper.MakeupPacket(launch, "launch", "queryHttpDns");
                 WSSend(ref _ws, ref launchPack);
             } catch {
@@ -206,7 +206,7 @@ namespace BelvaTra.NetService.Model {
             try {
                 var vTemp = pack.Encode();
                 var wsCmd = new ZENTERIX.WebSocketCommand();
-                wsCmd.iCmdType = (int)ZENTERIX.WebSocketCmdType.EWSCmd_WupReq;
+                wsCmd.iCmdType = (int)ZENTERIX.EWebSocketCommandType.EWSCmd_WupReq;
                 wsCmd.vData = new List<byte>(vTemp);
                 var jos = new JceOutputStream();
                 wsCmd.WriteTo(jos);
@@ -224,7 +224,7 @@ namespace BelvaTra.NetService.Model {
                 var vTemp = pack.Encode();
                 var wsCmd = new ZENTERIX.WebSocketCommand();
                 wsCmd.lRequestId = pack.RequestId;
-                wsCmd.iCmdType = (int)ZENTERIX.WebSocketCmdType.EWSCmd_WupReq;
+                wsCmd.iCmdType = (int)ZENTERIX.EWebSocketCommandType.EWSCmd_WupReq;
                 wsCmd.vData = new List<byte>(vTemp);
                 var jos = new JceOutputStream();
                 wsCmd.WriteTo(jos);
@@ -246,7 +246,7 @@ namespace BelvaTra.NetService.Model {
                 jceObject.WriteTo(byteData);
 
                 var wsCmd = new ZENTERIX.WebSocketCommand();
-                wsCmd.iCmdType = (int)ZENTERIX.WebSocketCmdType.EWSCmd_CmdReq;
+                wsCmd.iCmdType = (int)ZENTERIX.EWebSocketCommandType.EWSCmd_CmdReq;
                 wsCmd.lRequestId = reqId;
                 wsCmd.iCmdType = cmdId;
                 wsCmd.vData = new List<byte>(byteData.toByteArray());
@@ -278,7 +278,7 @@ namespace BelvaTra.NetService.Model {
         internal void WSHeart() {
             try {
                 var wsCmd = new ZENTERIX.WebSocketCommand();
-                wsCmd.iCmdType = (int)ZENTERIX.WebSocketCmdType.EWSCmd_HeartBeatReq;
+                wsCmd.iCmdType = (int)ZENTERIX.EWebSocketCommandType.EWSCmd_HeartBeatReq;
                 var jos = new JceOutputStream();
                 wsCmd.WriteTo(jos);
                 var outData = jos.toByteArray();

@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using BelvaTra.NetService;
+using ServiceStandIn;
+using Xunit;
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// One back-end stand-in on [::1] for every test that talks to it, and the net service
+    /// connected to it in its dev mode.
+    /// </summary>
+    public class BackEnd : IDisposable
+    {
+        public const string NewestVersion = "9.9.9.9";
+        public StandInServer Server { get; }
+        public bool Connected { get; private set; }
+
+        public BackEnd()
+        {
+            var probe = new TcpListener(IPAddress.IPv6Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Server = new StandInServer(port, NewestVersion, 2, 1, Path.Combine(Path.GetTempPath(), "standin-uploads-" + port));
+            Server.StartAsync().Wait();
+
+            NetService.Instance.ActWsConnected = ok => Connected |= ok;
+            NetService.InitNetEnv("SecurityTest", true, true, Server.HttpUri, Server.WsUri);
+            NetService.InitAsync("1.0.0.0", "device", "pc_exe&1.0.0.0&web", "guid").Wait();
+            NetService.Instance.Start();
+            Assert.True(WaitFor(() => Connected, 15000), "the net service did not connect to the stand-in");
+        }
+
+        public static bool WaitFor(Func<bool> cond, int ms = 10000) => SpinWait.SpinUntil(cond, ms);
+
+        public void Dispose()
+        {
+            Server.StopAsync().Wait();
+        }
+    }
+
+    [CollectionDefinition("backend")]
+    public class BackEndCollection : ICollectionFixture<BackEnd>
+    {
+    }
+}
