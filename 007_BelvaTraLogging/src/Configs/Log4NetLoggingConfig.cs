@@ -20,7 +20,7 @@ namespace BelvaTra.Logging.Configs
     /// This wires together the factory, the formatter, the alias manager, the queued worker and the
     /// uploader for one log set.
     /// </summary>
-    internal class Log4NetLoggingConfig : ILoggingConfig
+    public class Log4NetLoggingConfig : ILoggingConfig
     {
         private readonly Log4NetLoggerFactory _loggerFactory = new Log4NetLoggerFactory();
         /// <summary>

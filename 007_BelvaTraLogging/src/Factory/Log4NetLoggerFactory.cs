@@ -41,7 +41,7 @@ namespace BelvaTra.Logging.Factory
         {
             // The folder name uses the same yyyy_MM_dd form that the cleanup parses, so a folder
             // written here can later be matched by date and deleted.
-            string logFile = Path.Combine(LogDir, $"{DateTime.Now : yyyy_MM_dd}");
+            string logFile = Path.Combine(LogDir, $"{DateTime.Now:yyyy_MM_dd}");
             if (!string.IsNullOrEmpty(ModuleName))
             {
                 logFile = Path.Combine(logFile, ModuleName);

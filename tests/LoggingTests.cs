@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using BelvaTra.Log;
+using BelvaTra.Logging.Configs;
+using BelvaTra.Logging.Upload;
+using BelvaTra.Logging.Utils;
+using Xunit;
+
+namespace Security.Tests
+{
+    [Collection("backend")]
+    public class LoggingTests
+    {
+        private readonly BackEnd _backEnd;
+
+        public LoggingTests(BackEnd backEnd)
+        {
+            _backEnd = backEnd;
+        }
+
+        private static string Today => DateTime.Now.ToString("yyyy_MM_dd");
+
+        [Fact]
+        public void RecordLandsFormattedInModuleAndAliasFile()
+        {
+            var config = new Log4NetLoggingConfig();
+            config.Initialize("SecurityTestLog", "TestModule");
+            Logging.Impl.Logger = config.GetLogger();
+            Logging.Impl.Warning("written through Logging.Impl", "wiring");
+
+            var file = Path.Combine(LogFilePathHelper.DefaultLogDir("SecurityTestLog"), Today, "TestModule", "wiring.log");
+            Assert.True(BackEnd.WaitFor(() => File.Exists(file) && File.ReadAllText(file).Contains("written through Logging.Impl")));
+            var line = File.ReadAllLines(file).Last(l => l.Contains("written through Logging.Impl"));
+            Assert.Contains("[Warning]", line);
+            Assert.Contains($"[Id:{Environment.ProcessId}]", line);
+            Assert.Contains(nameof(RecordLandsFormattedInModuleAndAliasFile), line);
+        }
+
+        [Fact]
+        public void CleanupRemovesFolderEightDaysOldAndKeepsToday()
+        {
+            string repository = "SecurityTestCleanup" + Guid.NewGuid().ToString("N");
+            string logDir = LogFilePathHelper.DefaultLogDir(repository);
+            string old = Path.Combine(logDir, DateTime.Now.AddDays(-8).ToString("yyyy_MM_dd"));
+            string today = Path.Combine(logDir, Today);
+            Directory.CreateDirectory(old);
+            Directory.CreateDirectory(today);
+            try
+            {
+                new Log4NetLoggingConfig().Initialize(repository, "TestModule");
+                Assert.True(BackEnd.WaitFor(() => !Directory.Exists(old)));
+                Assert.True(Directory.Exists(today));
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(logDir), true);
+            }
+        }
+
+        [Fact]
+        public void UploadOfAllLogsReachesTheStandIn()
+        {
+            var config = new Log4NetLoggingConfig();
+            config.Initialize("SecurityTestUpload", "TestModule");
+            var file = Path.Combine(LogFilePathHelper.DefaultLogDir("SecurityTestUpload"), Today, "TestModule", "up.log");
+            config.GetLogger().Info(new LogRecord { Text = "to upload", Alias = "up" });
+            Assert.True(BackEnd.WaitFor(() => File.Exists(file)));
+
+            LogUploadManager.UploadUrl = _backEnd.Server.UploadUri;
+            string feedbackId = "fb" + Guid.NewGuid().ToString("N");
+            config.GetLogUploader().UploadAllLog(feedbackId);
+
+            string dir = _backEnd.Server.UploadDir;
+            Assert.True(BackEnd.WaitFor(() => Directory.Exists(dir) && Directory.GetFiles(dir, feedbackId + "_*.zip").Length == 1));
+            using var zip = ZipFile.OpenRead(Directory.GetFiles(dir, feedbackId + "_*.zip")[0]);
+            Assert.Contains(zip.Entries, e => e.FullName.EndsWith("up.log"));
+        }
+    }
+}
