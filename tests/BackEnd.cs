@@ -4,14 +4,17 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using BelvaTra.NetService;
+using JALVIVIK.MsgMgr;
 using ServiceStandIn;
 using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Security.Tests
 {
     /// <summary>
-    /// One back-end stand-in on [::1] for every test that talks to it, and the net service
-    /// connected to it in its dev mode.
+    /// One back-end stand-in on [::1] for every test that talks to it, and the program's own start
+    /// (MsgServer.BeginAsync) pointed at it by the app's settings file, as test_env.
     /// </summary>
     public class BackEnd : IDisposable
     {
@@ -28,10 +31,10 @@ namespace Security.Tests
             Server = new StandInServer(port, NewestVersion, 2, 1, Path.Combine(Path.GetTempPath(), "standin-uploads-" + port));
             Server.StartAsync().Wait();
 
+            File.WriteAllText(Path.Combine(AppContext.BaseDirectory, AppConfig.FileName),
+                $"{{\"test_env\": true, \"ws_uri\": \"{Server.WsUri}\", \"http_uri\": \"{Server.HttpUri}\", \"log_upload_uri\": \"{Server.UploadUri}\"}}");
             NetService.Instance.ActWsConnected = ok => Connected |= ok;
-            NetService.InitNetEnv("SecurityTest", true, true, Server.HttpUri, Server.WsUri);
-            NetService.InitAsync("1.0.0.0", "device", "pc_exe&1.0.0.0&web", "guid").Wait();
-            NetService.Instance.Start();
+            MsgServer.Instance.BeginAsync().Wait();
             Assert.True(WaitFor(() => Connected, 15000), "the net service did not connect to the stand-in");
         }
 

@@ -4,8 +4,8 @@ using System.IO.Compression;
 using System.Linq;
 using BelvaTra.Log;
 using BelvaTra.Logging.Configs;
-using BelvaTra.Logging.Upload;
 using BelvaTra.Logging.Utils;
+using JALVIVIK.MsgMgr;
 using Xunit;
 
 namespace Security.Tests
@@ -25,14 +25,13 @@ namespace Security.Tests
         [Fact]
         public void RecordLandsFormattedInModuleAndAliasFile()
         {
-            var config = new Log4NetLoggingConfig();
-            config.Initialize("SecurityTestLog", "TestModule");
-            Logging.Impl.Logger = config.GetLogger();
-            Logging.Impl.Warning("written through Logging.Impl", "wiring");
+            // The start (MsgServer.BeginAsync, in the fixture) wired log4net into Logging.Impl.
+            string text = "written through Logging.Impl " + Guid.NewGuid();
+            Logging.Impl.Warning(text, "wiring");
 
-            var file = Path.Combine(LogFilePathHelper.DefaultLogDir("SecurityTestLog"), Today, "TestModule", "wiring.log");
-            Assert.True(BackEnd.WaitFor(() => File.Exists(file) && File.ReadAllText(file).Contains("written through Logging.Impl")));
-            var line = File.ReadAllLines(file).Last(l => l.Contains("written through Logging.Impl"));
+            var file = Path.Combine(LogFilePathHelper.DefaultLogDir(MsgServer.ProductName), Today, MsgServer.ProductName, "wiring.log");
+            Assert.True(BackEnd.WaitFor(() => File.Exists(file) && File.ReadAllText(file).Contains(text)));
+            var line = File.ReadAllLines(file).Single(l => l.Contains(text));
             Assert.Contains("[Warning]", line);
             Assert.Contains($"[Id:{Environment.ProcessId}]", line);
             Assert.Contains(nameof(RecordLandsFormattedInModuleAndAliasFile), line);
@@ -62,15 +61,12 @@ namespace Security.Tests
         [Fact]
         public void UploadOfAllLogsReachesTheStandIn()
         {
-            var config = new Log4NetLoggingConfig();
-            config.Initialize("SecurityTestUpload", "TestModule");
-            var file = Path.Combine(LogFilePathHelper.DefaultLogDir("SecurityTestUpload"), Today, "TestModule", "up.log");
-            config.GetLogger().Info(new LogRecord { Text = "to upload", Alias = "up" });
+            var file = Path.Combine(LogFilePathHelper.DefaultLogDir(MsgServer.ProductName), Today, MsgServer.ProductName, "up.log");
+            Logging.Impl.Info("to upload", "up");
             Assert.True(BackEnd.WaitFor(() => File.Exists(file)));
 
-            LogUploadManager.UploadUrl = _backEnd.Server.UploadUri;
             string feedbackId = "fb" + Guid.NewGuid().ToString("N");
-            config.GetLogUploader().UploadAllLog(feedbackId);
+            MsgServer.Instance.LogUpload.UploadAllLog(feedbackId);
 
             string dir = _backEnd.Server.UploadDir;
             Assert.True(BackEnd.WaitFor(() => Directory.Exists(dir) && Directory.GetFiles(dir, feedbackId + "_*.zip").Length == 1));

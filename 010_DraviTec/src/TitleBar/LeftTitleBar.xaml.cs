@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using YOWALauncher;
-using YOWALauncher.Local;
 
 namespace DraviTec.TitleBar
 {

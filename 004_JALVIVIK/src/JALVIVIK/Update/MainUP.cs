@@ -1,5 +1,5 @@
 using System;
-using BelvaTra.Log.Logging;
+using Wup.Jce;
 using BelvaTra.NetService.Net;
 using Wup;
 using BelvaTra.Log;
@@ -118,7 +118,7 @@ namespace JALVIVIK.Update
                 req.sMd5 = "";
 
                 TafReq treq = new TafReq();
-                treq.eReqMode = ReqMode.HttpNoneReqMode;
+                treq.eReqMode = ReqMode.Http;
                 treq.reqPack = WupHelper.MakeupPacket(req, "mobileui", "getMobileUpdateInfo");
 
                 // The callback is skipped on network failure or a null response, so callers of
@@ -261,7 +261,7 @@ namespace JALVIVIK.Update
                 JceOutputStream jos = new JceOutputStream();
                 ctx.WriteTo(jos);
                 byte[] data = jos.toByteArray();
-                return Convert.ToBase64String(data);
+                return System.Convert.ToBase64String(data);
             }
             catch (Exception)
             {

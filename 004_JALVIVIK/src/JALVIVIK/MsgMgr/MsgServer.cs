@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using BelvaTra.LocalStorage.Settings;
+using BelvaTra.Log;
+using BelvaTra.Logging.Configs;
+using BelvaTra.Logging.Upload;
+using BelvaTra.NetService;
+using BelvaTra.NetService.Net;
+
+namespace JALVIVIK.MsgMgr
+{
+    /// <summary>
+    /// Starts and ends the client's services: settings, logging, the net service (in dev mode
+    /// when the app's settings say test_env), and carries requests to the back end.
+    /// </summary>
+    public class MsgServer
+    {
+        public const string ProductName = "DraviTec";
+
+        private static readonly Lazy<MsgServer> _lazy = new Lazy<MsgServer>(() => new MsgServer());
+        public static MsgServer Instance => _lazy.Value;
+
+        public static AppConfig AppConfig { get; } = AppConfig.Load(Path.Combine(AppContext.BaseDirectory, AppConfig.FileName));
+
+        /// <summary>
+        /// The log uploader the feedback handler posts the logs with.
+        /// </summary>
+        public ILogUpload LogUpload { get; private set; }
+
+        public async Task BeginAsync()
+        {
+            SettingManager.SetRootDir(ProductName);
+
+            var logConfig = new Log4NetLoggingConfig();
+            logConfig.Initialize(ProductName, ProductName);
+            Logging.Impl.Logger = logConfig.GetLogger();
+            LogUpload = logConfig.GetLogUploader();
+            LogUploadManager.UploadUrl = AppConfig.log_upload_uri;
+            Logging.Impl.Info($"MsgServer begin, version={CenterInfo.Instance.sAppVersion} test_env={AppConfig.test_env}");
+
+            var center = CenterInfo.Instance;
+            NetService.InitNetEnv(ProductName, true, AppConfig.test_env, AppConfig.http_uri, AppConfig.ws_uri);
+            await NetService.InitAsync(center.sAppVersion, Environment.MachineName, center.sZenteRixUA, center.sGuid);
+            NetService.Instance.Start();
+        }
+
+        public void End()
+        {
+            Logging.Impl.Info("MsgServer end");
+        }
+
+        public int Req(TafReq req)
+        {
+            return NetService.Instance.Req(req);
+        }
+    }
+}
