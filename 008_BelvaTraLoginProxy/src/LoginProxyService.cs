@@ -129,7 +129,7 @@ namespace BelvaTra.LoginProxy
         /// The SDK delivers the verification URL base64-encoded; it is decoded as UTF-8 and shown
         /// in a modal window on the UI thread, since this handler can fire off the UI thread.
         /// </summary>
-        private void LoginWrapper_OnJumpUrl(string loginType, string url)
+        private void LoginWrapper_OnJumpUrl(int action, int strategy, string sDesc, string url)
         {        
             string sJumpUrl;
             try
@@ -475,15 +475,15 @@ namespace BelvaTra.LoginProxy
         }
 
         /// <summary>
-        /// Forwards as (type, uid, passport, huyaid); yyid and action are dropped.
+        /// Forwards as (type, uid, passport, yyid); action and the token fields are dropped.
         /// </summary>
-        private void LoginWrapper_OnLoginSuccess(string loginType, int action, string yyid, string passport, string uid, string huyaid)
+        private void LoginWrapper_OnLoginSuccess(string loginType, int action, string yyid, string passport, string uid, int tokenType, string token, string thirdNickName, string thirdGender, string thirdLogoUrl, string des)
         {
             try {
                 string jstype = loginType;
                 string jsauthid = passport;
                 string jsudbid = uid;
-                string jsuid = huyaid;
+                string jsuid = yyid;
 
                 OnCallSuccess?.Invoke(jstype, jsudbid, jsauthid, jsuid);           
             }
@@ -501,7 +501,7 @@ namespace BelvaTra.LoginProxy
             catch { }
         }
 
-        private void LoginWrapper_OnRegisterFailed(string desc)
+        private void LoginWrapper_OnRegisterFailed(string loginType, string desc)
         {
             try {
                 string jsmsg = desc;
@@ -515,7 +515,7 @@ namespace BelvaTra.LoginProxy
         /// SMS send failures are reported under the same "UP_Register" type as register failures,
         /// so listeners cannot tell them apart.
         /// </summary>
-        private void LoginWrapper_OnSendSmsFailed(string desc)
+        private void LoginWrapper_OnSendSmsFailed(string loginType, string desc)
         {
             try {
                 string jsmsg = desc;

@@ -2,15 +2,18 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using BelvaTra.Dispatcher;
+using BelvaTra.LoginProxy;
 using CP.MainFrame.Module.Public.Model;
 using JALVIVIK.MsgMgr;
+using JALVIVIK.MsgMgr.Login;
+using JALVIVIK.MsgMgr.Login.LocalStorage;
 using JALVIVIK.MsgMgr.UIWork;
 
 namespace CP.MainFrame
 {
     /// <summary>
-    /// The main window's content: the home page, and the handlers of the title bar's messages
-    /// (return home, feedback, about, settings).
+    /// The main window's content: the home page, the login window while no user is logged in, and
+    /// the handlers of the title bar's messages (return home, feedback, about, settings).
     /// </summary>
     public class FrameLayout : UserControl
     {
@@ -22,6 +25,42 @@ namespace CP.MainFrame
             UIDispatcher.Instance.Register(typeof(ShowGameDetail).FullName, OnShowGameDetail);
             UIDispatcher.Instance.Register(typeof(ShowFeedbackReq).FullName, OnShowFeedback);
             UIDispatcher.Instance.Register(typeof(SettingsOperationReq).FullName, OnSettingsOperation);
+            Loaded += OnLoaded;
+        }
+
+        /// <summary>
+        /// With auto-login on and a user who logged in before, that user is logged in again;
+        /// otherwise, or when that fails, the login window opens.
+        /// </summary>
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            Loaded -= OnLoaded;
+            if (CenterInfo.Instance.lUid != 0)
+            {
+                return;
+            }
+            var settings = LocalLoginSettings.Instance;
+            if (settings.bAutoLogin && settings.lLastUid != 0)
+            {
+                Action<string, string> onFailed = null;
+                onFailed = (loginType, description) =>
+                {
+                    LoginProxyService.Instance.OnCallFailed -= onFailed;
+                    Dispatcher.BeginInvoke(new Action(ShowLogin));
+                };
+                LoginProxyService.Instance.OnCallFailed += onFailed;
+                LoginProxyService.Instance.LoginCreditAsync((ulong)settings.lLastUid, settings.sLastLoginType);
+                return;
+            }
+            ShowLogin();
+        }
+
+        private void ShowLogin()
+        {
+            if (CenterInfo.Instance.lUid == 0)
+            {
+                new LoginWindow { Owner = Window.GetWindow(this) }.ShowDialog();
+            }
         }
 
         private void OnShowGameDetail(object obj)

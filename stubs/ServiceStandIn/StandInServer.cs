@@ -103,7 +103,10 @@ namespace ServiceStandIn
                 Directory.CreateDirectory(UploadDir);
                 string feedbackId = ctx.Request.Query["feedbackId"].ToString();
                 string name = $"{(feedbackId.Length > 0 ? feedbackId : "log")}_{DateTime.Now:yyyyMMddHHmmssfff}.zip";
-                await File.WriteAllBytesAsync(Path.Combine(UploadDir, Path.GetFileName(name)), body.ToArray());
+                string path = Path.Combine(UploadDir, Path.GetFileName(name));
+                // Written aside first, so the archive appears under its name only when complete.
+                await File.WriteAllBytesAsync(path + ".part", body.ToArray());
+                File.Move(path + ".part", path);
                 Console.WriteLine($"stored log upload {name} ({body.Length} bytes)");
                 return;
             }

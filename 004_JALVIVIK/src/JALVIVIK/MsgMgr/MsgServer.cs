@@ -5,14 +5,15 @@ using BelvaTra.LocalStorage.Settings;
 using BelvaTra.Log;
 using BelvaTra.Logging.Configs;
 using BelvaTra.Logging.Upload;
+using BelvaTra.LoginProxy;
 using BelvaTra.NetService;
 using BelvaTra.NetService.Net;
 
 namespace JALVIVIK.MsgMgr
 {
     /// <summary>
-    /// Starts and ends the client's services: settings, logging, the net service (in dev mode
-    /// when the app's settings say test_env), and carries requests to the back end.
+    /// Starts and ends the client's services: settings, logging, sign-in, the net service (in dev
+    /// mode when the app's settings say test_env), and carries requests to the back end.
     /// </summary>
     public class MsgServer
     {
@@ -40,6 +41,17 @@ namespace JALVIVIK.MsgMgr
             Logging.Impl.Info($"MsgServer begin, version={CenterInfo.Instance.sAppVersion} test_env={AppConfig.test_env}");
 
             var center = CenterInfo.Instance;
+            // Queued before anything awaits, so the sign-in SDK is ready before the first window
+            // asks it for a login.
+            LoginProxyService.Instance.OnCallSuccess += (loginType, udbId, authId, uid) =>
+            {
+                long.TryParse(uid, out long lUid);
+                center.lUid = lUid;
+                center.sToken = authId;
+            };
+            LoginProxyService.Instance.OnCallLogout += () => center.lUid = 0;
+            _ = LoginProxyService.Instance.InitAsync(center.sAppVersion, ProductName, "", true, AppConfig.test_env);
+
             NetService.InitNetEnv(ProductName, true, AppConfig.test_env, AppConfig.http_uri, AppConfig.ws_uri);
             await NetService.InitAsync(center.sAppVersion, Environment.MachineName, center.sZenteRixUA, center.sGuid);
             NetService.Instance.Start();
