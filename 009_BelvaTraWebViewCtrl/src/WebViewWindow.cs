@@ -6,7 +6,6 @@ using Zenterix.IPC.WebView.Enums;
 using Zenterix.IPC.WebView.Js;
 using Zenterix.IPC.WebView.Jce;
 using Zenterix.IPC.WebView.Pipe;
-using Zenterix.IPC.WebView.Rpc;
 using BelvaTra.WebViewCtrl.Args;
 using BelvaTra.WebViewCtrl.Enum;
 using BelvaTra.WebViewCtrl.JS;

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using BelvaTra.Dispatcher;
 using BelvaTra.LoginProxy;
+using BelvaTra.WebViewCtrl;
 using CP.MainFrame.Module.Public.Model;
 using JALVIVIK.MsgMgr;
 using JALVIVIK.MsgMgr.Login;
@@ -12,12 +13,13 @@ using JALVIVIK.MsgMgr.UIWork;
 namespace CP.MainFrame
 {
     /// <summary>
-    /// The main window's content: the home page, the login window while no user is logged in, and
+    /// The main window's content: the home page (a WebViewWindow on the app's home address), the
+    /// login window while no user is logged in, and
     /// the handlers of the title bar's messages (return home, feedback, about, settings).
     /// </summary>
     public class FrameLayout : UserControl
     {
-        private readonly UIElement _home = new Grid();
+        private readonly WebViewWindow _home = new WebViewWindow { Url = MsgServer.AppConfig.home_url };
 
         public FrameLayout()
         {
@@ -66,6 +68,7 @@ namespace CP.MainFrame
         private void OnShowGameDetail(object obj)
         {
             Content = _home;
+            _home.Navigate(MsgServer.AppConfig.home_url);
         }
 
         private void OnShowFeedback(object obj)

@@ -60,7 +60,8 @@ namespace ServiceStandIn
 
         public async Task StopAsync()
         {
-            await _app.StopAsync();
+            // Connected clients keep their sockets open; they are cut after a second.
+            await _app.StopAsync(new CancellationTokenSource(1000).Token);
             await _app.DisposeAsync();
         }
 
