@@ -18,7 +18,7 @@ namespace Security.Tests
     /// </summary>
     public class BackEnd : IDisposable
     {
-        public const string NewestVersion = "9.9.9.9";
+        public const string NewestVersion = "99.9.9.9";
         public StandInServer Server { get; }
         public bool Connected { get; private set; }
 

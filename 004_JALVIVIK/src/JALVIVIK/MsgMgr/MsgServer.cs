@@ -8,12 +8,14 @@ using BelvaTra.Logging.Upload;
 using BelvaTra.LoginProxy;
 using BelvaTra.NetService;
 using BelvaTra.NetService.Net;
+using JALVIVIK.Update;
 
 namespace JALVIVIK.MsgMgr
 {
     /// <summary>
     /// Starts and ends the client's services: settings, logging, sign-in, the net service (in dev
-    /// mode when the app's settings say test_env), and carries requests to the back end.
+    /// mode when the app's settings say test_env) and the delayed update check; carries requests
+    /// to the back end.
     /// </summary>
     public class MsgServer
     {
@@ -55,6 +57,7 @@ namespace JALVIVIK.MsgMgr
             NetService.InitNetEnv(ProductName, true, AppConfig.test_env, AppConfig.http_uri, AppConfig.ws_uri);
             await NetService.InitAsync(center.sAppVersion, Environment.MachineName, center.sZenteRixUA, center.sGuid);
             NetService.Instance.Start();
+            MainUP.Instance.StartDelayCheck();
         }
 
         public void End()

@@ -46,6 +46,11 @@ namespace JALVIVIK.Update
             _srcVersion = CenterInfo.Instance.sAppVersion;
         }
 
+        public void StartDelayCheck()
+        {
+            _delayUPTimer.Start();
+        }
+
         private void _onDelayUPTimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             try
