@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 
 namespace BelvaTra.Log
@@ -26,8 +27,20 @@ namespace BelvaTra.Log
             {
                 return;
             }
-            // Frame 2 is the method that called Debug/Info/...; this method and the level method sit in between.
-            var record = new LogRecord { Level = level, Text = text, StackFrame = new StackFrame(2, true), Alias = alias };
+            // The caller is the first frame outside this class (the level methods may be inlined).
+            var caller = Array.Find(new StackTrace(1, true).GetFrames(), f => f.GetMethod()?.DeclaringType != typeof(Logging));
+            var record = new LogRecord { Level = level, Text = text, StackFrame = caller, Alias = alias };
+            logger.Write(level, record);
+        }
+    }
+
+    public static class LoggerExtensions
+    {
+        /// <summary>
+        /// Hands the record to the logger's method for its level.
+        /// </summary>
+        public static void Write(this ILogger logger, LogLevel level, LogRecord record)
+        {
             switch (level)
             {
                 case LogLevel.Debug: logger.Debug(record); break;

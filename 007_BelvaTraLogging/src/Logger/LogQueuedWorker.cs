@@ -26,16 +26,7 @@ namespace BelvaTra.Logging.Logger
             {
                 try
                 {
-                    var logger = Logger;
-                    switch (level)
-                    {
-                        case LogLevel.Debug: logger?.Debug(record); break;
-                        case LogLevel.Info: logger?.Info(record); break;
-                        case LogLevel.Warning: logger?.Warning(record); break;
-                        case LogLevel.Error: logger?.Error(record); break;
-                        case LogLevel.Exception: logger?.Exception(record); break;
-                        default: logger?.Fatal(record); break;
-                    }
+                    Logger?.Write(level, record);
                 }
                 catch (Exception)
                 {
