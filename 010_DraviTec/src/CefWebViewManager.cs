@@ -13,12 +13,14 @@ namespace YOWALauncher
 
         public static CefWebViewManager Instance { get; } = new CefWebViewManager();
 
-        public bool IsReady { get; private set; }
-
+        /// <summary>
+        /// WebViewWindow starts the browser process by name from the program's folder; this checks
+        /// that it is there and logs the outcome.
+        /// </summary>
         public void Initialize()
         {
-            IsReady = File.Exists(Path.Combine(AppContext.BaseDirectory, BrowserProcess));
-            Logging.Impl.Info($"browser process {BrowserProcess} ready={IsReady}");
+            bool ready = File.Exists(Path.Combine(AppContext.BaseDirectory, BrowserProcess));
+            Logging.Impl.Info($"browser process {BrowserProcess} ready={ready}");
         }
     }
 }
