@@ -15,6 +15,7 @@ using BelvaTra.NetService.Net;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Wup;
 using Wup.Jce;
@@ -57,6 +58,8 @@ namespace ServiceStandIn
             _app.Run(HandleAsync);
             await _app.StartAsync();
         }
+
+        public Task WaitForShutdownAsync() => _app.WaitForShutdownAsync();
 
         public async Task StopAsync()
         {
