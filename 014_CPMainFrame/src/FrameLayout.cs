@@ -14,8 +14,8 @@ namespace CP.MainFrame
 {
     /// <summary>
     /// The main window's content: the home page (a WebViewWindow on the app's home address), the
-    /// login window while no user is logged in, and
-    /// the handlers of the title bar's messages (return home, feedback, about, settings).
+    /// login window while no user is logged in, and the handlers of the title bar's messages
+    /// (return home, feedback, about, settings).
     /// </summary>
     public class FrameLayout : UserControl
     {
@@ -44,13 +44,21 @@ namespace CP.MainFrame
             var settings = LocalLoginSettings.Instance;
             if (settings.bAutoLogin && settings.lLastUid != 0)
             {
+                // Only the answer to this credit login counts, whichever it is.
                 Action<string, string> onFailed = null;
+                Action<string, string, string, string> onSuccess = null;
                 onFailed = (loginType, description) =>
                 {
-                    LoginProxyService.Instance.OnCallFailed -= onFailed;
+                    onSuccess(null, null, null, null);
                     Dispatcher.BeginInvoke(new Action(ShowLogin));
                 };
+                onSuccess = (loginType, udbId, authId, uid) =>
+                {
+                    LoginProxyService.Instance.OnCallFailed -= onFailed;
+                    LoginProxyService.Instance.OnCallSuccess -= onSuccess;
+                };
                 LoginProxyService.Instance.OnCallFailed += onFailed;
+                LoginProxyService.Instance.OnCallSuccess += onSuccess;
                 LoginProxyService.Instance.LoginCreditAsync((ulong)settings.lLastUid, settings.sLastLoginType);
                 return;
             }

@@ -43,8 +43,6 @@ namespace JALVIVIK.MsgMgr
             Logging.Impl.Info($"MsgServer begin, version={CenterInfo.Instance.sAppVersion} test_env={AppConfig.test_env}");
 
             var center = CenterInfo.Instance;
-            // Queued before anything awaits, so the sign-in SDK is ready before the first window
-            // asks it for a login.
             LoginProxyService.Instance.OnCallSuccess += (loginType, udbId, authId, uid) =>
             {
                 long.TryParse(uid, out long lUid);
@@ -52,6 +50,8 @@ namespace JALVIVIK.MsgMgr
                 center.sToken = authId;
             };
             LoginProxyService.Instance.OnCallLogout += () => center.lUid = 0;
+            // Queued before anything awaits, so the sign-in SDK is ready before the first window
+            // asks it for a login.
             _ = LoginProxyService.Instance.InitAsync(center.sAppVersion, ProductName, "", true, AppConfig.test_env);
 
             NetService.InitNetEnv(ProductName, true, AppConfig.test_env, AppConfig.http_uri, AppConfig.ws_uri);
