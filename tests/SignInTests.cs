@@ -76,7 +76,12 @@ namespace Security.Tests
             Assert.StartsWith("failed UP_Mobile", Next());
             LoginProxyService.Instance.LoginMobileAsync(mobile, code, "").Wait();
             Assert.StartsWith($"ok {mobile} ", Next());
-            Assert.Equal(mobile, CenterInfo.Instance.UserId().sToken);
+            LoginProxyService.Instance.GetOTP(out _, out string token);
+            Assert.NotEmpty(token);
+            Assert.Equal(token, CenterInfo.Instance.UserId().sToken);
+
+            LoginProxyService.Instance.Logout();
+            Assert.Equal("", CenterInfo.Instance.UserId().sToken);
         }
 
         [Fact]

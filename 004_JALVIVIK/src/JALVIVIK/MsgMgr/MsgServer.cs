@@ -47,9 +47,10 @@ namespace JALVIVIK.MsgMgr
             {
                 long.TryParse(uid, out long lUid);
                 center.lUid = lUid;
-                center.sToken = authId;
+                LoginProxyService.Instance.GetOTP(out _, out string token);
+                center.sToken = token;
             };
-            LoginProxyService.Instance.OnCallLogout += () => center.lUid = 0;
+            LoginProxyService.Instance.OnCallLogout += () => { center.lUid = 0; center.sToken = ""; };
             // Queued before anything awaits, so the sign-in SDK is ready before the first window
             // asks it for a login.
             _ = LoginProxyService.Instance.InitAsync(center.sAppVersion, ProductName, "", true, AppConfig.test_env);
