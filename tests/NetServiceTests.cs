@@ -71,6 +71,31 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void ConnectsAgainAfterTheBackEndRestarts()
+        {
+            var service = NetService.Instance;
+            var fixtureAction = service.ActWsConnected;
+            bool? connected = null;
+            service.ActWsConnected = ok => { fixtureAction?.Invoke(ok); connected = ok; };
+            bool stopped = false;
+            try
+            {
+                _backEnd.Server.StopAsync().Wait();
+                stopped = true;
+                Assert.True(BackEnd.WaitFor(() => connected == false, 5000), "the drop was not reported");
+                _backEnd.Server.StartAsync().Wait();
+                stopped = false;
+                Assert.True(BackEnd.WaitFor(() => connected == true, 25000), "the net service did not connect again");
+                Assert.Equal(0, Ask(ReqMode.WS).iSuccess);
+            }
+            finally
+            {
+                if (stopped) _backEnd.Server.StartAsync().Wait();
+                service.ActWsConnected = fixtureAction;
+            }
+        }
+
+        [Fact]
         public void PushFromTheStandInReachesWsPushAction()
         {
             long gotUri = 0;

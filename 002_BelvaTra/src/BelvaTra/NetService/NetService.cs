@@ -177,6 +177,7 @@ namespace BelvaTra.NetService
                 m_httpWrapper.InitProxy(vUris);
 
                 InitWsLogic(vUris);
+                StartHeart();
             }
             catch
             { }
@@ -458,10 +459,6 @@ namespace BelvaTra.NetService
                             // The first message of the winning connection is treated as a DNS
                             // query response, and its IPs are cached for the next start.
                             SaveIPToXml(m_bDevEnv, ref cmd);
-
-                            // StartHeart creates the timer only once. Later calls after a
-                            // reconnect do nothing to a timer that StopHeart has stopped.
-                            StartHeart();
                         }
                     }
                 }
@@ -482,7 +479,6 @@ namespace BelvaTra.NetService
                     // and the heartbeat's retry does not see a stale socket.
                     curWS = null;
                 }
-                StopHeart();
                 ActWsConnected?.Invoke(false);
             }
             catch
@@ -608,9 +604,9 @@ namespace BelvaTra.NetService
         {
             if (m_heartTimter == null)
             {
-                // The interval is 10 seconds, 10 × 1000 ms. On each tick the timer either sends a
-                // heartbeat or, if no socket is open, runs Start again to reconnect using the URI
-                // list.
+                // Made once, by the first Start, and never stopped. The interval is 10 seconds,
+                // 10 × 1000 ms. On each tick the timer either sends a heartbeat or, if no socket
+                // is open, runs Start again to reconnect using the URI list.
                 m_heartTimter = new System.Timers.Timer(10 * 1000);  //10秒
                 m_heartTimter.Elapsed += (s, e) =>
                 {
