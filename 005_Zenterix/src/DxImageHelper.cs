@@ -93,6 +93,9 @@ namespace Zenterix
 
         public unsafe void onCopySurfaceEvent()
         {
+            if (!surface_init_)
+                InitDX();
+
             bool bLocked = false;
             System.Windows.Int32Rect rect = new System.Windows.Int32Rect();
 
@@ -112,8 +115,8 @@ namespace Zenterix
             d3d_image_.Lock();
             bLocked = true;
 
-            // This needs a live surface and a set image. After clearSurface the pointer is null
-            // and this dereference fails. Passing true as the third argument to SetBackBuffer lets
+            // This needs a set image; the guard at the top has made the surface (again after
+            // ClearDX). Passing true as the third argument to SetBackBuffer lets
             // WPF fall back to software rendering.
             pSurface = new IntPtr(dximage_surface_->pSurface);
             //必须手动调用一下这个函数
