@@ -68,9 +68,8 @@ namespace JALVIVIK.Update
                     {
                         if (rsp.iIsUpdateType == 2)
                         {
-                            // _reqUpdateInfo has already called ExecUpdate for a forced update
-                            // before this callback, so the updater launch is requested twice here.
-                            ExecUpdate();
+                            // _reqUpdateInfo has already launched the updater for a forced
+                            // update before this callback, so this process only exits.
                             System.Environment.Exit(0);
                         }
                         else if (rsp.iTipType == 0)
