@@ -38,6 +38,12 @@ namespace Security.Tests
             Invoker().Invoke(call);
             Assert.Equal("hix2@7", call.RetValue);
             Assert.Null(call.Exception);
+
+            // A script null converts to null like any other argument.
+            call = new RpcCall { Caller = "external", Name = "Describe", Args = new object[] { 2L, null, JObject.Parse("{\"x\": 7}") } };
+            Invoker().Invoke(call);
+            Assert.Null(call.Exception);
+            Assert.Equal("x2@7", call.RetValue);
         }
 
         [Fact]

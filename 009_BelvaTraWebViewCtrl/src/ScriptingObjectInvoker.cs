@@ -140,8 +140,8 @@ namespace BelvaTra.WebViewCtrl
                 var jsArg = jsArgs[i];
 
                 // This compares the parameter list's type, not the parameter's type, so a script
-                // argument rarely takes this path.
-                if (parameterInfos.GetType() == jsArg.GetType())
+                // argument rarely takes this path; a null argument goes through the round trip.
+                if (parameterInfos.GetType() == jsArg?.GetType())
                 {
                     args.Add(jsArg);
                     continue;

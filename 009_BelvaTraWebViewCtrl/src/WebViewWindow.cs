@@ -168,7 +168,7 @@ namespace BelvaTra.WebViewCtrl
 
         private static string GenericPipeName()
         {
-            return string.Format("{0}", DateTime.Now.Ticks);
+            return string.Format("{0}_{1}", DateTime.Now.Ticks, Guid.NewGuid().ToString("N"));
         }
 
         private void InitMessenger()

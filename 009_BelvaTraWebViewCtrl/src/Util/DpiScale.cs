@@ -23,7 +23,10 @@ namespace BelvaTra.WebViewCtrl.Util
                 }
 
                 // 96 DPI is 100% scale, so 144 DPI gives 1.5.
-                _dpiVal = Graphics.FromHwnd(IntPtr.Zero).DpiX / 96.0f;
+                using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
+                {
+                    _dpiVal = graphics.DpiX / 96.0f;
+                }
 
                 return _dpiVal;
             }
