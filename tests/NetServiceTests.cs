@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Text;
 using BelvaTra.NetService;
 using BelvaTra.NetService.Net;
@@ -87,6 +88,11 @@ namespace Security.Tests
                 stopped = false;
                 Assert.True(BackEnd.WaitFor(() => connected == true, 25000), "the net service did not connect again");
                 Assert.Equal(0, Ask(ReqMode.WS).iSuccess);
+
+                // The heartbeat runs Start again on each retry; that starts no more consumer threads.
+                int threads = Process.GetCurrentProcess().Threads.Count;
+                for (int i = 0; i < 25; i++) service.Start();
+                Assert.InRange(Process.GetCurrentProcess().Threads.Count - threads, -100, 10);
             }
             finally
             {

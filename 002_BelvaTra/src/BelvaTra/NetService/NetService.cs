@@ -42,6 +42,9 @@ namespace BelvaTra.NetService
             }
             catch
             { }
+            // One consumer thread each for replies and pushes, for the life of the service.
+            TaskRunWsRsp();
+            TaskRunWsPush();
         }
 
         private static readonly Lazy<NetService>
@@ -327,9 +330,9 @@ namespace BelvaTra.NetService
                 {
                     lock (mapJceLock)
                     {
-                        if (m_mapReq.ContainsKey(iReqId))
+                        if (m_mapJceReq.ContainsKey(iReqId))
                         {
-                            m_mapReq.Remove(iReqId);
+                            m_mapJceReq.Remove(iReqId);
                         }
                         m_mapJceReq[iReqId] = req;
                     }
@@ -410,11 +413,6 @@ namespace BelvaTra.NetService
                     { }
                 }, CancellationToken.None, TaskCreationOptions.None, m_httpWrapper.HttpTaskScheduler);
             }
-            // Both consumer threads are started on every call to InitWsLogic. Because the
-            // heartbeat calls Start again, repeated reconnects add more consumer threads on the
-            // same queues.
-            TaskRunWsRsp();
-            TaskRunWsPush();
         }
 
         private bool DoLaunchWsIsCheck()

@@ -63,20 +63,20 @@ namespace BelvaTra.NetService.Model
                 request.Timeout = lTimeout;
                 request.Method = "POST";
                 var array = pack.Encode();
-                var requestStream = request.GetRequestStream();
+                using var requestStream = request.GetRequestStream();
                 if (requestStream == null)
                 {
                     return retPack;
                 }
                 requestStream.Write(array, 0, array.Length);
                 requestStream.Close();
-                var response = (System.Net.HttpWebResponse)request.GetResponse();
+                using var response = (System.Net.HttpWebResponse)request.GetResponse();
                 if (response == null)
                 {
                     return null;
                 }
 
-                var responseStream = response.GetResponseStream();
+                using var responseStream = response.GetResponseStream();
                 if (responseStream == null)
                 {
                     return null;
@@ -126,6 +126,7 @@ namespace BelvaTra.NetService.Model
                         uri = "";
                     }
                 }
+                var proxy = uri;
                 var isIp = false;
                 if (System.Net.IPAddress.TryParse(uri, out var address))
                 {
@@ -156,12 +157,12 @@ namespace BelvaTra.NetService.Model
                     try
                     {
                         // In the dev environment failing proxies stay listed. Removal matches the
-                        // final uri, prefix included.
+                        // entry as listed, before the fallback host or https:// prefix.
                         if (!HttpWrapper.g_bDevEnv)
                         {
                             lock (vProxys)
                             {
-                                vProxys.Remove(uri);
+                                vProxys.Remove(proxy);
                             }
                         }
                     }

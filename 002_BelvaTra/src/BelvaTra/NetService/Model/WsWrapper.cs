@@ -114,7 +114,10 @@ namespace BelvaTra.NetService.Model {
             try {
                 m_wsCon = null;
                 var wsUriWsUri = String.Format("ws://{0}", m_sUri);
-                wsCloseAction?.Invoke(wsUriWsUri);
+                // Only the accepted connection's close is reported; the other attempt's is not.
+                if (m_sType == "ws") {
+                    wsCloseAction?.Invoke(wsUriWsUri);
+                }
             } catch {
             }
         }
@@ -146,7 +149,10 @@ namespace BelvaTra.NetService.Model {
             try {
                 m_wssCon = null;
                 var wssUriWsUri = String.Format("wss://{0}", m_sUri);
-                wsCloseAction?.Invoke(wssUriWsUri);
+                // Only the accepted connection's close is reported; the other attempt's is not.
+                if (m_sType == "wss") {
+                    wsCloseAction?.Invoke(wssUriWsUri);
+                }
             } catch {
             }
         }
@@ -178,10 +184,12 @@ namespace BelvaTra.NetService.Model {
                         m_sType = _type;
                         if (WsSetConnected?.Invoke(this, wsCmd) == false) {
                             _ws.DataReceived -= Wss_DataReceived;
+                            _ws.DataReceived -= Ws_DataReceived;
                             _ws?.Close();
                         }
                     } else {
                         _ws.DataReceived -= Wss_DataReceived;
+                        _ws.DataReceived -= Ws_DataReceived;
                         _ws?.Close();
                     }
                 }
@@ -216,8 +224,8 @@ namespace BelvaTra.NetService.Model {
             }
         }
         /// <summary>
-        /// Sets lRequestId so the reply can be matched to its pending request. wss is preferred
-        /// when both connections exist.
+        /// Sets lRequestId so the reply can be matched to its pending request. It goes out on the
+        /// connection whose register reply was accepted (m_sType), as do the other sends.
         /// </summary>
         internal void WSSend(ref UniPacket pack) {
             try {
@@ -229,7 +237,7 @@ namespace BelvaTra.NetService.Model {
                 var jos = new JceOutputStream();
                 wsCmd.WriteTo(jos);
                 var outData = jos.toByteArray();
-                if (m_wssCon != null) {
+                if (m_sType == "wss") {
                     m_wssCon?.Send(outData, 0, outData.Length);
                 } else if (m_wsCon != null) {
                     m_wsCon?.Send(outData, 0, outData.Length);
@@ -253,7 +261,7 @@ namespace BelvaTra.NetService.Model {
                 var jos = new JceOutputStream();
                 wsCmd.WriteTo(jos);
                 var outData = jos.toByteArray();
-                if (m_wssCon != null) {
+                if (m_sType == "wss") {
                     m_wssCon?.Send(outData, 0, outData.Length);
                 } else if (m_wsCon != null) {
                     m_wsCon?.Send(outData, 0, outData.Length);
@@ -266,7 +274,7 @@ namespace BelvaTra.NetService.Model {
         /// reaches the caller.
         /// </summary>
         internal void ByteSend(ref byte[] bytes) {
-            if (m_wssCon != null) {
+            if (m_sType == "wss") {
                 m_wssCon?.Send(bytes, 0, bytes.Length);
             } else if (m_wsCon != null) {
                 m_wsCon?.Send(bytes, 0, bytes.Length);
@@ -282,7 +290,7 @@ namespace BelvaTra.NetService.Model {
                 var jos = new JceOutputStream();
                 wsCmd.WriteTo(jos);
                 var outData = jos.toByteArray();
-                if (m_wssCon != null) {
+                if (m_sType == "wss") {
                     m_wssCon?.Send(outData, 0, outData.Length);
                 } else if (m_wsCon != null) {
                     m_wsCon?.Send(outData, 0, outData.Length);
