@@ -111,26 +111,32 @@ namespace Zenterix
             bLocked = false;
             t1 = Kernel32.GetTickCount64();
 
-            // Every change to the D3DImage below happens between Lock and Unlock.
+            // Every change to the D3DImage below happens between Lock and Unlock; Unlock runs
+            // even when a step throws, so the image never stays locked.
             d3d_image_.Lock();
             bLocked = true;
-
-            // This needs a set image; the guard at the top has made the surface (again after
-            // ClearDX). Passing true as the third argument to SetBackBuffer lets
-            // WPF fall back to software rendering.
-            pSurface = new IntPtr(dximage_surface_->pSurface);
-            //必须手动调用一下这个函数
-            d3d_image_.SetBackBuffer(D3DResourceType.IDirect3DSurface9, pSurface, true);
-
-            if (bLocked)
+            try
             {
-                height = d3d_image_.PixelHeight;
-                width = d3d_image_.PixelWidth;
+                // This needs a set image; the guard at the top has made the surface (again after
+                // ClearDX). Passing true as the third argument to SetBackBuffer lets
+                // WPF fall back to software rendering.
+                pSurface = new IntPtr(dximage_surface_->pSurface);
+                //必须手动调用一下这个函数
+                d3d_image_.SetBackBuffer(D3DResourceType.IDirect3DSurface9, pSurface, true);
 
-                // The size is read from the image after the back buffer is set. A 1920x1080
-                // surface gives the rect (0,0,1920,1080), so the whole frame is redrawn.
-                rect = new System.Windows.Int32Rect(0, 0, width, height);
-                d3d_image_.AddDirtyRect(rect);
+                if (bLocked)
+                {
+                    height = d3d_image_.PixelHeight;
+                    width = d3d_image_.PixelWidth;
+
+                    // The size is read from the image after the back buffer is set. A 1920x1080
+                    // surface gives the rect (0,0,1920,1080), so the whole frame is redrawn.
+                    rect = new System.Windows.Int32Rect(0, 0, width, height);
+                    d3d_image_.AddDirtyRect(rect);
+                }
+            }
+            finally
+            {
                 d3d_image_.Unlock();
             }
             t2 = Kernel32.GetTickCount64() - t1;
