@@ -97,7 +97,8 @@ namespace BelvaTra.LoginProxy
 
         /// <summary>
         /// Must complete before any login call; until it does, loginWrapper is null and every call
-        /// through it silently does nothing.
+        /// through it silently does nothing. If the SDK fails to start, it stays null and the
+        /// returned task faults.
         /// </summary>
         public async Task InitAsync(string sVer,string sId, string sKey,bool bHome, bool bDevEnv)
         {
@@ -120,7 +121,11 @@ namespace BelvaTra.LoginProxy
                     loginWrapper.OnRegisterFailed += LoginWrapper_OnRegisterFailed;
                     loginWrapper.OnSendSmsFailed += LoginWrapper_OnSendSmsFailed;
                 }
-                catch { }
+                catch
+                {
+                    loginWrapper = null;
+                    throw;
+                }
 
             }, System.Threading.CancellationToken.None, TaskCreationOptions.None, taskScheduler);
         }
@@ -340,8 +345,8 @@ namespace BelvaTra.LoginProxy
         }
 
         /// <summary>
-        /// Unlike the other logins, this uses the default scheduler instead of the SDK worker
-        /// thread, so it can run at the same time as queued SDK calls.
+        /// Like the other logins, this runs on the SDK worker thread, after the calls queued
+        /// before it.
         /// </summary>
         public async Task LoginMobileAsync(string mobile, string smscode, string authcode)
         {
@@ -351,7 +356,7 @@ namespace BelvaTra.LoginProxy
                     loginWrapper?.SendMobileLoginReq(mobile, smscode,  authcode);
                 }
                 catch { }
-                });
+                }, System.Threading.CancellationToken.None, TaskCreationOptions.None, taskScheduler);
             }
             catch { }
         }

@@ -53,7 +53,8 @@ namespace JALVIVIK.MsgMgr
             LoginProxyService.Instance.OnCallLogout += () => { center.lUid = 0; center.sToken = ""; };
             // Queued before anything awaits, so the sign-in SDK is ready before the first window
             // asks it for a login.
-            _ = LoginProxyService.Instance.InitAsync(center.sAppVersion, ProductName, "", true, AppConfig.test_env);
+            _ = LoginProxyService.Instance.InitAsync(center.sAppVersion, ProductName, "", true, AppConfig.test_env)
+                .ContinueWith(t => Logging.Impl.Error("LoginProxyService init failed: " + t.Exception), TaskContinuationOptions.OnlyOnFaulted);
 
             NetService.InitNetEnv(ProductName, true, AppConfig.test_env, AppConfig.http_uri, AppConfig.ws_uri);
             await NetService.InitAsync(center.sAppVersion, Environment.MachineName, center.sZenteRixUA, center.sGuid);
