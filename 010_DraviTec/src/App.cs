@@ -8,6 +8,7 @@ using BelvaTra.Log;
 using BelvaTra.UILibrary;
 using System;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 using YOWALauncher;
@@ -29,7 +30,8 @@ namespace DraviTec
         private void OnStartup(object sender, StartupEventArgs e)
         {
             DumpClient.Init();
-            // Any exception here is swallowed, and the steps after the failing one are skipped.
+            // Any exception here is logged, and the steps after the failing one are skipped. The
+            // message server starts in the background and logs its own failure.
             try
             {
                 // Putting these folders ahead of the existing PATH makes DLLs loaded by name
@@ -45,16 +47,17 @@ namespace DraviTec
                 AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
                 Current.DispatcherUnhandledException += OnHandleDispatcherUnhandledException;
 
-                MsgServer.Instance.BeginAsync();
+                MsgServer.Instance.BeginAsync()
+                    .ContinueWith(t => Logging.Impl.Exception(t.Exception.ToString()), TaskContinuationOptions.OnlyOnFaulted);
                 CefWebViewManager.Instance.Initialize();//内嵌一个web浏览器
 
                 // This runs last, so if any earlier step throws, the code pages are never
                 // registered.
                 EnableEncoding();
             }
-            catch
+            catch (Exception ex)
             {
-
+                Logging.Impl.Exception(ex.ToString());
             }
         }
 
@@ -62,11 +65,10 @@ namespace DraviTec
         {
             try
             {
-                // Only the inner exception is logged. An exception without one leaves no log entry
-                // but is still marked handled below.
-                if (e.Exception?.InnerException != null)
+                // The inner exception is logged where there is one, else the exception itself.
+                if (e.Exception != null)
                 {
-                    Logging.Impl.Exception(e.Exception.InnerException.ToString());
+                    Logging.Impl.Exception((e.Exception.InnerException ?? e.Exception).ToString());
                 }
             }
             catch
@@ -113,10 +115,11 @@ namespace DraviTec
 
         private void OnExit(object sender, ExitEventArgs e)
         {
+            // ShutdownApp ends the process, so the dump client is released before it.
+            DumpClient.UnInit();
+
             //强制退出应用
             ShutdownApp(AppShutdownReason.Reason_Normal_Exit);
-
-            DumpClient.UnInit();
         }
 
 
