@@ -149,6 +149,16 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void CountryPickerGivesEachCountryItsOwnDialingCode()
+        {
+            // The picker dials what follows the last '#' of the chosen item.
+            string Code(string country) => new MobileVM().vCountryCodeItems.Single(item => item.StartsWith(country + "#"))
+                .Split('#').Last();
+            Assert.Equal("+378", Code("圣马力诺"));
+            Assert.Equal("+223", Code("马里"));
+        }
+
+        [Fact]
         public void AutoLoginChoiceIsKeptAcrossInstances()
         {
             bool before = LocalLoginSettings.Instance.bAutoLogin;
