@@ -402,15 +402,23 @@ namespace BelvaTra.Dispatcher
         {
             DispatcherHelper.InvokeOnUIAsync(() =>
             {
-                // A null obj throws inside the UI callback; there is no catch here, so any handler
-                // exception also stops the rest of the list.
+                // A null obj throws inside the UI callback. The handlers run from a copy of the
+                // list, so one may register under the same key, and one that throws does not stop
+                // the rest.
                 if (vDictActions.ContainsKey(obj.ToString()))
                 {
-                    foreach (DispatcherParam item in vDictActions[obj.ToString()])
+                    foreach (DispatcherParam item in vDictActions[obj.ToString()].ToArray())
                     {
                         if (item.OnIsOK == null || item.OnIsOK())
                         {
-                            item.OnCall?.Invoke(obj);
+                            try
+                            {
+                                item.OnCall?.Invoke(obj);
+                            }
+                            catch
+                            {
+                                //调用出错
+                            }
                         }
                     }
                 }
