@@ -42,7 +42,7 @@ namespace JALVIVIK.MsgMgr.Login
 
         private void ShowView()
         {
-            Content = LoginWndVM.Instance.eWndType == LoginWndVM.WndType.Wnd_Register ? _registerView : (object)_mobileView;
+            Content = LoginWndVM.Instance.eWndType == LoginWndVM.WndType.Wnd_Register ? _registerView : _mobileView;
         }
 
         private void OnWndTypeChanged(object sender, PropertyChangedEventArgs e)
