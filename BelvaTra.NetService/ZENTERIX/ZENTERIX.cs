@@ -58,9 +58,9 @@ namespace ZENTERIX
 		/// </summary>
 		public override void ReadFrom(JceInputStream _is)
 		{
-			vIp = (List<string>)_is.Read<List<string>>(vIp, 0, false);
+			vIp = _is.Read<List<string>>(vIp, 0, false);
 			this.iExpireTime = _is.Read(this.iExpireTime, 1, false);
-			vIpv6 = (List<string>)_is.Read<List<string>>(vIpv6, 2, false);
+			vIpv6 = _is.Read<List<string>>(vIpv6, 2, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)
@@ -162,7 +162,7 @@ namespace ZENTERIX
 		{
 			this.lUid = _is.Read(this.lUid, 0, false);
 			this.sUA = _is.Read(this.sUA, 1, false);
-			vDomain = (List<string>)_is.Read<List<string>>(vDomain, 2, false);
+			vDomain = _is.Read<List<string>>(vDomain, 2, false);
 			this.sAppSrc = _is.Read(this.sAppSrc, 3, false);
 			this.sClientIp = _is.Read(this.sClientIp, 4, false);
 		}
@@ -205,9 +205,7 @@ namespace ZENTERIX
 
 		public override void ReadFrom(JceInputStream _is)
 		{
-			// The generic read returns an object, so the cast restores the concrete dictionary
-			// type.
-			mDomain2Ip = (Dictionary<string, HttpDnsItem>)_is.Read<Dictionary<string, HttpDnsItem>>(mDomain2Ip, 0, false);
+			mDomain2Ip = _is.Read<Dictionary<string, HttpDnsItem>>(mDomain2Ip, 0, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)
@@ -258,7 +256,7 @@ namespace ZENTERIX
 		public override void ReadFrom(JceInputStream _is)
 		{
 			this.iUri = _is.Read(this.iUri, 0, false);
-			sMsg = (List<byte>)_is.Read<List<byte>>(sMsg, 1, false);
+			sMsg = _is.Read<List<byte>>(sMsg, 1, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)
@@ -311,7 +309,7 @@ namespace ZENTERIX
 		public override void ReadFrom(JceInputStream _is)
 		{
 			this.sGroupId = _is.Read(this.sGroupId, 0, false);
-			vMsgItem = (List<WSMsgItem>)_is.Read<List<WSMsgItem>>(vMsgItem, 1, false);
+			vMsgItem = _is.Read<List<WSMsgItem>>(vMsgItem, 1, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)
@@ -362,7 +360,7 @@ namespace ZENTERIX
 
 		public override void ReadFrom(JceInputStream _is)
 		{
-			vGroupId = (List<string>)_is.Read<List<string>>(vGroupId, 0, false);
+			vGroupId = _is.Read<List<string>>(vGroupId, 0, false);
 			this.sToken = _is.Read(this.sToken, 1, false);
 		}
 
@@ -440,7 +438,7 @@ namespace ZENTERIX
 
 		public override void ReadFrom(JceInputStream _is)
 		{
-			vGroupId = (List<string>)_is.Read<List<string>>(vGroupId, 0, false);
+			vGroupId = _is.Read<List<string>>(vGroupId, 0, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)
@@ -514,7 +512,7 @@ namespace ZENTERIX
 
 		public override void ReadFrom(JceInputStream _is)
 		{
-			tId = (UserId)_is.Read<UserId>(tId, 0, false);
+			tId = _is.Read<UserId>(tId, 0, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)
@@ -606,7 +604,7 @@ namespace ZENTERIX
 
 		public override void ReadFrom(JceInputStream _is)
 		{
-			tId = (UserId)_is.Read<UserId>(tId, 0, false);
+			tId = _is.Read<UserId>(tId, 0, false);
 			this.bAutoRegisterUid = _is.Read(this.bAutoRegisterUid, 1, false);
 		}
 
@@ -726,7 +724,7 @@ namespace ZENTERIX
 		public override void ReadFrom(JceInputStream _is)
 		{
 			this.iCmdType = _is.Read(this.iCmdType, 0, false);
-			vData = (List<byte>)_is.Read<List<byte>>(vData, 1, false);
+			vData = _is.Read<List<byte>>(vData, 1, false);
 			this.lRequestId = _is.Read(this.lRequestId, 2, false);
 		}
 
@@ -776,7 +774,7 @@ namespace ZENTERIX
 		public override void ReadFrom(JceInputStream _is)
 		{
 			this.iUri = _is.Read(this.iUri, 0, false);
-			sMsg = (List<byte>)_is.Read<List<byte>>(sMsg, 1, false);
+			sMsg = _is.Read<List<byte>>(sMsg, 1, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)
@@ -922,7 +920,7 @@ namespace ZENTERIX
 
 		public override void ReadFrom(JceInputStream _is)
 		{
-			tId = (UserId)_is.Read<UserId>(tId, 0, false);
+			tId = _is.Read<UserId>(tId, 0, false);
 			this.sSystemMobileInfo = _is.Read(this.sSystemMobileInfo, 1, false);
 			this.sMd5 = _is.Read(this.sMd5, 2, false);
 		}
