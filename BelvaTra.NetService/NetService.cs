@@ -597,16 +597,16 @@ namespace BelvaTra.NetService
 
         #region 心跳逻辑
 
-        private System.Timers.Timer m_heartTimter = null;
+        private System.Timers.Timer m_heartTimer = null;
         private void StartHeart()
         {
-            if (m_heartTimter == null)
+            if (m_heartTimer == null)
             {
                 // Made once, by the first Start, and never stopped. The interval is 10 seconds,
                 // 10 × 1000 ms. On each tick the timer either sends a heartbeat or, if no socket
                 // is open, runs Start again to reconnect using the URI list.
-                m_heartTimter = new System.Timers.Timer(10 * 1000);  //10秒
-                m_heartTimter.Elapsed += (s, e) =>
+                m_heartTimer = new System.Timers.Timer(10 * 1000);  //10秒
+                m_heartTimer.Elapsed += (s, e) =>
                 {
                     try
                     {
@@ -624,9 +624,9 @@ namespace BelvaTra.NetService
                     catch
                     { }
                 };
-                if (!m_heartTimter.Enabled)
+                if (!m_heartTimer.Enabled)
                 {
-                    m_heartTimter.Start();
+                    m_heartTimer.Start();
                     FileLogFunc.Log(@" Start ...");
                 }
             }
@@ -636,7 +636,7 @@ namespace BelvaTra.NetService
         {
             try
             {
-                m_heartTimter?.Stop();
+                m_heartTimer?.Stop();
                 FileLogFunc.Log();
             }
             catch
@@ -867,7 +867,7 @@ namespace BelvaTra.NetService
                 JceOutputStream oos1 = new JceOutputStream();
                 if (method != null)
                 {
-                    object t = method.Invoke(packet, new object[] { oos1 });
+                    method.Invoke(packet, new object[] { oos1 });
                 }
 
                 WebSocketCommand cmd = new WebSocketCommand();
@@ -990,19 +990,19 @@ namespace BelvaTra.NetService
                     {
                         if (node1.Name == "HY")
                         {
-                            foreach (var node2 in node1.ChildNodes)
+                            foreach (XmlNode node2 in node1.ChildNodes)
                             {
                                 // The cached IP is read from the element's namespace URI, the same
                                 // place SaveLocal wrote it.
-                                var ip = ((XmlNode)node2).NamespaceURI.ToString();
+                                var ip = node2.NamespaceURI;
                                 vWsIps.Add(ip);
                             }
                         }
                         else if (node1.Name == "MS")
                         {
-                            foreach (var node2 in node1.ChildNodes)
+                            foreach (XmlNode node2 in node1.ChildNodes)
                             {
-                                var ip = ((XmlNode)node2).NamespaceURI.ToString();
+                                var ip = node2.NamespaceURI;
                                 vWupIps.Add(ip);
                             }
                         }
@@ -1171,8 +1171,8 @@ namespace BelvaTra.NetService.Utils
                 // The frame index skips the logging helpers themselves. The default of 1 names the
                 // direct caller of Log. FileLogFunc passes 2, so the method that called
                 // FileLogFunc.Log is recorded instead of FileLogFunc.Log.
-                var stackTrace = new System.Diagnostics.StackFrame(iStep);
-                var method = stackTrace.GetMethod();
+                var stackFrame = new System.Diagnostics.StackFrame(iStep);
+                var method = stackFrame.GetMethod();
                 var className = method.DeclaringType.FullName;
                 var methodName = method.Name;
                 var str = $"{now}  [{idThread}]  [Info]  {className}::{methodName}  {sLog}";

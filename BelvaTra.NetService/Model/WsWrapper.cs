@@ -56,36 +56,36 @@ namespace BelvaTra.NetService.Model {
                 WsIsChecked = funcCheck;
                 WsSetConnected = funcSet;
                 // An IP literal clears this, skipping both wss and the first wait.
-                var bIpWare = true;
+                var bNotIp = true;
                 if (!WsIsChecked()) {
                     if (!System.Net.IPAddress.TryParse(uri, out _)) {
-                        var wssUriWsUri = String.Format("wss://{0}", uri);
-                        if (Uri.IsWellFormedUriString(wssUriWsUri, UriKind.Absolute)) {
-                            m_wssCon = new WsWebsocket(wssUriWsUri);
+                        var wssUri = String.Format("wss://{0}", uri);
+                        if (Uri.IsWellFormedUriString(wssUri, UriKind.Absolute)) {
+                            m_wssCon = new WsWebsocket(wssUri);
                             m_wssCon.Opened += Wss_Opened;
                             m_wssCon.Closed += Wss_Closed;
                             m_wssCon.DataReceived += Wss_DataReceived;
                             m_wssCon.Open();
-                            FileLogFunc.Log(String.Format("{0} ", wssUriWsUri));
+                            FileLogFunc.Log(String.Format("{0} ", wssUri));
                         }
                     } else {
-                        bIpWare = false;
+                        bNotIp = false;
                     }
                 }
-                if (bIpWare) {
+                if (bNotIp) {
                     // Gives wss a head start, so ws is tried only if nothing has registered within
                     // 500 ms.
                     Task.Delay(500).Wait();
                 }
                 if (!WsIsChecked()) {
-                    var wsUriWsUri = String.Format("ws://{0}", uri);
-                    if (Uri.IsWellFormedUriString(wsUriWsUri, UriKind.Absolute)) {
-                        m_wsCon = new WsWebsocket(wsUriWsUri);
+                    var wsUri = String.Format("ws://{0}", uri);
+                    if (Uri.IsWellFormedUriString(wsUri, UriKind.Absolute)) {
+                        m_wsCon = new WsWebsocket(wsUri);
                         m_wsCon.Opened += Ws_Opened;
                         m_wsCon.Closed += Ws_Closed;
                         m_wsCon.DataReceived += Ws_DataReceived;
                         m_wsCon.Open();
-                        FileLogFunc.Log(String.Format("{0} ", wsUriWsUri));
+                        FileLogFunc.Log(String.Format("{0} ", wsUri));
                     }
                 }
                 // Leaves 500 ms for the ws attempt before returning. Open does not wait for either
@@ -113,10 +113,10 @@ namespace BelvaTra.NetService.Model {
         private void Ws_Closed(object sender, EventArgs e) {
             try {
                 m_wsCon = null;
-                var wsUriWsUri = String.Format("ws://{0}", m_sUri);
+                var wsUri = String.Format("ws://{0}", m_sUri);
                 // Only the accepted connection's close is reported; the other attempt's is not.
                 if (m_sType == "ws") {
-                    wsCloseAction?.Invoke(wsUriWsUri);
+                    wsCloseAction?.Invoke(wsUri);
                 }
             } catch {
             }
@@ -148,10 +148,10 @@ namespace BelvaTra.NetService.Model {
         private void Wss_Closed(object sender, EventArgs e) {
             try {
                 m_wssCon = null;
-                var wssUriWsUri = String.Format("wss://{0}", m_sUri);
+                var wssUri = String.Format("wss://{0}", m_sUri);
                 // Only the accepted connection's close is reported; the other attempt's is not.
                 if (m_sType == "wss") {
-                    wsCloseAction?.Invoke(wssUriWsUri);
+                    wsCloseAction?.Invoke(wssUri);
                 }
             } catch {
             }
