@@ -100,8 +100,8 @@ namespace BelvaTra.LocalStorage.Settings
                 {
                     // An empty document gets a declaration and a Root element first, because the
                     // XPath lookups below expect /Root.
-                    var newDoc = _docConfig.CreateXmlDeclaration("1.0", "utf-8", null);
-                    _docConfig.AppendChild(newDoc);
+                    var declaration = _docConfig.CreateXmlDeclaration("1.0", "utf-8", null);
+                    _docConfig.AppendChild(declaration);
                     var rootNode = _docConfig.CreateElement("Root");
                     _docConfig.AppendChild(rootNode);
                 }
