@@ -30,9 +30,9 @@ namespace ZENTERIX
         {
             // Each field is optional, so a missing tag leaves the current value, and iTestMode
             // stays 0.
-            tId = (UserId)_is.Read(tId, 0, false);
-            tUpdateInfoRsp = (GetMobileUpdateInfoRsp)_is.Read(tUpdateInfoRsp, 1, false);
-            iTestMode = (int)_is.Read(iTestMode, 2, false);
+            tId = _is.Read(tId, 0, false);
+            tUpdateInfoRsp = _is.Read(tUpdateInfoRsp, 1, false);
+            iTestMode = _is.Read(iTestMode, 2, false);
         }
 
         public override void Display(StringBuilder _os, int _level)
