@@ -235,9 +235,9 @@ namespace JALVIVIK.Update
                 args.tUpdateInfoRsp = rsp;
                 args.iTestMode = MsgServer.AppConfig.test_env ? 1 : 0;
 
-                string program = AppDomain.CurrentDomain.BaseDirectory;
+                string programDir = AppDomain.CurrentDomain.BaseDirectory;
                 ProcessStartInfo proc = new ProcessStartInfo();
-                proc.WorkingDirectory = program;
+                proc.WorkingDirectory = programDir;
 
                 // Relative name resolved against WorkingDirectory, the application base folder.
                 proc.FileName = @"Zenterix.UpdateTool.exe";
@@ -258,12 +258,12 @@ namespace JALVIVIK.Update
             }
         }
 
-        private string _getUpdateInfoBase64(UpdateArgs ctx)
+        private string _getUpdateInfoBase64(UpdateArgs args)
         {
             try
             {
                 JceOutputStream jos = new JceOutputStream();
-                ctx.WriteTo(jos);
+                args.WriteTo(jos);
                 byte[] data = jos.toByteArray();
                 return System.Convert.ToBase64String(data);
             }

@@ -20,9 +20,9 @@ namespace JALVIVIK.Update.Convert
             try
             {
                 // A null parameter or a non-numeric parameter throws and ends as Collapsed.
-                int curEunm = System.Convert.ToInt32(value);
+                int curEnum = System.Convert.ToInt32(value);
                 int ArgValue = System.Int32.Parse(parameter.ToString());
-                return curEunm == ArgValue ? Visibility.Visible : Visibility.Collapsed;
+                return curEnum == ArgValue ? Visibility.Visible : Visibility.Collapsed;
             }
             catch (Exception)
             {

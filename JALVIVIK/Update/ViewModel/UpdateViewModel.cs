@@ -57,7 +57,7 @@ namespace JALVIVIK.Update.ViewModel
         /// Can be called from the network or timer thread, so all property updates and the window
         /// run on the UI thread. ShowDialog blocks there until the window closes.
         /// </summary>
-        public void ShowUpdateWindow(UpdateStep t, string sVersion,string sInfo)
+        public void ShowUpdateWindow(UpdateStep step, string sVersion,string sInfo)
         {
             try
             {
@@ -68,9 +68,9 @@ namespace JALVIVIK.Update.ViewModel
                         // values.
                         UpdateVersion = sVersion;
                         sVersionInfo = sInfo;
-                        curStep = t;
-                        var p = new JALVIVIK.Update.UpdateWindow() { Owner = Application.Current.MainWindow };
-                        p.ShowDialog();
+                        curStep = step;
+                        var window = new JALVIVIK.Update.UpdateWindow() { Owner = Application.Current.MainWindow };
+                        window.ShowDialog();
                     }
                     catch (Exception)
                     {
