@@ -106,8 +106,6 @@ namespace Zenterix
             ulong t1;
             ulong t2;
 
-            int index = 0;
-
             bLocked = false;
             t1 = Kernel32.GetTickCount64();
 
