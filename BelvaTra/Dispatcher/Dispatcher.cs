@@ -13,24 +13,24 @@ namespace BelvaTra.Dispatcher
     /// </summary>
     public class SchedulerHelper
     {
-        private static object hightestLock = new object();
-        private static FxTaskScheduler hightestInstance = null;
+        private static object highestLock = new object();
+        private static FxTaskScheduler highestInstance = null;
         /// <summary>
         /// 高优先级
         /// </summary>
-        public static TaskScheduler Hightest {
+        public static TaskScheduler Highest {
             get
             {
                 // The lock makes the first read create exactly one scheduler with two above-normal
                 // threads; later reads still take the lock.
-                lock (hightestLock)
+                lock (highestLock)
                 {
-                    if (hightestInstance == null)
+                    if (highestInstance == null)
                     {
-                        hightestInstance = new FxTaskScheduler(2, ThreadPriority.AboveNormal);
+                        highestInstance = new FxTaskScheduler(2, ThreadPriority.AboveNormal);
                     }
                 }               
-                return hightestInstance;
+                return highestInstance;
             }
             private set { }
         }
@@ -221,7 +221,7 @@ namespace BelvaTra.Dispatcher
                     {
                         if (vDictActions.ContainsKey(key))
                         {
-                            bool isExit = false;
+                            bool isRegistered = false;
                             foreach (DispatcherParam item in vDictActions[key])
                             {
                                 // Duplicates are found by delegate equality, so registering the
@@ -229,11 +229,11 @@ namespace BelvaTra.Dispatcher
                                 // funcIsOK is ignored when deciding this.
                                 if (item.OnCall == actCall)
                                 {
-                                    isExit = true;
+                                    isRegistered = true;
                                     break;
                                 }
                             }
-                            if (!isExit)
+                            if (!isRegistered)
                             {
                                 DispatcherParam param = new DispatcherParam()
                                 {
@@ -352,16 +352,16 @@ namespace BelvaTra.Dispatcher
                 };
                 if (vDictActions.ContainsKey(key))
                 {
-                    bool isExit = false;
+                    bool isRegistered = false;
                     foreach (DispatcherParam item in vDictActions[key])
                     {
                         if (actCall == item.OnCall)
                         {
-                            isExit = true;
+                            isRegistered = true;
                             break;
                         }
                     }
-                    if (!isExit)
+                    if (!isRegistered)
                     {
                         vDictActions[key].Add(param);
                         return true;
