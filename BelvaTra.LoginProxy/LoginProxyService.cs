@@ -66,13 +66,13 @@ namespace BelvaTra.LoginProxy
 
         private Action<string, string> ActLastLogin;
 
-        public string QQNavigeUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/qqLogin/?type=code";
-        public string WXNavigeUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/weixinLogin/";
-        public string WBNavigeUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/weiboLogin/";
-        public string YYNavigeUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/yyLogin/index.html";
-        public string FBNavigeUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/qqLogin/?type=code";
-        public string GGNavigeUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/qqLogin/?type=code";
-        public string TWNavigeUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/qqLogin/?type=code";
+        public string QQNavigateUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/qqLogin/?type=code";
+        public string WXNavigateUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/weixinLogin/";
+        public string WBNavigateUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/weiboLogin/";
+        public string YYNavigateUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/yyLogin/index.html";
+        public string FBNavigateUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/qqLogin/?type=code";
+        public string GGNavigateUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/qqLogin/?type=code";
+        public string TWNavigateUrl { set; get; } = "https://www.live-portal.example/act/thirdLogin/qqLogin/?type=code";
 
 
         //-------------------- 三方登录
@@ -115,7 +115,7 @@ namespace BelvaTra.LoginProxy
 
                     loginWrapper.OnAnonymousLoginFinish += LoginWrapper_OnAnonymousLoginFinish;
 
-                    loginWrapper.OnLoginSuccess += LoginWrapper_OnLoginSuccess; ;
+                    loginWrapper.OnLoginSuccess += LoginWrapper_OnLoginSuccess;
                     loginWrapper.OnLoginFailed += LoginWrapper_OnLoginFailed;
                     loginWrapper.OnJumpUrl += LoginWrapper_OnJumpUrl;
                     loginWrapper.OnRegisterFailed += LoginWrapper_OnRegisterFailed;
@@ -409,39 +409,39 @@ namespace BelvaTra.LoginProxy
                     {
                         case ThirdType.zenterixThirdLoginQQ:
                             {
-                                sUrl = QQNavigeUrl;                             
+                                sUrl = QQNavigateUrl;                             
                             }
                             break;
                         case ThirdType.zenterixThirdLoginWX:
                             {
-                                sUrl = WXNavigeUrl;
+                                sUrl = WXNavigateUrl;
 
                             }
                             break;
                         case ThirdType.zenterixThirdLoginWB:
                             {                                
-                                sUrl = WBNavigeUrl;
+                                sUrl = WBNavigateUrl;
 
                             }
                             break;
                         case ThirdType.zenterixThridLoginYY:
                             {
-                                 sUrl = YYNavigeUrl;
+                                 sUrl = YYNavigateUrl;
                             }
                             break;
                         case ThirdType.zenterixThirdLoginFB:
                             {
-                                sUrl = FBNavigeUrl;
+                                sUrl = FBNavigateUrl;
                             }
                             break;
                         case ThirdType.zenterixThirdLoginGG:
                             {
-                                sUrl = GGNavigeUrl;
+                                sUrl = GGNavigateUrl;
                             }
                             break;
                         case ThirdType.zenterixThirdLoginTW:
                             {
-                                sUrl = TWNavigeUrl;
+                                sUrl = TWNavigateUrl;
                             }
                             break;                  
                     }
@@ -485,12 +485,7 @@ namespace BelvaTra.LoginProxy
         private void LoginWrapper_OnLoginSuccess(string loginType, int action, string yyid, string passport, string uid, int tokenType, string token, string thirdNickName, string thirdGender, string thirdLogoUrl, string des)
         {
             try {
-                string jstype = loginType;
-                string jsauthid = passport;
-                string jsudbid = uid;
-                string jsuid = yyid;
-
-                OnCallSuccess?.Invoke(jstype, jsudbid, jsauthid, jsuid);           
+                OnCallSuccess?.Invoke(loginType, uid, passport, yyid);
             }
             catch { }
         }
@@ -498,10 +493,7 @@ namespace BelvaTra.LoginProxy
         private void LoginWrapper_OnLoginFailed(string loginType, string description)
         {
             try {
-
-                string jstype = loginType;
-                string jsmsg = description;
-                OnCallFailed?.Invoke(jstype, jsmsg);
+                OnCallFailed?.Invoke(loginType, description);
             }
             catch { }
         }
@@ -509,9 +501,7 @@ namespace BelvaTra.LoginProxy
         private void LoginWrapper_OnRegisterFailed(string loginType, string desc)
         {
             try {
-                string jsmsg = desc;
-
-                OnCallFailed?.Invoke("UP_Register", jsmsg);
+                OnCallFailed?.Invoke("UP_Register", desc);
             }
             catch { }
         }
@@ -523,9 +513,7 @@ namespace BelvaTra.LoginProxy
         private void LoginWrapper_OnSendSmsFailed(string loginType, string desc)
         {
             try {
-                string jsmsg = desc;
-
-                OnCallFailed?.Invoke("UP_Register", jsmsg);
+                OnCallFailed?.Invoke("UP_Register", desc);
             }
             catch { }
         }

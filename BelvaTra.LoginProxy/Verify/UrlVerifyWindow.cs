@@ -55,7 +55,6 @@ namespace BelvaTra.LoginProxy.Verify
         {
             try {
 
-                int iaa = data.Length;
             }
             catch { }
         }
@@ -67,7 +66,7 @@ namespace BelvaTra.LoginProxy.Verify
             catch { }
         }
 
-        private void OnEventPageSizeChange(int authId, int pageType)
+        private void OnEventPageSizeChange(int width, int height)
         {
             try {
 
@@ -174,10 +173,10 @@ namespace BelvaTra.LoginProxy.Verify
             catch { }
         }
 
-        public void HYUDBPageSizeChange(int width, int heigt)
+        public void HYUDBPageSizeChange(int width, int height)
         {
             try {
-                EventPageSizeChange?.Invoke(width, heigt);
+                EventPageSizeChange?.Invoke(width, height);
             }
             catch { }
         }
