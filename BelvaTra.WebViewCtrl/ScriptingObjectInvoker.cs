@@ -68,8 +68,8 @@ namespace BelvaTra.WebViewCtrl
 
         private void ConnectScriptObject(object scriptObject)
         {
-            var webView = scriptObject as JavascriptObject;
-            webView?.SetScriptHost(JavascriptObjectHost);
+            var javascriptObject = scriptObject as JavascriptObject;
+            javascriptObject?.SetScriptHost(JavascriptObjectHost);
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace BelvaTra.WebViewCtrl
             {
                 // A count mismatch or failed conversion throws here and ends up in
                 // rpcCall.Exception with the message.
-                var parameters = TranslateParameters(methodInfo.GetParameters(), (object[])rpcCall.Args);
+                var parameters = TranslateParameters(methodInfo.GetParameters(), rpcCall.Args);
                 // Locking the target object stops concurrent page calls from running methods on
                 // the same object at once.
                 lock (scriptObject)

@@ -67,7 +67,7 @@ namespace BelvaTra.WebViewCtrl
         /// Set once per instance from the current tick count and passed to the child process in
         /// LaunchArgs, so both ends open the same pipe.
         /// </summary>
-        private readonly string _pipeName = GenericPipeName();
+        private readonly string _pipeName = GeneratePipeName();
         private readonly Messenger _mMessenger = new Messenger();
         private readonly ScriptingObjectInvoker _scriptingObjectInvoker = new ScriptingObjectInvoker();
 
@@ -166,7 +166,7 @@ namespace BelvaTra.WebViewCtrl
             set => this.SetValue(InspectorPathProperty, value);
         }
 
-        private static string GenericPipeName()
+        private static string GeneratePipeName()
         {
             return string.Format("{0}_{1}", DateTime.Now.Ticks, Guid.NewGuid().ToString("N"));
         }
