@@ -30,11 +30,11 @@ namespace DraviTec.TitleBar
             // and input. The 2-second delay keeps the update query out of startup.
             _checkUpdateTimer = new System.Windows.Threading.DispatcherTimer( System.Windows.Threading.DispatcherPriority.Background);
             _checkUpdateTimer.Interval = TimeSpan.FromSeconds(2);
-            _checkUpdateTimer.Tick += _checkUpdateTime_Tick;
+            _checkUpdateTimer.Tick += _checkUpdateTimer_Tick;
             _checkUpdateTimer.Start();
         }
 
-        private void _checkUpdateTime_Tick(object sender, EventArgs e)
+        private void _checkUpdateTimer_Tick(object sender, EventArgs e)
         {
             try
             {
