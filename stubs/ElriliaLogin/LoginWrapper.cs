@@ -2,7 +2,7 @@
 // service, which can't be had here). It keeps accounts and one-time SMS codes in memory, writes
 // the code it "sends" to the log (alias "sms") in place of an SMS, and answers each request with
 // the success or failure event its input deserves: nothing passes without the right code or
-// password. Its events use the SDK's delegates (011_ElriliaLogin/src/ElriliaLogin/ElriliaLogin.cs).
+// password. Its events use the SDK's delegates (ElriliaLogin/ElriliaLogin.cs).
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
