@@ -389,12 +389,12 @@ internal partial class Module1
         }
         uint byteCount = _Count * 48u;
         void* memory;
-        // Requests of 4096 bytes or more go through asg and smaller ones through @new. A count of
+        // Requests of 4096 bytes or more go through AllocateAligned and smaller ones through @new. A count of
         // 0 yields null with no allocation. A single 48-byte node therefore always comes from
         // @new, which matches the sized delete in FreeHeldNode and FreeTreeNode.
         if (byteCount >= 4096u)
         {
-            memory = asg(byteCount);
+            memory = AllocateAligned(byteCount);
         }
         else if (byteCount != 0u)
         {
@@ -455,7 +455,7 @@ internal partial class Module1
         void* memory;
         if (byteCount >= 4096u)
         {
-            memory = asg(byteCount);
+            memory = AllocateAligned(byteCount);
         }
         else if (byteCount != 0u)
         {
@@ -527,7 +527,7 @@ internal partial class Module1
         void* memory;
         if (byteCount >= 4096u)
         {
-            memory = asg(byteCount);
+            memory = AllocateAligned(byteCount);
         }
         else if (byteCount != 0u)
         {

@@ -11,44 +11,44 @@ internal partial class Module1
         return _Where;
     }
 
-    internal static int aoe()
+    internal static int MaxInt32()
     {
         return int.MaxValue;
     }
 
-    internal unsafe static void aop(std.exception_ptr* c)
+    internal unsafe static void DestroyExceptionPtr(std.exception_ptr* c)
     {
         __ExceptionPtrDestroy(c);
     }
 
-    internal unsafe static std.exception_ptr* aoq(std.exception_ptr* c, std.exception_ptr* _Rhs)
+    internal unsafe static std.exception_ptr* CopyExceptionPtr(std.exception_ptr* c, std.exception_ptr* _Rhs)
     {
         __ExceptionPtrCopy(c, _Rhs);
         return c;
     }
 
-    internal unsafe static void* aos(uint _Bytes)
+    internal unsafe static void* AllocateBytes(uint _Bytes)
     {
         return @new(_Bytes);
     }
 
-    internal static uint aou(uint _Len)
+    internal static uint ConvertSize(uint _Len)
     {
         return _Len;
     }
 
-    internal unsafe static void aov(std._Container_base0* c)
+    internal unsafe static void OrphanAllIterators(std._Container_base0* c)
     {
     }
 
-    internal unsafe static void aow(std._Container_base0* c, std._Fake_allocator* A_0)
+    internal unsafe static void AllocProxy(std._Container_base0* c, std._Fake_allocator* A_0)
     {
     }
 
     /// <summary>
     /// A null parent leaves the iterator's first word at 0.
     /// </summary>
-    internal unsafe static void aoz(std._Iterator_base12* c, std._Container_base12* _Parent)
+    internal unsafe static void AdoptIterator(std._Iterator_base12* c, std._Container_base12* _Parent)
     {
         if (_Parent != null)
         {
@@ -60,12 +60,12 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static std._Fake_proxy_ptr_impl* apa(std._Fake_proxy_ptr_impl* c, std._Fake_allocator* A_0, std._Container_base0* A_1)
+    internal unsafe static std._Fake_proxy_ptr_impl* InitFakeProxy(std._Fake_proxy_ptr_impl* c, std._Fake_allocator* A_0, std._Container_base0* A_1)
     {
         return c;
     }
 
-    internal unsafe static void apb(std._Fake_proxy_ptr_impl* c)
+    internal unsafe static void ReleaseFakeProxy(std._Fake_proxy_ptr_impl* c)
     {
     }
 
@@ -73,12 +73,12 @@ internal partial class Module1
     /// True for alphanumerics, '+' and '/', which make up the base64 alphabet without the '=' pad.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool aqb(byte c)
+    internal static bool IsBase64Char(byte c)
     {
         return isalnum(c) != 0 || c == 43 || c == 47;
     }
 
-    internal unsafe static uint aqd(std.cn* c)
+    internal unsafe static uint StringSize(std.cn* c)
     {
         return (uint)(*(int*)((nint)c + 16));
     }
@@ -86,7 +86,7 @@ internal partial class Module1
     /// <summary>
     /// _Off is not checked against the size at offset 16, so the caller must keep it in range.
     /// </summary>
-    internal unsafe static sbyte* aqe(std.cn* c, uint _Off)
+    internal unsafe static sbyte* StringAt(std.cn* c, uint _Off)
     {
         sbyte* data = (sbyte*)c;
         if (16u <= (uint)(*(int*)((nint)c + 20)))
@@ -94,26 +94,26 @@ internal partial class Module1
         return data + _Off;
     }
 
-    internal unsafe static std.cn* aqf(std.cn* c, sbyte _Ch)
+    internal unsafe static std.cn* AppendChar(std.cn* c, sbyte _Ch)
     {
         aqp(c, _Ch);
         return c;
     }
 
-    internal unsafe static void aqi(std.dy* c)
+    internal unsafe static void DestroyStringPair(std.dy* c)
     {
     }
 
-    internal unsafe static void aqj(std.ec* c)
+    internal unsafe static void DestroyStringVal(std.ec* c)
     {
     }
 
-    internal unsafe static std.eg* aqk(std.cn* c)
+    internal unsafe static std.eg* StringAllocatorOf(std.cn* c)
     {
         return (std.eg*)c;
     }
 
-    internal unsafe static std.eg* dal(std.cn* c)
+    internal unsafe static std.eg* ConstStringAllocatorOf(std.cn* c)
     {
         return (std.eg*)c;
     }
@@ -123,14 +123,14 @@ internal partial class Module1
     /// byte. A capacity below 16 means the text lives inside the object. From 16 up, the first word
     /// points to a separate buffer.
     /// </summary>
-    internal unsafe static void aqm(std.cn* c)
+    internal unsafe static void ResetToEmptyString(std.cn* c)
     {
         *(int*)((nint)c + 16) = 0;
         *(int*)((nint)c + 20) = 15;
         *(sbyte*)c = 0;
     }
 
-    internal unsafe static uint aqn(std.cn* c)
+    internal unsafe static uint StringMaxSize(std.cn* c)
     {
         return 2147483647u;
     }
@@ -138,12 +138,12 @@ internal partial class Module1
     /// <summary>
     /// On a tie this returns _Left; _Right only when it is strictly greater.
     /// </summary>
-    internal unsafe static uint* aqo(uint* _Left, uint* _Right)
+    internal unsafe static uint* MaxOfUInt(uint* _Left, uint* _Right)
     {
         return *(uint*)_Left < *(uint*)_Right ? _Right : _Left;
     }
 
-    internal unsafe static std.cn* aqr(std.cn* c, sbyte* _Ptr)
+    internal unsafe static std.cn* AssignCString(std.cn* c, sbyte* _Ptr)
     {
         sbyte* end = _Ptr;
         if (*_Ptr != 0)
@@ -155,20 +155,20 @@ internal partial class Module1
             while (*end != 0);
         }
         int num = (int)(end - _Ptr);
-        return aqr(c, _Ptr, (uint)num);
+        return AssignCString(c, _Ptr, (uint)num);
     }
 
-    internal unsafe static void aqv(std.ec._Bxty* c)
+    internal unsafe static void DestroyStringBuffer(std.ec._Bxty* c)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool aqw(std.ec* c)
+    internal unsafe static bool IsLargeString(std.ec* c)
     {
         return 16u <= (uint)(*(int*)((nint)c + 20));
     }
 
-    internal unsafe static sbyte* aqx(std.ec* c)
+    internal unsafe static sbyte* StringData(std.ec* c)
     {
         sbyte* data = (sbyte*)c;
         if (16u <= (uint)(*(int*)((nint)c + 20)))
@@ -176,7 +176,7 @@ internal partial class Module1
         return data;
     }
 
-    internal unsafe static sbyte* dam(std.ec* c)
+    internal unsafe static sbyte* ConstStringData(std.ec* c)
     {
         sbyte* data = (sbyte*)c;
         if (16u <= (uint)(*(int*)((nint)c + 20)))
@@ -184,20 +184,20 @@ internal partial class Module1
         return data;
     }
 
-    internal unsafe static std.eg* aqy(std.eg* c, std.eg* _Al)
+    internal unsafe static std.eg* CopyCharAllocator(std.eg* c, std.eg* _Al)
     {
         return c;
     }
 
     /// <summary>
-    /// Uses the same size split as art: 4096 bytes or more go through asg, and zero gives null.
+    /// Uses the same size split as AllocateBlock: 4096 bytes or more go through AllocateAligned, and zero gives null.
     /// </summary>
-    internal unsafe static sbyte* aqz(std.eg* c, uint _Count)
+    internal unsafe static sbyte* AllocateChars(std.eg* c, uint _Count)
     {
-        return (sbyte*)((_Count >= 4096u) ? asg(_Count) : ((_Count != 0) ? @new(_Count) : null));
+        return (sbyte*)((_Count >= 4096u) ? AllocateAligned(_Count) : ((_Count != 0) ? @new(_Count) : null));
     }
 
-    internal unsafe static uint arc(sbyte* _First)
+    internal unsafe static uint CStringLength(sbyte* _First)
     {
         sbyte* end = _First;
         if (*_First != 0)
@@ -211,27 +211,27 @@ internal partial class Module1
         return (uint)(end - _First);
     }
 
-    internal unsafe static std.eg* ard(std.dy* c)
+    internal unsafe static std.eg* PairAllocatorOf(std.dy* c)
     {
         return (std.eg*)c;
     }
 
-    internal unsafe static std.eg* dan(std.dy* c)
+    internal unsafe static std.eg* ConstPairAllocatorOf(std.dy* c)
     {
         return (std.eg*)c;
     }
 
-    internal unsafe static uint arf(std.eg* A_0)
+    internal unsafe static uint CharAllocatorMaxSize(std.eg* A_0)
     {
         return uint.MaxValue;
     }
 
-    internal unsafe static void arg(sbyte* _Left, sbyte* _Right)
+    internal unsafe static void AssignChar(sbyte* _Left, sbyte* _Right)
     {
         *_Left = *_Right;
     }
 
-    internal unsafe static sbyte* arh(sbyte* _First1, sbyte* _First2, uint _Count)
+    internal unsafe static sbyte* MoveChars(sbyte* _First1, sbyte* _First2, uint _Count)
     {
         return (sbyte*)memmove(_First1, _First2, _Count);
     }
@@ -239,51 +239,51 @@ internal partial class Module1
     /// <summary>
     /// On a tie this returns _Left; _Right only when it is strictly smaller.
     /// </summary>
-    internal unsafe static uint* ari(uint* _Left, uint* _Right)
+    internal unsafe static uint* MinOfUInt(uint* _Left, uint* _Right)
     {
         return *_Right < *(uint*)_Left ? _Right : _Left;
     }
 
-    internal unsafe static sbyte* ark(sbyte* _Ptr)
+    internal unsafe static sbyte* UnfancyChars(sbyte* _Ptr)
     {
         return _Ptr;
     }
 
-    internal unsafe static std.eg* arl(std.eg* _Arg)
+    internal unsafe static std.eg* ForwardCharAllocator(std.eg* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static void aro(sbyte** _Obj)
+    internal unsafe static void DestroyCharPointer(sbyte** _Obj)
     {
     }
 
-    internal unsafe static void arr(sbyte** _Obj, sbyte** _Val)
+    internal unsafe static void ConstructCharPointer(sbyte** _Obj, sbyte** _Val)
     {
         *_Obj = *_Val;
     }
 
-    internal static uint ars(uint _Count)
+    internal static uint SizeOfChars(uint _Count)
     {
         return _Count;
     }
 
-    internal unsafe static void* art(uint _Bytes)
+    internal unsafe static void* AllocateBlock(uint _Bytes)
     {
-        return (_Bytes >= 4096) ? asg(_Bytes) : ((_Bytes != 0) ? @new(_Bytes) : null);
+        return (_Bytes >= 4096) ? AllocateAligned(_Bytes) : ((_Bytes != 0) ? @new(_Bytes) : null);
     }
 
-    internal unsafe static std.ec* arv(std.ec* _Val)
-    {
-        return _Val;
-    }
-
-    internal unsafe static std.ec* arw(std.ec* _Val)
+    internal unsafe static std.ec* AddressOfStringVal(std.ec* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static std.eg* asa(std.eg* c)
+    internal unsafe static std.ec* AddressOfConstStringVal(std.ec* _Val)
+    {
+        return _Val;
+    }
+
+    internal unsafe static std.eg* GetCharAllocator(std.eg* c)
     {
         return c;
     }
@@ -293,7 +293,7 @@ internal partial class Module1
     /// nothing matches. *_Ch is read only when _Count is nonzero. Example: "abcab" with count 5 and
     /// 'c' returns _First + 2.
     /// </summary>
-    internal unsafe static sbyte* asb(sbyte* _First, uint _Count, sbyte* _Ch)
+    internal unsafe static sbyte* FindChar(sbyte* _First, uint _Count, sbyte* _Ch)
     {
         sbyte* current = _First;
         sbyte* found = null;
@@ -313,22 +313,22 @@ internal partial class Module1
         return found;
     }
 
-    internal unsafe static std.ec._Bxty* asc(std.ec._Bxty* c)
+    internal unsafe static std.ec._Bxty* InitStringBuffer(std.ec._Bxty* c)
     {
         return c;
     }
 
-    internal unsafe static std.eg* asd(std.eg* _Arg)
+    internal unsafe static std.eg* MoveCharAllocator(std.eg* _Arg)
     {
         return _Arg;
     }
 
-    internal unsafe static sbyte** ase(sbyte** _Val)
+    internal unsafe static sbyte** AddressOfCharPointer(sbyte** _Val)
     {
         return _Val;
     }
 
-    internal unsafe static sbyte** asf(sbyte** _Arg)
+    internal unsafe static sbyte** MoveCharPointer(sbyte** _Arg)
     {
         return _Arg;
     }
@@ -338,7 +338,7 @@ internal partial class Module1
     /// slack plus a 4-byte word, kept just below the returned block, that holds the raw pointer.
     /// Example: raw 0x1004 gives (0x1004 + 35) &amp; ~31 = 0x1020, and 0x1004 is stored at 0x101C.
     /// </summary>
-    internal unsafe static void* asg(uint _Bytes)
+    internal unsafe static void* AllocateAligned(uint _Bytes)
     {
         // If adding 35 wraps around, num is no larger than _Bytes. For example, 0xFFFFFFF0 + 35
         // wraps to 0x13, so aor is called rather than allocating a block that is too short.
@@ -361,49 +361,49 @@ internal partial class Module1
         return null;
     }
 
-    internal static double ash()
+    internal static double DoubleInfinity()
     {
         return double.PositiveInfinity;
     }
 
-    internal static double asi()
+    internal static double QuietNaN()
     {
         return BitConverter.Int64BitsToDouble(9221120237041090560L);
     }
 
-    internal unsafe static void asj(std._Container_base0* c, std._Container_base0* A_0)
+    internal unsafe static void SwapProxyAndIterators(std._Container_base0* c, std._Container_base0* A_0)
     {
     }
 
-    internal unsafe static void ask(std._Iterator_base0* c, void* A_0)
+    internal unsafe static void AdoptIteratorBase0(std._Iterator_base0* c, void* A_0)
     {
     }
 
-    internal unsafe static std._Container_proxy* asl(std._Container_proxy* c, std._Container_base12* _Mycont_)
+    internal unsafe static std._Container_proxy* InitContainerProxy(std._Container_proxy* c, std._Container_base12* _Mycont_)
     {
         *(int*)c = (int)_Mycont_;
         *(int*)((nint)c + 4) = 0;
         return c;
     }
 
-    internal unsafe static std._Container_base12* asm(std._Container_base12* c)
+    internal unsafe static std._Container_base12* InitContainerBase(std._Container_base12* c)
     {
         *(int*)c = 0;
         return c;
     }
 
-    internal unsafe static std._Iterator_base12* aox(std._Iterator_base12* c)
+    internal unsafe static std._Iterator_base12* InitIteratorBase(std._Iterator_base12* c)
     {
         *(int*)c = 0;
         *(int*)((nint)c + 4) = 0;
         return c;
     }
 
-    internal unsafe static void asn(std._Iterator_base12* c)
+    internal unsafe static void DestroyIteratorBase(std._Iterator_base12* c)
     {
     }
 
-    internal unsafe static void asp(std._Container_base12* c)
+    internal unsafe static void DestroyContainerBase(std._Container_base12* c)
     {
     }
 
@@ -412,7 +412,7 @@ internal partial class Module1
         return c;
     }
 
-    internal unsafe static Json.Features* asz(Json.Features* c)
+    internal unsafe static Json.Features* InitFeatures(Json.Features* c)
     {
         *(sbyte*)c = 1;
         *(sbyte*)((nint)c + 1) = 0;
@@ -421,7 +421,7 @@ internal partial class Module1
         return c;
     }
 
-    internal unsafe static Json.Features* ata(Json.Features* c)
+    internal unsafe static Json.Features* AllFeatures(Json.Features* c)
     {
         *(sbyte*)c = 1;
         *(sbyte*)((nint)c + 1) = 0;
@@ -433,7 +433,7 @@ internal partial class Module1
     /// <summary>
     /// This is the only preset that clears the first flag byte and sets the second.
     /// </summary>
-    internal unsafe static Json.Features* atb(Json.Features* c)
+    internal unsafe static Json.Features* StrictModeFeatures(Json.Features* c)
     {
         *(sbyte*)c = 0;
         *(sbyte*)((nint)c + 1) = 1;
@@ -446,7 +446,7 @@ internal partial class Module1
     /// True when any CR or LF lies in [begin, end). An empty range gives false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool atc(sbyte* begin, sbyte* end)
+    internal unsafe static bool ContainsNewLine(sbyte* begin, sbyte* end)
     {
         if ((nuint)begin < (nuint)end)
         {
@@ -468,22 +468,22 @@ internal partial class Module1
         return false;
     }
 
-    internal unsafe static std.ig* ate(std.ig* c)
+    internal unsafe static std.ig* InitValueStack(std.ig* c)
     {
         azf((std.iy*)c);
         return c;
     }
 
-    internal unsafe static void atf(std.ig* c)
+    internal unsafe static void DestroyValueStack(std.ig* c)
     {
-        aze((std.iy*)c);
+        DestroyValueDeque((std.iy*)c);
     }
 
     /// <summary>
     /// When the byte at offset 108 is nonzero, tokens whose kind word is 12 are read past, so the
     /// caller never receives one. Otherwise exactly one token is read, whatever its kind.
     /// </summary>
-    internal unsafe static void ati(Json.Reader* c, Json.Reader.Token* token)
+    internal unsafe static void SkipCommentTokens(Json.Reader* c, Json.Reader.Token* token)
     {
         if (*(byte*)((nint)c + 108) != 0)
         {
@@ -503,7 +503,7 @@ internal partial class Module1
     /// once. The position is stored before each character is read, so the character that stops a
     /// loop is left for the next token. At end of input ch becomes 0, which ends every loop.
     /// </summary>
-    internal unsafe static void atr(Json.Reader* c)
+    internal unsafe static void ReadNumber(Json.Reader* c)
     {
         sbyte* current = (sbyte*)(*(int*)((nint)c + 72));
         sbyte ch = 48;
@@ -599,7 +599,7 @@ internal partial class Module1
         cxm((std.df*)member);
     }
 
-    internal unsafe static Json.Value* aug(Json.Reader* c)
+    internal unsafe static Json.Value* ReaderCurrentValue(Json.Reader* c)
     {
         return *bbz((std.iy*)c);
     }
@@ -610,7 +610,7 @@ internal partial class Module1
     /// CR or LF. Example: in "ab\r\ncd" with location at 'd' (offset 5), the break sets lineStart
     /// to offset 4, giving line 2 and column 5 - 4 + 1 = 2.
     /// </summary>
-    internal unsafe static void aui(Json.Reader* c, sbyte* location, int* line, int* column)
+    internal unsafe static void GetLocationLineAndColumn(Json.Reader* c, sbyte* location, int* line, int* column)
     {
         sbyte* current = (sbyte*)(*(int*)((nint)c + 64));
         sbyte* lineStart = current;
@@ -645,20 +645,20 @@ internal partial class Module1
         (*line)++;
     }
 
-    internal unsafe static void aul(std.ij* c)
+    internal unsafe static void DestroyReaderErrorIterator(std.ij* c)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool auq(Json.Reader* c)
+    internal unsafe static bool ReaderGood(Json.Reader* c)
     {
         return (uint)((*(int*)((nint)c + 36) == 0) ? 1 : 0) != 0;
     }
 
     /// <summary>
-    /// Works like ati, using the flag at offset 112 and token kind 15.
+    /// Works like SkipCommentTokens, using the flag at offset 112 and token kind 15.
     /// </summary>
-    internal unsafe static void auv(Json.OurReader* c, Json.OurReader.Token* token)
+    internal unsafe static void OurSkipCommentTokens(Json.OurReader* c, Json.OurReader.Token* token)
     {
         if (*(byte*)((nint)c + 112) != 0)
         {
@@ -673,12 +673,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs the same scan as atr, with one addition. When checkInf is true and the next character
+    /// Runs the same scan as ReadNumber, with one addition. When checkInf is true and the next character
     /// is 'I', only that character is consumed and false is returned. Every other path returns
     /// true.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool avd(Json.OurReader* c, [MarshalAs(UnmanagedType.U1)] bool checkInf)
+    internal unsafe static bool OurReadNumber(Json.OurReader* c, [MarshalAs(UnmanagedType.U1)] bool checkInf)
     {
         sbyte* current = (sbyte*)(*(int*)((nint)c + 72));
         if (checkInf && (nint)current != *(int*)((nint)c + 68) && *current == 73)
@@ -770,15 +770,15 @@ internal partial class Module1
         return true;
     }
 
-    internal unsafe static Json.Value* avs(Json.OurReader* c)
+    internal unsafe static Json.Value* OurReaderCurrentValue(Json.OurReader* c)
     {
         return *bbz((std.iy*)c);
     }
 
     /// <summary>
-    /// Applies the same line and column rule as aui, with the same start and end offsets.
+    /// Applies the same line and column rule as GetLocationLineAndColumn, with the same start and end offsets.
     /// </summary>
-    internal unsafe static void avu(Json.OurReader* c, sbyte* location, int* line, int* column)
+    internal unsafe static void OurGetLocationLineAndColumn(Json.OurReader* c, sbyte* location, int* line, int* column)
     {
         sbyte* current = (sbyte*)(*(int*)((nint)c + 64));
         sbyte* lineStart = current;
@@ -810,17 +810,17 @@ internal partial class Module1
         (*line)++;
     }
 
-    internal unsafe static void avw(std.il* c)
+    internal unsafe static void DestroyOurErrorIterator(std.il* c)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool awb(Json.OurReader* c)
+    internal unsafe static bool OurReaderGood(Json.OurReader* c)
     {
         return (uint)((*(int*)((nint)c + 36) == 0) ? 1 : 0) != 0;
     }
 
-    internal unsafe static void awp(std.io* c)
+    internal unsafe static void DestroyTree(std.io* c)
     {
         bfd((std.ja*)c, (std.jf*)c);
     }
@@ -832,7 +832,7 @@ internal partial class Module1
         cxm((std.df*)member);
     }
 
-    internal unsafe static Json.CharReader* aww(std.iq* c)
+    internal unsafe static Json.CharReader* GetCharReader(std.iq* c)
     {
         return (Json.CharReader*)(*(int*)c);
     }
@@ -841,7 +841,7 @@ internal partial class Module1
     /// Elements are 24 bytes apart, so index _Pos sits at base + 24 * _Pos. The index is not
     /// checked.
     /// </summary>
-    internal unsafe static std.cn* axb(std.ir* c, uint _Pos)
+    internal unsafe static std.cn* StringVectorAt(std.ir* c, uint _Pos)
     {
         return (std.cn*)((int)(_Pos * 24u) + *(int*)c);
     }
@@ -849,23 +849,23 @@ internal partial class Module1
     /// <summary>
     /// Example: words at offsets 0 and 4 that are 72 bytes apart give a count of 3.
     /// </summary>
-    internal unsafe static uint axc(std.ir* c)
+    internal unsafe static uint StringVectorSize(std.ir* c)
     {
         return (uint)((*(int*)((nint)c + 4) - *(int*)c) / 24);
     }
 
-    internal unsafe static void axd(std.ir* c)
+    internal unsafe static void DestroyStringVector(std.ir* c)
     {
         baa(c);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool axe(std.it* c, std.it* _Right)
+    internal unsafe static bool TreeIteratorEquals(std.it* c, std.it* _Right)
     {
         return *(int*)c == *(int*)_Right;
     }
 
-    internal unsafe static std.io* axf(std.io* c)
+    internal unsafe static std.io* InitTree(std.io* c)
     {
         *(int*)c = 0;
         *(int*)((nint)c + 4) = 0;
@@ -873,7 +873,7 @@ internal partial class Module1
         return c;
     }
 
-    internal unsafe static std.it* axg(std.iu* c, std.it* d, std.cn* _Keyval)
+    internal unsafe static std.it* FindInTree(std.iu* c, std.it* d, std.cn* _Keyval)
     {
         *(int*)d = (int)bfb(c, _Keyval);
         return d;
@@ -885,7 +885,7 @@ internal partial class Module1
     /// along offset-8 links. A nonzero byte at offset 13 marks the end of the walk. Afterwards all
     /// three head links point back to head and the count at offset 4 is zero.
     /// </summary>
-    internal unsafe static void axh(std.iu* c)
+    internal unsafe static void ClearTree(std.iu* c)
     {
         std.iz* head = (std.iz*)(*(int*)c);
         std.iz* node = (std.iz*)(*(int*)((nint)head + 4));
@@ -907,20 +907,20 @@ internal partial class Module1
         *(int*)((nint)c + 4) = 0;
     }
 
-    internal unsafe static std.it* axi(std.iu* c, std.it* d)
+    internal unsafe static std.it* TreeEnd(std.iu* c, std.it* d)
     {
         *(int*)d = *(int*)c;
         return d;
     }
 
-    internal unsafe static void axj(std.iu* c)
+    internal unsafe static void DestroyStringMap(std.iu* c)
     {
         bfd((std.ja*)c, (std.jf*)c);
     }
 
-    internal unsafe static void axk(std.im* c, Json.OurReader.StructuredError* _Val)
+    internal unsafe static void PushOurStructuredError(std.im* c, Json.OurReader.StructuredError* _Val)
     {
-        axl(c, _Val);
+        EmplaceOurStructuredError(c, _Val);
     }
 
     /// <summary>
@@ -928,7 +928,7 @@ internal partial class Module1
     /// the element size. When offset 4 equals the capacity end at offset 8, bfh gets the append
     /// position instead.
     /// </summary>
-    internal unsafe static void axl(std.im* c, Json.OurReader.StructuredError* _Val)
+    internal unsafe static void EmplaceOurStructuredError(std.im* c, Json.OurReader.StructuredError* _Val)
     {
         std.im* last = (std.im*)((nint)c + 4);
         uint num = (uint)(*(int*)last);
@@ -945,13 +945,13 @@ internal partial class Module1
     /// <summary>
     /// Builds at offset 4 without checking capacity, so the caller must know a slot is free.
     /// </summary>
-    internal unsafe static void axm(std.im* c, Json.OurReader.StructuredError* _Val)
+    internal unsafe static void EmplaceOurStructuredErrorUnchecked(std.im* c, Json.OurReader.StructuredError* _Val)
     {
         avy((Json.OurReader.StructuredError*)(*(int*)((nint)c + 4)), _Val);
         *(int*)((nint)c + 4) = *(int*)((nint)c + 4) + 32;
     }
 
-    internal unsafe static void axn(std.im* c)
+    internal unsafe static void DestroyOurStructuredErrorVector(std.im* c)
     {
         bai(c);
     }
@@ -960,7 +960,7 @@ internal partial class Module1
     /// Takes all three pointers and zeroes them in _Right, so afterwards only this object refers to
     /// the buffer.
     /// </summary>
-    internal unsafe static std.im* axo(std.im* c, std.im* _Right)
+    internal unsafe static std.im* InitOurStructuredErrorVector(std.im* c, std.im* _Right)
     {
         *(int*)c = *(int*)_Right;
         *(int*)((nint)c + 4) = *(int*)((nint)_Right + 4);
@@ -971,7 +971,7 @@ internal partial class Module1
         return c;
     }
 
-    internal unsafe static std.im* axo(std.im* c)
+    internal unsafe static std.im* InitOurStructuredErrorVector(std.im* c)
     {
         *(int*)c = 0;
         *(int*)((nint)c + 4) = 0;
@@ -983,28 +983,28 @@ internal partial class Module1
     /// Equality depends only on the word at offset 8.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool axp(std.il* c, std.il* _Right)
+    internal unsafe static bool OurErrorIteratorNotEqual(std.il* c, std.il* _Right)
     {
         return *(int*)((nint)c + 8) != *(int*)((nint)_Right + 8);
     }
 
-    internal unsafe static std.il* axq(std.il* c)
+    internal unsafe static std.il* IncrementOurErrorIterator(std.il* c)
     {
         *(int*)((nint)c + 8) = *(int*)((nint)c + 8) + 1;
         return c;
     }
 
-    internal unsafe static void axs(std.iv* c)
+    internal unsafe static void ClearOurErrorDeque(std.iv* c)
     {
         bav(c);
     }
 
-    internal unsafe static void axt(std.iv* c, Json.OurReader.ErrorInfo* _Val)
+    internal unsafe static void PushOurErrorInfo(std.iv* c, Json.OurReader.ErrorInfo* _Val)
     {
         bfl(c, _Val);
     }
 
-    internal unsafe static uint axu(std.iv* c)
+    internal unsafe static uint OurErrorDequeSize(std.iv* c)
     {
         return (uint)(*(int*)((nint)c + 16));
     }
@@ -1013,7 +1013,7 @@ internal partial class Module1
     /// Adds one element per axw call or removes one per bax call until the count at offset 16
     /// equals _Newsize. An equal size does nothing.
     /// </summary>
-    internal unsafe static void axv(std.iv* c, uint _Newsize)
+    internal unsafe static void ResizeOurErrorDeque(std.iv* c, uint _Newsize)
     {
         while ((uint)(*(int*)((nint)c + 16)) < _Newsize)
             axw(c);
@@ -1025,7 +1025,7 @@ internal partial class Module1
     /// The proxy pointer is cleared before the 8-byte proxy is deleted, so the object does not keep
     /// a freed pointer.
     /// </summary>
-    internal unsafe static void axz(std.iv* c)
+    internal unsafe static void DestroyOurErrorDeque(std.iv* c)
     {
         bav(c);
         std._Container_proxy* proxy = (std._Container_proxy*)(*(int*)c);
@@ -1033,15 +1033,15 @@ internal partial class Module1
         delete(proxy, 8u);
     }
 
-    internal unsafe static void ayb(std.ik* c, Json.Reader.StructuredError* _Val)
+    internal unsafe static void PushReaderStructuredError(std.ik* c, Json.Reader.StructuredError* _Val)
     {
-        ayc(c, _Val);
+        EmplaceReaderStructuredError(c, _Val);
     }
 
     /// <summary>
-    /// Follows the same append rule as axl, handing a full buffer to bfx.
+    /// Follows the same append rule as EmplaceOurStructuredError, handing a full buffer to bfx.
     /// </summary>
-    internal unsafe static void ayc(std.ik* c, Json.Reader.StructuredError* _Val)
+    internal unsafe static void EmplaceReaderStructuredError(std.ik* c, Json.Reader.StructuredError* _Val)
     {
         std.ik* last = (std.ik*)((nint)c + 4);
         uint num = (uint)(*(int*)last);
@@ -1056,15 +1056,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// As with axm, the caller must make sure a slot is free.
+    /// As with EmplaceOurStructuredErrorUnchecked, the caller must make sure a slot is free.
     /// </summary>
-    internal unsafe static void ayd(std.ik* c, Json.Reader.StructuredError* _Val)
+    internal unsafe static void EmplaceReaderStructuredErrorUnchecked(std.ik* c, Json.Reader.StructuredError* _Val)
     {
         aun((Json.Reader.StructuredError*)(*(int*)((nint)c + 4)), _Val);
         *(int*)((nint)c + 4) = *(int*)((nint)c + 4) + 32;
     }
 
-    internal unsafe static void aye(std.ik* c)
+    internal unsafe static void DestroyReaderStructuredErrorVector(std.ik* c)
     {
         bbb(c);
     }
@@ -1073,7 +1073,7 @@ internal partial class Module1
     /// Takes all three pointers and zeroes them in _Right, so afterwards only this object refers to
     /// the buffer.
     /// </summary>
-    internal unsafe static std.ik* ayf(std.ik* c, std.ik* _Right)
+    internal unsafe static std.ik* InitReaderStructuredErrorVector(std.ik* c, std.ik* _Right)
     {
         *(int*)c = *(int*)_Right;
         *(int*)((nint)c + 4) = *(int*)((nint)_Right + 4);
@@ -1084,7 +1084,7 @@ internal partial class Module1
         return c;
     }
 
-    internal unsafe static std.ik* ayf(std.ik* c)
+    internal unsafe static std.ik* InitReaderStructuredErrorVector(std.ik* c)
     {
         *(int*)c = 0;
         *(int*)((nint)c + 4) = 0;
@@ -1093,12 +1093,12 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool ayg(std.ij* c, std.ij* _Right)
+    internal unsafe static bool ReaderErrorIteratorNotEqual(std.ij* c, std.ij* _Right)
     {
         return *(int*)((nint)c + 8) != *(int*)((nint)_Right + 8);
     }
 
-    internal unsafe static std.ij* ayh(std.ij* c)
+    internal unsafe static std.ij* IncrementReaderErrorIterator(std.ij* c)
     {
         *(int*)((nint)c + 8) = *(int*)((nint)c + 8) + 1;
         return c;
@@ -1110,7 +1110,7 @@ internal partial class Module1
     /// offset 60 is clear. The position then steps back one, and _Meta is written there unless it
     /// is -1. The result is _Meta, 0 for -1, or -1 when nothing was put back.
     /// </summary>
-    internal unsafe static int aym(std.iw* c, int _Meta)
+    internal unsafe static int StringBufPutBack(std.iw* c, int _Meta)
     {
         sbyte* next = cxz((std.dn*)c);
         if (next != null && (nuint)next > (nuint)cya((std.dn*)c) && (-1 == _Meta || (sbyte)_Meta == *(sbyte*)((nint)next - 1) || (*(int*)((nint)c + 60) & 2) == 0))
@@ -1134,25 +1134,25 @@ internal partial class Module1
         return -1;
     }
 
-    internal unsafe static void ayr(std.ix* c)
+    internal unsafe static void ClearReaderErrorDeque(std.ix* c)
     {
         bbr(c);
     }
 
-    internal unsafe static void ays(std.ix* c, Json.Reader.ErrorInfo* _Val)
+    internal unsafe static void PushReaderErrorInfo(std.ix* c, Json.Reader.ErrorInfo* _Val)
     {
         bgc(c, _Val);
     }
 
-    internal unsafe static uint ayt(std.ix* c)
+    internal unsafe static uint ReaderErrorDequeSize(std.ix* c)
     {
         return (uint)(*(int*)((nint)c + 16));
     }
 
     /// <summary>
-    /// Uses the same one-at-a-time resize as axv, with ayv and bbt.
+    /// Uses the same one-at-a-time resize as ResizeOurErrorDeque, with ayv and bbt.
     /// </summary>
-    internal unsafe static void ayu(std.ix* c, uint _Newsize)
+    internal unsafe static void ResizeReaderErrorDeque(std.ix* c, uint _Newsize)
     {
         while ((uint)(*(int*)((nint)c + 16)) < _Newsize)
             ayv(c);
@@ -1160,7 +1160,7 @@ internal partial class Module1
             bbt(c);
     }
 
-    internal unsafe static void ayy(std.ix* c)
+    internal unsafe static void DestroyReaderErrorDeque(std.ix* c)
     {
         bbr(c);
         std._Container_proxy* proxy = (std._Container_proxy*)(*(int*)c);
@@ -1168,28 +1168,28 @@ internal partial class Module1
         delete(proxy, 8u);
     }
 
-    internal unsafe static void aza(std.ig* c)
+    internal unsafe static void PopValue(std.ig* c)
     {
         bby((std.iy*)c);
     }
 
-    internal unsafe static void azb(std.ig* c, Json.Value** _Val)
+    internal unsafe static void PushValue(std.ig* c, Json.Value** _Val)
     {
         bhm((std.iy*)c, _Val);
     }
 
-    internal unsafe static Json.Value** azc(std.ig* c)
+    internal unsafe static Json.Value** TopValue(std.ig* c)
     {
         return bbz((std.iy*)c);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool azd(std.ig* c)
+    internal unsafe static bool ValueStackEmpty(std.ig* c)
     {
         return (uint)((*(int*)((nint)c + 16) == 0) ? 1 : 0) != 0;
     }
 
-    internal unsafe static void aze(std.iy* c)
+    internal unsafe static void DestroyValueDeque(std.iy* c)
     {
         bbx(c);
         std._Container_proxy* proxy = (std._Container_proxy*)(*(int*)c);
@@ -1201,7 +1201,7 @@ internal partial class Module1
     /// Each side picks its inline or heap data on its own before both data pointers and sizes go to
     /// bgm.
     /// </summary>
-    internal unsafe static int azg(std.cn* c, std.cn* _Right)
+    internal unsafe static int CompareStrings(std.cn* c, std.cn* _Right)
     {
         sbyte* right = (sbyte*)_Right;
         if (16u <= (uint)(*(int*)((nint)_Right + 20)))
@@ -1213,12 +1213,12 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool azh(std.cn* c)
+    internal unsafe static bool StringEmpty(std.cn* c)
     {
         return *(int*)((nint)c + 16) == 0;
     }
 
-    internal unsafe static uint azk(std.cn* c)
+    internal unsafe static uint StringCapacity(std.cn* c)
     {
         return (uint)(*(int*)((nint)c + 20));
     }
@@ -1228,7 +1228,7 @@ internal partial class Module1
     /// new end; capacity stays the same. Growing passes the number of characters to add, _Newsize -
     /// size, to azp.
     /// </summary>
-    internal unsafe static void azl(std.cn* c, uint _Newsize, sbyte _Ch)
+    internal unsafe static void ResizeString(std.cn* c, uint _Newsize, sbyte _Ch)
     {
         uint num = (uint)(*(int*)((nint)c + 16));
         if (_Newsize <= num)
@@ -1243,12 +1243,12 @@ internal partial class Module1
             azp(c, _Newsize - num, _Ch);
     }
 
-    internal unsafe static uint azm(std.cn* c)
+    internal unsafe static uint StringLength(std.cn* c)
     {
         return (uint)(*(int*)((nint)c + 16));
     }
 
-    internal unsafe static sbyte* azn(std.cn* c)
+    internal unsafe static sbyte* StringCStr(std.cn* c)
     {
         sbyte* data = (sbyte*)c;
         if (16u <= (uint)(*(int*)((nint)c + 20)))

@@ -3,16 +3,16 @@ using System;
 internal partial class Module1 {
     internal static unsafe Json.OurReader.StructuredError* AllocateOurStructuredErrors(std.jh* self, uint _Count) {
         // Each StructuredError takes 32 bytes. The cap 134217727 keeps _Count * 32 within uint:
-        // 134217727 * 32 = 4294967264. Requests of 4096 bytes or more go through asg, smaller ones
+        // 134217727 * 32 = 4294967264. Requests of 4096 bytes or more go through AllocateAligned, smaller ones
         // through @new, and zero returns null without allocating. For example, 128 errors (4096
-        // bytes) use asg, while 127 (4064 bytes) use @new.
+        // bytes) use AllocateAligned, while 127 (4064 bytes) use @new.
         if (_Count > 134217727u) {
             aor();
         }
         uint byteCount = _Count * 32u;
         void* block;
         if (byteCount >= 4096u) {
-            block = asg(byteCount);
+            block = AllocateAligned(byteCount);
         } else if (byteCount != 0u) {
             block = @new(byteCount);
         } else {
@@ -73,7 +73,7 @@ internal partial class Module1 {
         uint byteCount = _Count * 32u;
         void* block;
         if (byteCount >= 4096u) {
-            block = asg(byteCount);
+            block = AllocateAligned(byteCount);
         } else if (byteCount != 0u) {
             block = @new(byteCount);
         } else {
@@ -112,7 +112,7 @@ internal partial class Module1 {
         uint byteCount = _Count * 4u;
         void* block;
         if (byteCount >= 4096u) {
-            block = asg(byteCount);
+            block = AllocateAligned(byteCount);
         } else if (byteCount != 0u) {
             block = @new(byteCount);
         } else {
@@ -189,7 +189,7 @@ internal partial class Module1 {
         uint byteCount = _Count * 4u;
         void* block;
         if (byteCount >= 4096u) {
-            block = asg(byteCount);
+            block = AllocateAligned(byteCount);
         } else if (byteCount != 0u) {
             block = @new(byteCount);
         } else {
@@ -229,9 +229,9 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsLowerBoundNode(std.iu* self, std.iz* _Bound, std.cn* _Keyval) {
-        // This is true only when the flag byte at offset 13 is zero and azg of _Keyval against the
+        // This is true only when the flag byte at offset 13 is zero and CompareStrings of _Keyval against the
         // node key at offset 16 is not negative.
-        return *(sbyte*)((nint)_Bound + 13) == 0 && azg(_Keyval, (std.cn*)((nint)_Bound + 16)) >= 0;
+        return *(sbyte*)((nint)_Bound + 13) == 0 && CompareStrings(_Keyval, (std.cn*)((nint)_Bound + 16)) >= 0;
     }
     internal static unsafe std.iz* ExchangeNode(std.iz** _Val, std.iz** _New_val) {
         std.iz* previous = *_Val;
@@ -395,7 +395,7 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool LessKeys(std.jg* self, std.cn* _Left, std.cn* _Right) {
-        return azg(_Left, _Right) < 0;
+        return CompareStrings(_Left, _Right) < 0;
     }
     internal static unsafe std.jg* GetTreeKeyCompare(std.iu* self) {
         return (std.jg*)self;
@@ -543,7 +543,7 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool LessStrings(std.cn* _Left, std.cn* _Right) {
-        return azg(_Left, _Right) < 0;
+        return CompareStrings(_Left, _Right) < 0;
     }
     internal static unsafe void AllocateTempNode(std.kt* self) {
         *(std.iz**)((nint)self + 4) = null;

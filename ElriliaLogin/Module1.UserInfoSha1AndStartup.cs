@@ -11,10 +11,10 @@ using System.Threading;
 internal partial class Module1
 {
     /// <summary>
-    /// Stores _Parg as a 32-bit pointer in the first field of c and returns c; crl, crm and crn
+    /// Stores _Parg as a 32-bit pointer in the first field of c and returns c; SendSmsEventPtrArrow, KickOffEventPtrArrow and RefreshPicEventPtrArrow
     /// read such a field back.
     /// </summary>
-    internal static unsafe std.qf* crk(std.qf* c, udbauth.NextVerify* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.qf* InitNextVerifyConstIterator(std.qf* c, udbauth.NextVerify* _Parg, std._Container_base0* _Pvector)
     {
         var d = _Parg;
         *(int*)(checked((nint)c)) = (int)d;
@@ -23,31 +23,31 @@ internal partial class Module1
         return t;
     }
 
-    internal static unsafe udbauth.SendSmsEvent* crl(std.qg* c)
+    internal static unsafe udbauth.SendSmsEvent* SendSmsEventPtrArrow(std.qg* c)
     {
         var i = (udbauth.SendSmsEvent*)(*(int*)c);
         return i;
     }
 
-    internal static unsafe udbauth.KickOffEvent* crm(std.qi* c)
+    internal static unsafe udbauth.KickOffEvent* KickOffEventPtrArrow(std.qi* c)
     {
         var i = (udbauth.KickOffEvent*)(*(int*)c);
         return i;
     }
 
-    internal static unsafe udbauth.RefreshPicEvent* crn(std.qj* c)
+    internal static unsafe udbauth.RefreshPicEvent* RefreshPicEventPtrArrow(std.qj* c)
     {
         var i = (udbauth.RefreshPicEvent*)(*(int*)c);
         return i;
     }
 
-    internal static unsafe std.qt* cro(std.qp* c)
+    internal static unsafe std.qt* UserInfoAllocatorOf(std.qp* c)
     {
         var d = (std.qt*)((std.qp*)(c));
         return d;
     }
 
-    internal static unsafe void crp(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last)
+    internal static unsafe void OrphanUserInfoRange(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last)
     {
         return;
     }
@@ -56,7 +56,7 @@ internal partial class Module1
     /// Destroys each element of [_First, _Last) in 148-byte steps; an empty range does nothing.
     /// _Last must lie a whole number of steps after _First, or the loop runs past it.
     /// </summary>
-    internal static unsafe void crr(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last)
+    internal static unsafe void DestroyUserInfoRange(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last)
     {
         var d = _First;
         if (d != _Last)
@@ -72,21 +72,21 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe std.qu* crs(std.qq* c)
+    internal static unsafe std.qu* NextVerifyAllocatorOf(std.qq* c)
     {
         var d = (std.qu*)((std.qq*)(c));
         return d;
     }
 
-    internal static unsafe void crt(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last)
+    internal static unsafe void OrphanNextVerifyRange(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last)
     {
         return;
     }
 
     /// <summary>
-    /// Same as crr, for 112-byte elements.
+    /// Same as DestroyUserInfoRange, for 112-byte elements.
     /// </summary>
-    internal static unsafe void crv(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last)
+    internal static unsafe void DestroyNextVerifyRange(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last)
     {
         var d = _First;
         if (d != _Last)
@@ -102,48 +102,48 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe std.qt* crw(std.qy* c)
+    internal static unsafe std.qt* UserInfoPairAllocatorOf(std.qy* c)
     {
         var d = (std.qt*)((std.qy*)(c));
         return d;
     }
 
-    internal static unsafe std.qu* cry(std.qz* c)
+    internal static unsafe std.qu* NextVerifyPairAllocatorOf(std.qz* c)
     {
         var d = (std.qu*)((std.qz*)(c));
         return d;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool csa([NotNull] std.cn* _Left, [NotNull] sbyte* _Right)
+    internal static unsafe bool StringNotEqualsCString([NotNull] std.cn* _Left, [NotNull] sbyte* _Right)
     {
-        // True when the strings differ; bya is the equality form.
-        var d = (byte)((!cbi(_Left, _Right)) ? (1) : (0)) != 0;
+        // True when the strings differ; StringsEqual is the equality form.
+        var d = (byte)((!TraitsEqual(_Left, _Right)) ? (1) : (0)) != 0;
         return d;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bya([NotNull] std.cn* _Left, [NotNull] std.cn* _Right)
+    internal static unsafe bool StringsEqual([NotNull] std.cn* _Left, [NotNull] std.cn* _Right)
     {
-        var d = cbi(_Left, _Right);
+        var d = TraitsEqual(_Left, _Right);
         return d;
     }
 
-    internal static unsafe udbauth.YYUserInfo* csb(udbauth.YYUserInfo* _Arg)
+    internal static unsafe udbauth.YYUserInfo* ForwardUserInfo(udbauth.YYUserInfo* _Arg)
     {
         var d = _Arg;
         var t = d;
         return t;
     }
 
-    internal static unsafe udbauth.YYUserInfo* csc(udbauth.YYUserInfo* _Ptr)
+    internal static unsafe udbauth.YYUserInfo* UnfancyUserInfo(udbauth.YYUserInfo* _Ptr)
     {
         var d = _Ptr;
         var t = d;
         return t;
     }
 
-    internal static unsafe void csd([NotNull] std.qt* __unnamed000, udbauth.YYUserInfo* _Ptr, [NotNull] udbauth.YYUserInfo* c)
+    internal static unsafe void ConstructUserInfo([NotNull] std.qt* __unnamed000, udbauth.YYUserInfo* _Ptr, [NotNull] udbauth.YYUserInfo* c)
     {
         cnq(_Ptr, c);
         return;
@@ -153,7 +153,7 @@ internal partial class Module1
     /// Sets the begin, end and end-of-storage pointers to zero, giving an empty array. Pointers are
     /// stored as 32-bit ints here and throughout, so these layouts hold only in a 32-bit process.
     /// </summary>
-    internal static unsafe std.qy* csf(std.qy* c, std._Zero_then_variadic_args_t A_0)
+    internal static unsafe std.qy* InitUserInfoPair(std.qy* c, std._Zero_then_variadic_args_t A_0)
     {
         var d = c;
         *(int*)(checked((nint)d)) = 0;
@@ -171,27 +171,27 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe udbauth.NextVerify* csh(udbauth.NextVerify* _Arg)
+    internal static unsafe udbauth.NextVerify* ForwardNextVerify(udbauth.NextVerify* _Arg)
     {
         var d = _Arg;
         var t = d;
         return t;
     }
 
-    internal static unsafe udbauth.NextVerify* csi(udbauth.NextVerify* _Ptr)
+    internal static unsafe udbauth.NextVerify* NextVerifyToAddress(udbauth.NextVerify* _Ptr)
     {
         var d = _Ptr;
         var t = d;
         return t;
     }
 
-    internal static unsafe void csj([NotNull] std.qu* __unnamed000, udbauth.NextVerify* _Ptr, [NotNull] udbauth.NextVerify* c)
+    internal static unsafe void ConstructNextVerify([NotNull] std.qu* __unnamed000, udbauth.NextVerify* _Ptr, [NotNull] udbauth.NextVerify* c)
     {
         cmg(_Ptr, c);
         return;
     }
 
-    internal static unsafe std.qz* csl(std.qz* c, std._Zero_then_variadic_args_t A_0)
+    internal static unsafe std.qz* InitNextVerifyPair(std.qz* c, std._Zero_then_variadic_args_t A_0)
     {
         var d = c;
         *(int*)(checked((nint)d)) = 0;
@@ -203,7 +203,7 @@ internal partial class Module1
         return n;
     }
 
-    internal static unsafe void csm(udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, [NotNull] std.qt* _Al)
+    internal static unsafe void DestroyUserInfoElements(udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, [NotNull] std.qt* _Al)
     {
         var d = _First;
         if (d != _Last)
@@ -219,7 +219,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void csn(udbauth.NextVerify* _First, udbauth.NextVerify* _Last, [NotNull] std.qu* _Al)
+    internal static unsafe void DestroyNextVerifyElements(udbauth.NextVerify* _First, udbauth.NextVerify* _Last, [NotNull] std.qu* _Al)
     {
         var d = _First;
         if (d != _Last)
@@ -253,7 +253,7 @@ internal partial class Module1
     /// the element limit or fall short of _Newsize; in those cases _Newsize is returned. Example:
     /// capacity 10 with _Newsize 11 gives 15, and with _Newsize 20 gives 20.
     /// </summary>
-    internal static unsafe uint csr(std.qp* c, uint _Newsize)
+    internal static unsafe uint CalculateUserInfoGrowth(std.qp* c, uint _Newsize)
     {
         var d = ((uint)((*(int*)((nint)c + 8) - *(int*)(checked((nint)c))) / 148));
         // 29020049 is the largest count whose byte size, 29020049 * 148 = 4294967252, still fits
@@ -274,28 +274,28 @@ internal partial class Module1
         return t;
     }
 
-    internal static unsafe void css(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest)
+    internal static unsafe void UmoveIfNoexceptUserInfos(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest)
     {
         var d = (std.qt*)((std.qp*)(c));
         cto(_First, _Last, _Dest, d);
         return;
     }
 
-    internal static unsafe udbauth.YYUserInfo* cst(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest)
+    internal static unsafe udbauth.YYUserInfo* UmoveUserInfos(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest)
     {
         var d = (std.qt*)((std.qp*)(c));
         var t = cto(_First, _Last, _Dest, d);
         return t;
     }
 
-    internal static unsafe uint csu(std.qp* c)
+    internal static unsafe uint UserInfoVectorMaxSize(std.qp* c)
     {
         const uint d = 29020049;
         var t = d;
         return t;
     }
 
-    internal static unsafe udbauth.YYUserInfo* csv([NotNull] std.qt* c, uint _Count)
+    internal static unsafe udbauth.YYUserInfo* AllocateUserInfos([NotNull] std.qt* c, uint _Count)
     {
         var d = _Count;
         const uint i = 29020049;
@@ -308,7 +308,7 @@ internal partial class Module1
         void* cp;
         if (n >= 4096)
         {
-            cp = asg(n);
+            cp = AllocateAligned(n);
         }
         else
         {
@@ -326,7 +326,7 @@ internal partial class Module1
         return t;
     }
 
-    internal static unsafe std.qt* csw(std.qt* c)
+    internal static unsafe std.qt* GetUserInfoAllocator(std.qt* c)
     {
         var d = c;
         var t = c;
@@ -345,7 +345,7 @@ internal partial class Module1
         return n;
     }
 
-    internal static unsafe uint cta(std.qq* c, uint _Newsize)
+    internal static unsafe uint CalculateNextVerifyGrowth(std.qq* c, uint _Newsize)
     {
         var d = ((uint)((*(int*)((nint)c + 8) - *(int*)(checked((nint)c))) / 112));
         // Same growth rule for 112-byte elements. 38347922 * 112 = 4294967264 is the largest such
@@ -365,21 +365,21 @@ internal partial class Module1
         return t;
     }
 
-    internal static unsafe void ctb(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest)
+    internal static unsafe void UmoveIfNoexceptNextVerifies(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest)
     {
         var d = (std.qu*)((std.qq*)(c));
         ctq(_First, _Last, _Dest, d);
         return;
     }
 
-    internal static unsafe udbauth.NextVerify* ctc(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest)
+    internal static unsafe udbauth.NextVerify* UmoveNextVerifies(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest)
     {
         var d = (std.qu*)((std.qq*)(c));
         var t = ctq(_First, _Last, _Dest, d);
         return t;
     }
 
-    internal static unsafe uint ctd(std.qq* c)
+    internal static unsafe uint NextVerifyVectorMaxSize(std.qq* c)
     {
         const uint d = 38347922;
         var t = d;
@@ -389,7 +389,7 @@ internal partial class Module1
     /// <summary>
     /// Same allocation rule for 112-byte elements.
     /// </summary>
-    internal static unsafe udbauth.NextVerify* cte([NotNull] std.qu* c, uint _Count)
+    internal static unsafe udbauth.NextVerify* AllocateNextVerifies([NotNull] std.qu* c, uint _Count)
     {
         var d = _Count;
         const uint i = 38347922;
@@ -402,7 +402,7 @@ internal partial class Module1
         void* cp;
         if (n >= 4096)
         {
-            cp = asg(n);
+            cp = AllocateAligned(n);
         }
         else
         {
@@ -420,7 +420,7 @@ internal partial class Module1
         return t;
     }
 
-    internal static unsafe std.qu* ctf([NotNull] std.qu* c)
+    internal static unsafe std.qu* GetNextVerifyAllocator([NotNull] std.qu* c)
     {
         var d = c;
         var t = c;
@@ -433,7 +433,7 @@ internal partial class Module1
     /// holds the length.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool cbi([NotNull] std.cn* c, [NotNull] std.cn* _Right)
+    internal static unsafe bool TraitsEqual([NotNull] std.cn* c, [NotNull] std.cn* _Right)
     {
         sbyte* right;
         if (16u > (uint)(*(int*)((nint)_Right + 20)))
@@ -474,75 +474,75 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe std.qt* dck([NotNull] std.qp* c)
+    internal static unsafe std.qt* ConstUserInfoAllocatorOf([NotNull] std.qp* c)
     {
         var d = (std.qt*)((std.qp*)(c));
         return d;
     }
 
-    internal static unsafe void ctg(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest, std.y __unnamed003)
+    internal static unsafe void UmoveIfNoexceptUserInfosTagged(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest, std.y __unnamed003)
     {
         var d = (std.qt*)((std.qp*)(c));
         cto(_First, _Last, _Dest, d);
         return;
     }
 
-    internal static unsafe uint cth(std.qp* c)
+    internal static unsafe uint UserInfoVectorCapacity(std.qp* c)
     {
         var t = ((uint)((*(int*)((nint)c + 8) - *(int*)(checked((nint)c))) / 148));
         return t;
     }
 
-    internal static unsafe uint cti([NotNull] std.qt* A_0)
+    internal static unsafe uint UserInfoAllocatorMaxSize([NotNull] std.qt* A_0)
     {
         const uint t = 29020049;
         return t;
     }
 
-    internal static unsafe std.qu* dcl([NotNull] std.qq* c)
+    internal static unsafe std.qu* ConstNextVerifyAllocatorOf([NotNull] std.qq* c)
     {
         var d = (std.qu*)((std.qq*)(c));
         return d;
     }
 
-    internal static unsafe void ctj(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest, std.y __unnamed003)
+    internal static unsafe void UmoveIfNoexceptNextVerifiesTagged(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest, std.y __unnamed003)
     {
         var d = (std.qu*)((std.qq*)(c));
         ctq(_First, _Last, _Dest, d);
         return;
     }
 
-    internal static unsafe uint ctk(std.qq* c)
+    internal static unsafe uint NextVerifyVectorCapacity(std.qq* c)
     {
         var t = ((uint)((*(int*)((nint)c + 8) - *(int*)(checked((nint)c))) / 112));
         return t;
     }
 
-    internal static unsafe uint ctl([NotNull] std.qu* A_0)
+    internal static unsafe uint NextVerifyAllocatorMaxSize([NotNull] std.qu* A_0)
     {
         const uint t = 38347922;
         return t;
     }
 
-    internal static unsafe std.qt* dcm([NotNull] std.qy* c)
+    internal static unsafe std.qt* ConstUserInfoPairAllocatorOf([NotNull] std.qy* c)
     {
         var d = (std.qt*)((std.qy*)(c));
         return d;
     }
 
-    internal static unsafe std.qu* dcn([NotNull] std.qz* c)
+    internal static unsafe std.qu* ConstNextVerifyPairAllocatorOf([NotNull] std.qz* c)
     {
         var d = (std.qu*)((std.qz*)(c));
         return d;
     }
 
-    internal static unsafe void ctm([NotNull] std.qt* __unnamed000, udbauth.YYUserInfo* _Ptr)
+    internal static unsafe void DestroyUserInfo([NotNull] std.qt* __unnamed000, udbauth.YYUserInfo* _Ptr)
     {
         cnt(_Ptr);
         return;
     }
 
-    internal static unsafe void ctn([NotNull] std.qu* __unnamed000, udbauth.NextVerify* _Ptr)
+    internal static unsafe void DestroyNextVerify([NotNull] std.qu* __unnamed000, udbauth.NextVerify* _Ptr)
     {
         cmr(_Ptr);
         return;
@@ -552,7 +552,7 @@ internal partial class Module1
     /// Byte size of _Count 148-byte elements, under the same count limit, so the product fits in a
     /// uint.
     /// </summary>
-    internal static uint ctp(uint _Count)
+    internal static uint GetBytesForUserInfos(uint _Count)
     {
         if (_Count > 29020049)
         {
@@ -564,7 +564,7 @@ internal partial class Module1
         return t;
     }
 
-    internal static uint ctr(uint _Count)
+    internal static uint GetBytesForNextVerifies(uint _Count)
     {
         if (_Count > 38347922)
         {
@@ -580,7 +580,7 @@ internal partial class Module1
     /// Destroys the element, and frees its 148 bytes only when bit 0 of A_0 is set. The pointer is
     /// returned either way.
     /// </summary>
-    internal static unsafe void* cts(udbauth.YYUserInfo* c, uint A_0)
+    internal static unsafe void* DeleteUserInfo(udbauth.YYUserInfo* c, uint A_0)
     {
         cnt(c);
         var d = A_0;
@@ -594,7 +594,7 @@ internal partial class Module1
         return i;
     }
 
-    internal static unsafe void* ctt(udbauth.NextVerify* c, uint A_0)
+    internal static unsafe void* DeleteNextVerify(udbauth.NextVerify* c, uint A_0)
     {
         cmr(c);
         var d = A_0;
@@ -608,7 +608,7 @@ internal partial class Module1
         return i;
     }
 
-    internal static unsafe udbauth.NextVerify* ctu([NotNull] std.rm* c)
+    internal static unsafe udbauth.NextVerify* ReleaseNextVerifyBackout([NotNull] std.rm* c)
     {
         var d = *(int*)((nint)c + 4);
         *(int*)(checked((nint)c)) = d;
@@ -616,7 +616,7 @@ internal partial class Module1
         return t;
     }
 
-    internal static unsafe void ctv([NotNull] std.rm* c)
+    internal static unsafe void DestroyNextVerifyBackout([NotNull] std.rm* c)
     {
         var d = (udbauth.NextVerify*)(*(int*)((nint)c + 4));
         udbauth.NextVerify* i;
@@ -634,7 +634,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe std.rm* ctw(std.rm* c, udbauth.NextVerify* _Dest, std.qu* _Al_)
+    internal static unsafe std.rm* InitNextVerifyBackout(std.rm* c, udbauth.NextVerify* _Dest, std.qu* _Al_)
     {
         var d = c;
         *(int*)(checked((nint)d)) = (int)_Dest;
@@ -647,9 +647,9 @@ internal partial class Module1
 
     /// <summary>
     /// Hands off the built range. Copying the end mark over the start empties the guard's range, so
-    /// cty then destroys nothing, and the end is returned.
+    /// DestroyUserInfoBackout then destroys nothing, and the end is returned.
     /// </summary>
-    internal static unsafe udbauth.YYUserInfo* ctx([NotNull] std.rn* c)
+    internal static unsafe udbauth.YYUserInfo* ReleaseUserInfoBackout([NotNull] std.rn* c)
     {
         var d = *(int*)((nint)c + 4);
         *(int*)(checked((nint)c)) = d;
@@ -661,7 +661,7 @@ internal partial class Module1
     /// Destroys everything the guard built, [offset 0, offset 4); this is the cleanup when
     /// construction stops part way.
     /// </summary>
-    internal static unsafe void cty([NotNull] std.rn* c)
+    internal static unsafe void DestroyUserInfoBackout([NotNull] std.rn* c)
     {
         var d = (udbauth.YYUserInfo*)(*(int*)((nint)c + 4));
         udbauth.YYUserInfo* i;
@@ -683,7 +683,7 @@ internal partial class Module1
     /// Starts a construction guard. Offset 0 marks the first element built, offset 4 the next free
     /// slot, and offset 8 the allocator. Both marks begin at _Dest, so nothing counts as built yet.
     /// </summary>
-    internal static unsafe std.rn* ctz(std.rn* c, udbauth.YYUserInfo* _Dest, std.qt* _Al_)
+    internal static unsafe std.rn* InitUserInfoBackout(std.rn* c, udbauth.YYUserInfo* _Dest, std.qt* _Al_)
     {
         var d = c;
         *(int*)(checked((nint)d)) = (int)_Dest;
@@ -694,14 +694,14 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe udbauth.YYUserInfo* cua(udbauth.YYUserInfo* _Ptr)
+    internal static unsafe udbauth.YYUserInfo* UserInfoToAddress(udbauth.YYUserInfo* _Ptr)
     {
         var d = _Ptr;
         var t = d;
         return t;
     }
 
-    internal static unsafe udbauth.YYUserInfo* cub(udbauth.YYUserInfo* _Arg)
+    internal static unsafe udbauth.YYUserInfo* MoveUserInfo(udbauth.YYUserInfo* _Arg)
     {
         var d = _Arg;
         var t = d;
@@ -712,53 +712,53 @@ internal partial class Module1
     /// Constructs at the next free slot before advancing it by 148. If dco fails, the guard's range
     /// still covers only finished elements.
     /// </summary>
-    internal static unsafe void cuc([NotNull] std.rn* c, udbauth.YYUserInfo* d)
+    internal static unsafe void EmplaceUserInfoBackout([NotNull] std.rn* c, udbauth.YYUserInfo* d)
     {
         dco((udbauth.YYUserInfo*)(*(int*)((nint)c + 4)), d);
         *(int*)((nint)c + 4) = *(int*)((nint)c + 4) + 148;
     }
 
-    internal static unsafe udbauth.NextVerify* cud(udbauth.NextVerify* _Ptr)
+    internal static unsafe udbauth.NextVerify* UnfancyNextVerifyPointer(udbauth.NextVerify* _Ptr)
     {
         var d = _Ptr;
         var t = d;
         return t;
     }
 
-    internal static unsafe udbauth.NextVerify* cue(udbauth.NextVerify* _Arg)
+    internal static unsafe udbauth.NextVerify* MoveNextVerify(udbauth.NextVerify* _Arg)
     {
         var d = _Arg;
         var t = d;
         return t;
     }
 
-    internal static unsafe void cuf([NotNull] std.rm* c, udbauth.NextVerify* d)
+    internal static unsafe void EmplaceNextVerifyBackout([NotNull] std.rm* c, udbauth.NextVerify* d)
     {
         dcp((udbauth.NextVerify*)(*(int*)((nint)c + 4)), d);
         *(int*)((nint)c + 4) = *(int*)((nint)c + 4) + 112;
     }
 
-    internal static unsafe udbauth.YYUserInfo* cug(udbauth.YYUserInfo* _Arg)
+    internal static unsafe udbauth.YYUserInfo* ForwardUserInfoArg(udbauth.YYUserInfo* _Arg)
     {
         var d = _Arg;
         var t = d;
         return t;
     }
 
-    internal static unsafe void cuh([NotNull] std.qt* __unnamed000, udbauth.YYUserInfo* _Ptr, [NotNull] udbauth.YYUserInfo* c)
+    internal static unsafe void ConstructUserInfoFrom([NotNull] std.qt* __unnamed000, udbauth.YYUserInfo* _Ptr, [NotNull] udbauth.YYUserInfo* c)
     {
         dco(_Ptr, c);
         return;
     }
 
-    internal static unsafe udbauth.NextVerify* cui(udbauth.NextVerify* _Arg)
+    internal static unsafe udbauth.NextVerify* ForwardNextVerifyArg(udbauth.NextVerify* _Arg)
     {
         var d = _Arg;
         var t = d;
         return t;
     }
 
-    internal static unsafe void cuj([NotNull] std.qu* __unnamed000, udbauth.NextVerify* _Ptr, [NotNull] udbauth.NextVerify* c)
+    internal static unsafe void ConstructNextVerifyFrom([NotNull] std.qu* __unnamed000, udbauth.NextVerify* _Ptr, [NotNull] udbauth.NextVerify* c)
     {
         dcp(_Ptr, c);
         return;
@@ -769,7 +769,7 @@ internal partial class Module1
     /// index at 96. It loads the five standard SHA-1 initial values 0x67452301, 0xEFCDAB89,
     /// 0x98BADCFE, 0x10325476 and 0xC3D2E1F0 at offsets 4 to 20.
     /// </summary>
-    internal static unsafe void cun(SHA1* c)
+    internal static unsafe void Sha1Reset(SHA1* c)
     {
         *(int*)((nint)c + 24) = 0;
         *(int*)((nint)c + 28) = 0;
@@ -786,7 +786,7 @@ internal partial class Module1
     /// Records nDealDataLen at offset 96 and adds it, as bits, to the 64-bit count, which is split
     /// into a low word at 24 and a high word at 28.
     /// </summary>
-    internal static unsafe void cup(SHA1* c, int nDealDataLen)
+    internal static unsafe void Sha1CountBytes(SHA1* c, int nDealDataLen)
     {
         *(int*)((nint)c + 96) = nDealDataLen;
         *(int*)((nint)c + 24) = *(int*)((nint)c + 24) + (nDealDataLen << 3);
@@ -808,7 +808,7 @@ internal partial class Module1
     /// sits at offset 96. The padding byte 0x80 goes at the index, zeros follow, and the last 8
     /// bytes of the block (offsets 88 to 95) take the 64-bit bit count.
     /// </summary>
-    internal static unsafe void cur(SHA1* c)
+    internal static unsafe void Sha1Final(SHA1* c)
     {
         var d = *(int*)((nint)c + 96);
         // At index 56 or more, the 8-byte length no longer fits behind the 0x80 byte. So this
@@ -876,7 +876,7 @@ internal partial class Module1
     /// Rotates word left by bits. C# masks shift counts to 5 bits, so bits of 0 or 32 return word
     /// unchanged. Example: 0x80000001 rotated by 1 gives 0x00000003.
     /// </summary>
-    internal static unsafe uint cus(SHA1* c, int bits, uint word)
+    internal static unsafe uint Sha1RotateLeft(SHA1* c, int bits, uint word)
     {
         var d = ((word >> (32 - bits))
              | (word << bits));
@@ -888,16 +888,16 @@ internal partial class Module1
     /// The watcher keeps the wrapper's handle at offset 4. SDK data is passed on as the raw pointer
     /// and length.
     /// </summary>
-    internal static unsafe void cuv(ElriliaLogin.ELRILIAWatcher* c, sbyte* data, uint length)
+    internal static unsafe void WatcherSendToApp(ElriliaLogin.ELRILIAWatcher* c, sbyte* data, uint length)
     {
-        var d = cuy((sj*)((nint)c + 4));
+        var d = GcRootTarget((sj*)((nint)c + 4));
         d.LoginSdkSendToApp(data, length);
         return;
     }
 
-    internal static unsafe void cuw(ElriliaLogin.ELRILIAWatcher* c, ulong requestId, sbyte* data)
+    internal static unsafe void WatcherSendToServer(ElriliaLogin.ELRILIAWatcher* c, ulong requestId, sbyte* data)
     {
-        var d = cuy((sj*)((nint)c + 4));
+        var d = GcRootTarget((sj*)((nint)c + 4));
         d.LoginSdkSendToServer(requestId, data);
         return;
     }
@@ -905,7 +905,7 @@ internal partial class Module1
     /// <summary>
     /// The developer flag is accepted and ignored.
     /// </summary>
-    internal static unsafe void cux(ElriliaLogin.ELRILIAWatcher* c, [MarshalAs(UnmanagedType.U1)] bool developer)
+    internal static unsafe void WatcherSetDeveloper(ElriliaLogin.ELRILIAWatcher* c, [MarshalAs(UnmanagedType.U1)] bool developer)
     {
         return;
     }
@@ -914,7 +914,7 @@ internal partial class Module1
     /// Recovers the wrapper from that handle; a target of another type throws InvalidCastException.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe ElriliaLogin.LoginWrapper cuy(sj* c)
+    internal static unsafe ElriliaLogin.LoginWrapper GcRootTarget(sj* c)
     {
         var d = new System.IntPtr(*(int*)(checked((nint)c)));
         var t = (ElriliaLogin.LoginWrapper)((System.Runtime.InteropServices.GCHandle)(d)).Target;
@@ -926,7 +926,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void cuz(sj* c)
+    internal static unsafe void FreeGcRoot(sj* c)
     {
         var d = new System.IntPtr(*(int*)(checked((nint)c)));
         ((System.Runtime.InteropServices.GCHandle)(d)).Free();
@@ -936,9 +936,9 @@ internal partial class Module1
 
     /// <summary>
     /// Allocates a normal GCHandle to the wrapper and keeps its 32-bit value in the first field.
-    /// This keeps the wrapper alive until cuz frees the handle.
+    /// This keeps the wrapper alive until FreeGcRoot frees the handle.
     /// </summary>
-    internal static unsafe sj* cva(sj* c, ElriliaLogin.LoginWrapper t)
+    internal static unsafe sj* InitGcRoot(sj* c, ElriliaLogin.LoginWrapper t)
     {
         var d = System.Runtime.InteropServices.GCHandle.Alloc(t);
         *(int*)(checked((nint)c)) = (int)((System.IntPtr)d).ToPointer();
@@ -946,22 +946,22 @@ internal partial class Module1
         return i;
     }
 
-    internal static void cvb(System.Exception innerException, System.Exception nestedException)
+    internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException)
     {
         throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that " + "caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
-    internal static void cvc(string errorMessage)
+    internal static void ThrowModuleLoadException(string errorMessage)
     {
         throw new b.ModuleLoadException(errorMessage);
     }
 
-    internal static void cvc(string errorMessage, System.Exception innerException)
+    internal static void ThrowModuleLoadException(string errorMessage, System.Exception innerException)
     {
         throw new b.ModuleLoadException(errorMessage, innerException);
     }
 
-    internal static void cvd(System.EventHandler handler)
+    internal static void RegisterModuleUninitializer(System.EventHandler handler)
     {
         b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
         return;
@@ -972,7 +972,7 @@ internal partial class Module1
     /// single bytes, in the order the Guid constructor takes them.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe System.Guid cve(_GUID* guid)
+    internal static unsafe System.Guid FromGuid(_GUID* guid)
     {
         var d = guid;
         var t = new System.Guid(unchecked((uint)(*(int*)(checked((nint)d)))), *(ushort*)((nint)d + 4), *(ushort*)((nint)d + 6), *(byte*)((nint)d + 8), *(byte*)((nint)d + 9), *(byte*)((nint)d + 10), *(byte*)((nint)d + 11), *(byte*)((nint)d + 12), *(byte*)((nint)d + 13), *(byte*)((nint)d + 14), *(byte*)((nint)d + 15));
@@ -997,7 +997,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe int cvh(void* cookie)
+    internal static unsafe int DoNothing(void* cookie)
     {
         System.GC.KeepAlive(int.MaxValue);
         return 0;
@@ -1005,7 +1005,7 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cvk()
+    internal static bool NeedsInitialization()
     {
         int d;
         if ((cvi() && !anh)
@@ -1072,24 +1072,24 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe void cvv(b.LanguageSupport* c)
+    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* c)
     {
-        cwk((sl*)(c), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetGcRootString((sl*)(c), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         cvm();
         return;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void cvz(b.LanguageSupport* c)
+    internal static unsafe void InitializeUninitializer(b.LanguageSupport* c)
     {
-        cwk((sl*)(c), "The C++ module failed to load during registration for the unload events.\n");
-        cvd(cwe);
+        SetGcRootString((sl*)(c), "The C++ module failed to load during registration for the unload events.\n");
+        RegisterModuleUninitializer(DomainUnload);
         return;
     }
 
     [SecurityCritical]
-    internal static void cwb()
+    internal static void CallAppExitCallback()
     {
         _app_exit_callback();
         return;
@@ -1100,7 +1100,7 @@ internal partial class Module1
     /// attempted.
     /// </summary>
     [SecurityCritical]
-    internal static unsafe int cwc(void* cookie)
+    internal static unsafe int UninitializeDefaultDomain(void* cookie)
     {
         _exit_callback();
         anh = false;
@@ -1122,12 +1122,12 @@ internal partial class Module1
     [PrePrepareMethod]
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static void cwe(object A_0, System.EventArgs A_1)
+    internal static void DomainUnload(object A_0, System.EventArgs A_1)
     {
         if (anj != 0 && Interlocked.Exchange(ref anc, 1) == 0)
         {
             var d = Interlocked.Decrement(ref ani) == 0;
-            cwb();
+            CallAppExitCallback();
             if (((byte)((d) ? (1) : (0))) != 0)
             {
                 cwd();
@@ -1139,17 +1139,17 @@ internal partial class Module1
 
     /// <summary>
     /// Undoes a counted load after a failure; the decrement that reaches zero also runs cwd. Any
-    /// exception during this cleanup is rethrown by cvb together with the original failure.
+    /// exception during this cleanup is rethrown by ThrowNestedModuleLoadException together with the original failure.
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void cwf([NotNull] b.LanguageSupport* c, System.Exception innerException)
+    internal static unsafe void CleanupAfterFailedLoad([NotNull] b.LanguageSupport* c, System.Exception innerException)
     {
         try
         {
             var d = Interlocked.Decrement(ref ani) == 0;
-            cwb();
+            CallAppExitCallback();
             if (((byte)((d) ? (1) : (0))) != 0)
             {
                 cwd();
@@ -1157,50 +1157,50 @@ internal partial class Module1
         }
         catch (System.Exception nested)
         {
-            cvb(innerException, nested);
+            ThrowNestedModuleLoadException(innerException, nested);
         }
         catch
         {
-            cvb(innerException, null);
+            ThrowNestedModuleLoadException(innerException, null);
         }
 
         return;
     }
 
     [SecurityCritical]
-    internal static unsafe b.LanguageSupport* cwg(b.LanguageSupport* c)
+    internal static unsafe b.LanguageSupport* InitLanguageSupport(b.LanguageSupport* c)
     {
-        cwm((sl*)(c));
+        InitGcRootString((sl*)(c));
         var d = c;
         return d;
     }
 
     [SecurityCritical]
-    internal static unsafe void cwh([NotNull] b.LanguageSupport* c)
+    internal static unsafe void DestroyLanguageSupport([NotNull] b.LanguageSupport* c)
     {
-        cwl((sl*)(c));
+        FreeGcRootString((sl*)(c));
         return;
     }
 
     /// <summary>
     /// Loads the module. The failure message is set before any work, so the catch blocks report it
-    /// through cwj.
+    /// through GcRootString.
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void cwi(b.LanguageSupport* c)
+    internal static unsafe void InitializeLanguageSupport(b.LanguageSupport* c)
     {
         var d = false;
 
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            cwk((sl*)(c), "The C++ module failed to load.\n");
+            SetGcRootString((sl*)(c), "The C++ module failed to load.\n");
 
             // The increment and the flag are set inside a finally under a constrained region, so
             // no asynchronous abort lands between them. The flag then tells the catch blocks
-            // whether cwf must undo the count.
+            // whether CleanupAfterFailedLoad must undo the count.
             RuntimeHelpers.PrepareConstrainedRegions();
             try { }
             finally
@@ -1215,26 +1215,26 @@ internal partial class Module1
         {
             if (d)
             {
-                cwf(c, ex);
+                CleanupAfterFailedLoad(c, ex);
             }
 
-            cvc(cwj((sl*)(c)), ex);
+            ThrowModuleLoadException(GcRootString((sl*)(c)), ex);
         }
         catch
         {
             if (d)
             {
-                cwf(c, null);
+                CleanupAfterFailedLoad(c, null);
             }
 
-            cvc(cwj((sl*)(c)), null);
+            ThrowModuleLoadException(GcRootString((sl*)(c)), null);
         }
 
         return;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe string cwj(sl* c)
+    internal static unsafe string GcRootString(sl* c)
     {
         var d = new System.IntPtr(*(int*)(checked((nint)c)));
         var t = (string)((System.Runtime.InteropServices.GCHandle)(d)).Target;
@@ -1243,7 +1243,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe sl* cwk(sl* c, string t)
+    internal static unsafe sl* SetGcRootString(sl* c, string t)
     {
         var d = new System.IntPtr(*(int*)(checked((nint)c)));
         var handle = (System.Runtime.InteropServices.GCHandle)(d);
@@ -1254,7 +1254,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void cwl(sl* c)
+    internal static unsafe void FreeGcRootString(sl* c)
     {
         var d = new System.IntPtr(*(int*)(checked((nint)c)));
         ((System.Runtime.InteropServices.GCHandle)(d)).Free();
@@ -1264,7 +1264,7 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe sl* cwm(sl* c)
+    internal static unsafe sl* InitGcRootString(sl* c)
     {
         var d = System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(int*)(checked((nint)c)) = (int)((System.IntPtr)d).ToPointer();
@@ -1279,7 +1279,7 @@ internal partial class Module1
     [SecurityPermission(System.Security.Permissions.SecurityAction.Assert, UnmanagedCode = true)]
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe int cwn([NotNull] _EXCEPTION_POINTERS* pExPtrs)
+    internal static unsafe int TerminateOnCxxException([NotNull] _EXCEPTION_POINTERS* pExPtrs)
     {
         var t = (EHExceptionRecord*)(*(int*)(checked((nint)pExPtrs)));
         if ((*(int*)t) != unchecked((int)0xe06d7363))
@@ -1306,7 +1306,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe System.ValueType cwo()
+    internal static unsafe System.ValueType GetLockHandle()
     {
         System.ValueType d;
         if (aoa != null)
@@ -1325,7 +1325,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void cwp(object value)
+    internal static unsafe void SetLockObject(object value)
     {
         aoa = null;
         cwq(value);
@@ -1335,7 +1335,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cwt()
+    internal static bool LockExists()
     {
         int d;
         if (cwr() == null)
@@ -1353,16 +1353,16 @@ internal partial class Module1
 
     /// <summary>
     /// Counts users of the lock object in aob. A call that finds no object makes one and resets the
-    /// count first. Each call must be paired with cwv, which calls cws when the count falls back to
+    /// count first. Each call must be paired with ReleaseLockReference, which calls cws when the count falls back to
     /// zero.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static void cwu()
+    internal static void AcquireLockReference()
     {
-        if (!cwt())
+        if (!LockExists())
         {
-            cwp(new object());
+            SetLockObject(new object());
             aob = 0;
         }
 
@@ -1372,7 +1372,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static void cwv()
+    internal static void ReleaseLockReference()
     {
         aob = aob - 1;
         if (aob == 0)
@@ -1385,7 +1385,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static void cww()
+    internal static void EnterLock()
     {
         Monitor.Enter(cwr());
         return;
@@ -1393,7 +1393,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static void cwx()
+    internal static void ExitLock()
     {
         Monitor.Exit(cwr());
         return;
@@ -1405,12 +1405,12 @@ internal partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cwy()
+    internal static bool EnterLockIfExists()
     {
         var d = false;
-        if (cwt())
+        if (LockExists())
         {
-            cww();
+            EnterLock();
             d = true;
         }
 
@@ -1420,12 +1420,12 @@ internal partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool cwz()
+    internal static bool ExitLockIfExists()
     {
         var d = false;
-        if (cwt())
+        if (LockExists())
         {
-            cwx();
+            ExitLock();
             d = true;
         }
 
