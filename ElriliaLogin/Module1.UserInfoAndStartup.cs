@@ -9,7 +9,7 @@ using System.Threading;
 
 internal partial class Module1
 {
-	internal static unsafe void brs(std.oi* c)
+	internal static unsafe void ClearNextVerifyVector(std.oi* c)
 	{
 		// The slot at offset 4 is the end of the used elements. Every 112-byte element from the
 		// first up to it is destroyed. Then the end is set back to the first, emptying the vector
@@ -28,12 +28,12 @@ internal partial class Module1
 		*(int*)((byte*)c + 4L) = *(int*)c;
 	}
 
-	internal static unsafe void brt(std.oi* c, udbauth.NextVerify* _Val)
+	internal static unsafe void PushNextVerify(std.oi* c, udbauth.NextVerify* _Val)
 	{
-		Module1.bru(c, _Val);
+		Module1.EmplaceNextVerify(c, _Val);
 	}
 
-	internal static unsafe void bru(std.oi* c, udbauth.NextVerify* _Val)
+	internal static unsafe void EmplaceNextVerify(std.oi* c, udbauth.NextVerify* _Val)
 	{
 		std.oi* ptr = (std.oi*)((byte*)c + 4L);
 		uint num = (uint)(*(int*)ptr);
@@ -49,18 +49,18 @@ internal partial class Module1
 		Module1.btm(c, num, _Val);
 	}
 
-	internal static unsafe void brv(std.oi* c, udbauth.NextVerify* _Val)
+	internal static unsafe void EmplaceNextVerifyUnchecked(std.oi* c, udbauth.NextVerify* _Val)
 	{
 		Module1.bnv(*(udbauth.NextVerify**)((byte*)c + 4L), _Val);
 		*(int*)((byte*)c + 4L) = *(int*)((byte*)c + 4L) + 112;
 	}
 
-	internal static unsafe void brw(std.oi* c)
+	internal static unsafe void DestroyNextVerifyVector(std.oi* c)
 	{
 		Module1.bsv(c);
 	}
 
-	internal static unsafe std.oi* brx(std.oi* c)
+	internal static unsafe std.oi* InitNextVerifyVector(std.oi* c)
 	{
 		*(int*)c = 0;
 		*(int*)((byte*)c + 4L) = 0;
@@ -68,7 +68,7 @@ internal partial class Module1
 		return c;
 	}
 
-	internal static unsafe void* bry(udbauth.TimeoutEvent* c, uint A_0)
+	internal static unsafe void* DeleteTimeoutEvent(udbauth.TimeoutEvent* c, uint A_0)
 	{
 		Module1.bsf(c);
 		// The destructor always runs. Memory is freed only when bit 0 of the flag is set, and the
@@ -80,7 +80,7 @@ internal partial class Module1
 		return (void*)c;
 	}
 
-	internal static unsafe void* brz(udbauth.KickOffEvent* c, uint A_0)
+	internal static unsafe void* DeleteKickOffEvent(udbauth.KickOffEvent* c, uint A_0)
 	{
 		Module1.bsg(c);
 		if ((A_0 & 1U) != 0U)
@@ -90,7 +90,7 @@ internal partial class Module1
 		return (void*)c;
 	}
 
-	internal static unsafe void* bsa(udbauth.SendSmsEvent* c, uint A_0)
+	internal static unsafe void* DeleteSendSmsEvent(udbauth.SendSmsEvent* c, uint A_0)
 	{
 		Module1.bsh(c);
 		if ((A_0 & 1U) != 0U)
@@ -100,7 +100,7 @@ internal partial class Module1
 		return (void*)c;
 	}
 
-	internal static unsafe void* bsb(udbauth.RegisterEvent* c, uint A_0)
+	internal static unsafe void* DeleteRegisterEvent(udbauth.RegisterEvent* c, uint A_0)
 	{
 		Module1.bsi(c);
 		if ((A_0 & 1U) != 0U)
@@ -110,7 +110,7 @@ internal partial class Module1
 		return (void*)c;
 	}
 
-	internal static unsafe void* bsc(udbauth.AnonymousEvent* c, uint A_0)
+	internal static unsafe void* DeleteAnonymousEvent(udbauth.AnonymousEvent* c, uint A_0)
 	{
 		Module1.bsj(c);
 		if ((A_0 & 1U) != 0U)
@@ -120,7 +120,7 @@ internal partial class Module1
 		return (void*)c;
 	}
 
-	internal static unsafe void* bsd(udbauth.LoginEvent* c, uint A_0)
+	internal static unsafe void* DeleteLoginEvent(udbauth.LoginEvent* c, uint A_0)
 	{
 		Module1.bsk(c);
 		if ((A_0 & 1U) != 0U)
@@ -130,42 +130,42 @@ internal partial class Module1
 		return (void*)c;
 	}
 
-	internal static unsafe std.nz* bse(std.nz* c, udbauth.NextVerify* A_0, std._Container_base0* A_1)
+	internal static unsafe std.nz* InitNextVerifyIterator(std.nz* c, udbauth.NextVerify* A_0, std._Container_base0* A_1)
 	{
 		*(int*)c = (int)A_0;
 		return c;
 	}
 
-	internal static unsafe void bsl(std.oa* c, std.oa* _Right)
+	internal static unsafe void CheckNextVerifyIteratorsCompatible(std.oa* c, std.oa* _Right)
 	{
 	}
 
-	internal static unsafe udbauth.NextVerify* bsm(std.oa* c)
+	internal static unsafe udbauth.NextVerify* DerefNextVerifyConstIterator(std.oa* c)
 	{
 		return *(udbauth.NextVerify**)c;
 	}
 
-	internal static unsafe std.oa* bsn(std.oa* c, udbauth.NextVerify* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std.oa* InitNextVerifyConstIterator(std.oa* c, udbauth.NextVerify* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)c = (int)_Parg;
 		return c;
 	}
 
-	internal static unsafe udbauth.KickOffEvent* bso(std.oc* c)
+	internal static unsafe udbauth.KickOffEvent* KickOffEventPtrArrow(std.oc* c)
 	{
 		return *(udbauth.KickOffEvent**)c;
 	}
 
-	internal static unsafe std.oj* bsp(std.oh* c)
+	internal static unsafe std.oj* UserInfoAllocatorOf(std.oh* c)
 	{
 		return (std.oj*)c;
 	}
 
-	internal static unsafe void bsq(std.oh* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last)
+	internal static unsafe void OrphanUserInfoRange(std.oh* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last)
 	{
 	}
 
-	internal static unsafe void bss(std.oh* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last)
+	internal static unsafe void DestroyUserInfoRange(std.oh* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last)
 	{
 		udbauth.YYUserInfo* ptr = _First;
 		if (_First != _Last)
@@ -179,16 +179,16 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.ok* bst(std.oi* c)
+	internal static unsafe std.ok* NextVerifyAllocatorOf(std.oi* c)
 	{
 		return (std.ok*)c;
 	}
 
-	internal static unsafe void bsu(std.oi* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last)
+	internal static unsafe void OrphanNextVerifyRange(std.oi* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last)
 	{
 	}
 
-	internal static unsafe void bsw(std.oi* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last)
+	internal static unsafe void DestroyNextVerifyRange(std.oi* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last)
 	{
 		udbauth.NextVerify* ptr = _First;
 		if (_First != _Last)
@@ -202,39 +202,39 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.oj* bsy(std.ol* c)
+	internal static unsafe std.oj* UserInfoPairAllocatorOf(std.ol* c)
 	{
 		return (std.oj*)c;
 	}
 
-	internal static unsafe std.ok* bta(std.om* c)
+	internal static unsafe std.ok* NextVerifyPairAllocatorOf(std.om* c)
 	{
 		return (std.ok*)c;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool btc(std.ds* _Left, sbyte* _Right)
+	internal static unsafe bool StringNotEqualsCString(std.ds* _Left, sbyte* _Right)
 	{
 		// True when the strings differ.
-		return !Module1.bvi(_Left, _Right);
+		return !Module1.TraitsEqualCString(_Left, _Right);
 	}
 
-	internal static unsafe udbauth.YYUserInfo* btd(udbauth.YYUserInfo* _Arg)
+	internal static unsafe udbauth.YYUserInfo* ForwardUserInfo(udbauth.YYUserInfo* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe udbauth.YYUserInfo* bte(udbauth.YYUserInfo* _Ptr)
+	internal static unsafe udbauth.YYUserInfo* UnfancyUserInfo(udbauth.YYUserInfo* _Ptr)
 	{
 		return _Ptr;
 	}
 
-	internal static unsafe void btf(std.oj* __unnamed000, udbauth.YYUserInfo* _Ptr, udbauth.YYUserInfo* _Args)
+	internal static unsafe void ConstructUserInfo(std.oj* __unnamed000, udbauth.YYUserInfo* _Ptr, udbauth.YYUserInfo* _Args)
 	{
 		Module1.bpg(_Ptr, _Args);
 	}
 
-	internal static unsafe std.ol* bth(std.ol* c, std._Zero_then_variadic_args_t A_0)
+	internal static unsafe std.ol* InitUserInfoPair(std.ol* c, std._Zero_then_variadic_args_t A_0)
 	{
 		*(int*)c = 0;
 		*(int*)((byte*)c + 4L) = 0;
@@ -247,22 +247,22 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal static unsafe udbauth.NextVerify* btj(udbauth.NextVerify* _Arg)
+	internal static unsafe udbauth.NextVerify* ForwardNextVerify(udbauth.NextVerify* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe udbauth.NextVerify* btk(udbauth.NextVerify* _Ptr)
+	internal static unsafe udbauth.NextVerify* NextVerifyToAddress(udbauth.NextVerify* _Ptr)
 	{
 		return _Ptr;
 	}
 
-	internal static unsafe void btl(std.ok* __unnamed000, udbauth.NextVerify* _Ptr, udbauth.NextVerify* _Args)
+	internal static unsafe void ConstructNextVerify(std.ok* __unnamed000, udbauth.NextVerify* _Ptr, udbauth.NextVerify* _Args)
 	{
 		Module1.bnv(_Ptr, _Args);
 	}
 
-	internal static unsafe std.om* btn(std.om* c, std._Zero_then_variadic_args_t A_0)
+	internal static unsafe std.om* InitNextVerifyPair(std.om* c, std._Zero_then_variadic_args_t A_0)
 	{
 		*(int*)c = 0;
 		*(int*)((byte*)c + 4L) = 0;
@@ -270,12 +270,12 @@ internal partial class Module1
 		return c;
 	}
 
-	internal static unsafe std.ds* bto(std.ds* _Val)
+	internal static unsafe std.ds* AddressOfString(std.ds* _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe void btp(udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, std.oj* _Al)
+	internal static unsafe void DestroyUserInfoElements(udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, std.oj* _Al)
 	{
 		if (_First != _Last)
 		{
@@ -288,7 +288,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void btq(udbauth.NextVerify* _First, udbauth.NextVerify* _Last, std.ok* _Al)
+	internal static unsafe void DestroyNextVerifyElements(udbauth.NextVerify* _First, udbauth.NextVerify* _Last, std.ok* _Al)
 	{
 		if (_First != _Last)
 		{
@@ -313,7 +313,7 @@ internal partial class Module1
 		return c;
 	}
 
-	internal static unsafe uint btv(std.oh* c, uint _Newsize)
+	internal static unsafe uint CalculateUserInfoGrowth(std.oh* c, uint _Newsize)
 	{
 		uint num = (uint)((*(int*)((byte*)c + 8L) - *(int*)c) / 148);
 		uint num2 = num >> 1;
@@ -338,22 +338,22 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void btw(std.oh* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest)
+	internal static unsafe void UmoveIfNoexceptUserInfos(std.oh* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest)
 	{
 		Module1.buu(_First, _Last, _Dest, (std.oj*)c);
 	}
 
-	internal static unsafe udbauth.YYUserInfo* btx(std.oh* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest)
+	internal static unsafe udbauth.YYUserInfo* UmoveUserInfos(std.oh* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest)
 	{
 		return Module1.buu(_First, _Last, _Dest, (std.oj*)c);
 	}
 
-	internal static unsafe uint bty(std.oh* c)
+	internal static unsafe uint UserInfoVectorMaxSize(std.oh* c)
 	{
 		return 29020049U;
 	}
 
-	internal static unsafe udbauth.YYUserInfo* btz(std.oj* c, uint _Count)
+	internal static unsafe udbauth.YYUserInfo* AllocateUserInfos(std.oj* c, uint _Count)
 	{
 		// The count is checked before multiplying. 29020049 * 148 = 4294967252 still fits in 32
 		// bits, so the byte size below cannot wrap.
@@ -380,7 +380,7 @@ internal partial class Module1
 		return (udbauth.YYUserInfo*)result;
 	}
 
-	internal static unsafe std.oj* bua(std.oj* c)
+	internal static unsafe std.oj* GetUserInfoAllocator(std.oj* c)
 	{
 		return c;
 	}
@@ -393,7 +393,7 @@ internal partial class Module1
 		return c;
 	}
 
-	internal static unsafe uint bue(std.oi* c, uint _Newsize)
+	internal static unsafe uint CalculateNextVerifyGrowth(std.oi* c, uint _Newsize)
 	{
 		uint num = (uint)((*(int*)((byte*)c + 8L) - *(int*)c) / 112);
 		uint num2 = num >> 1;
@@ -416,22 +416,22 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void buf(std.oi* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest)
+	internal static unsafe void UmoveIfNoexceptNextVerifies(std.oi* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest)
 	{
 		Module1.bux(_First, _Last, _Dest, (std.ok*)c);
 	}
 
-	internal static unsafe udbauth.NextVerify* bug(std.oi* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest)
+	internal static unsafe udbauth.NextVerify* UmoveNextVerifies(std.oi* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest)
 	{
 		return Module1.bux(_First, _Last, _Dest, (std.ok*)c);
 	}
 
-	internal static unsafe uint buh(std.oi* c)
+	internal static unsafe uint NextVerifyVectorMaxSize(std.oi* c)
 	{
 		return 38347922U;
 	}
 
-	internal static unsafe udbauth.NextVerify* bui(std.ok* c, uint _Count)
+	internal static unsafe udbauth.NextVerify* AllocateNextVerifies(std.ok* c, uint _Count)
 	{
 		// 38347922 * 112 = 4294967264, the largest count whose byte size fits in 32 bits.
 		if (_Count > 38347922U)
@@ -455,12 +455,12 @@ internal partial class Module1
 		return (udbauth.NextVerify*)result;
 	}
 
-	internal static unsafe std.ok* buj(std.ok* c)
+	internal static unsafe std.ok* GetNextVerifyAllocator(std.ok* c)
 	{
 		return c;
 	}
 
-	internal static unsafe int buk(sbyte* _First1, sbyte* _First2, uint _Count)
+	internal static unsafe int CompareChars(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
 		uint num = _Count;
 		sbyte* ptr = _First2;
@@ -497,79 +497,79 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.oj* cbv(std.oh* c)
+	internal static unsafe std.oj* ConstUserInfoAllocatorOf(std.oh* c)
 	{
 		return (std.oj*)c;
 	}
 
-	internal static unsafe void bul(std.oh* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest, std.ak __unnamed003)
+	internal static unsafe void UmoveIfNoexceptUserInfosTagged(std.oh* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest, std.ak __unnamed003)
 	{
 		Module1.buu(_First, _Last, _Dest, (std.oj*)c);
 	}
 
-	internal static unsafe uint bum(std.oh* c)
+	internal static unsafe uint UserInfoVectorCapacity(std.oh* c)
 	{
 		// Counts capacity in 148-byte elements, not the used size.
 		return (uint)((*(int*)((byte*)c + 8L) - *(int*)c) / 148);
 	}
 
-	internal static unsafe uint bun(std.oj* A_0)
+	internal static unsafe uint UserInfoAllocatorMaxSize(std.oj* A_0)
 	{
 		return 29020049U;
 	}
 
-	internal static unsafe std.ok* cbw(std.oi* c)
+	internal static unsafe std.ok* ConstNextVerifyAllocatorOf(std.oi* c)
 	{
 		return (std.ok*)c;
 	}
 
-	internal static unsafe void buo(std.oi* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest, std.ak __unnamed003)
+	internal static unsafe void UmoveIfNoexceptNextVerifiesTagged(std.oi* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest, std.ak __unnamed003)
 	{
 		Module1.bux(_First, _Last, _Dest, (std.ok*)c);
 	}
 
-	internal static unsafe uint bup(std.oi* c)
+	internal static unsafe uint NextVerifyVectorCapacity(std.oi* c)
 	{
 		return (uint)((*(int*)((byte*)c + 8L) - *(int*)c) / 112);
 	}
 
-	internal static unsafe uint buq(std.ok* A_0)
+	internal static unsafe uint NextVerifyAllocatorMaxSize(std.ok* A_0)
 	{
 		return 38347922U;
 	}
 
-	internal static unsafe std.oj* cbx(std.ol* c)
+	internal static unsafe std.oj* ConstUserInfoPairAllocatorOf(std.ol* c)
 	{
 		return (std.oj*)c;
 	}
 
-	internal static unsafe std.ok* cby(std.om* c)
+	internal static unsafe std.ok* ConstNextVerifyPairAllocatorOf(std.om* c)
 	{
 		return (std.ok*)c;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool bur(std.ds* _Left, sbyte* _Right)
+	internal static unsafe bool StringEqualsCString(std.ds* _Left, sbyte* _Right)
 	{
-		return Module1.bvi(_Left, _Right);
+		return Module1.TraitsEqualCString(_Left, _Right);
 	}
 
-	internal static unsafe void bus(std.oj* __unnamed000, udbauth.YYUserInfo* _Ptr)
+	internal static unsafe void DestroyUserInfo(std.oj* __unnamed000, udbauth.YYUserInfo* _Ptr)
 	{
 		Module1.bpj(_Ptr);
 	}
 
-	internal static unsafe void but(std.ok* __unnamed000, udbauth.NextVerify* _Ptr)
+	internal static unsafe void DestroyNextVerify(std.ok* __unnamed000, udbauth.NextVerify* _Ptr)
 	{
 		Module1.bof(_Ptr);
 	}
 
-	internal static unsafe udbauth.YYUserInfo* buv(udbauth.YYUserInfo** _It)
+	internal static unsafe udbauth.YYUserInfo* DerefUserInfoPointer(udbauth.YYUserInfo** _It)
 	{
 		return *_It;
 	}
 
-	internal static uint buw(uint _Count)
+	internal static uint GetBytesForUserInfos(uint _Count)
 	{
 		if (_Count > 29020049U)
 		{
@@ -578,12 +578,12 @@ internal partial class Module1
 		return _Count * 148U;
 	}
 
-	internal static unsafe udbauth.NextVerify* buy(udbauth.NextVerify** _It)
+	internal static unsafe udbauth.NextVerify* DerefNextVerifyPointer(udbauth.NextVerify** _It)
 	{
 		return *_It;
 	}
 
-	internal static uint buz(uint _Count)
+	internal static uint GetBytesForNextVerifies(uint _Count)
 	{
 		if (_Count > 38347922U)
 		{
@@ -592,7 +592,7 @@ internal partial class Module1
 		return _Count * 112U;
 	}
 
-	internal static unsafe void* bva(udbauth.YYUserInfo* c, uint A_0)
+	internal static unsafe void* DeleteUserInfo(udbauth.YYUserInfo* c, uint A_0)
 	{
 		Module1.bpj(c);
 		if ((A_0 & 1U) != 0U)
@@ -602,7 +602,7 @@ internal partial class Module1
 		return (void*)c;
 	}
 
-	internal static unsafe void* bvb(udbauth.NextVerify* c, uint A_0)
+	internal static unsafe void* DeleteNextVerify(udbauth.NextVerify* c, uint A_0)
 	{
 		Module1.bof(c);
 		if ((A_0 & 1U) != 0U)
@@ -612,13 +612,13 @@ internal partial class Module1
 		return (void*)c;
 	}
 
-	internal static unsafe udbauth.NextVerify* bvc(std.ot* c)
+	internal static unsafe udbauth.NextVerify* ReleaseNextVerifyBackout(std.ot* c)
 	{
 		*(int*)c = *(int*)((byte*)c + 4L);
 		return (udbauth.NextVerify*)(*(uint*)c);
 	}
 
-	internal static unsafe void bvd(std.ot* c)
+	internal static unsafe void DestroyNextVerifyBackout(std.ot* c)
 	{
 		// Destroys the elements from first to current, for use when building the range fails
 		// partway.
@@ -637,9 +637,9 @@ internal partial class Module1
 
 	/// <summary>
 	/// Both the first and the current pointer start at the destination, and the allocator goes in
-	/// the third slot. Until bvc runs, bvd destroys what has been built so far.
+	/// the third slot. Until ReleaseNextVerifyBackout runs, DestroyNextVerifyBackout destroys what has been built so far.
 	/// </summary>
-	internal static unsafe std.ot* bve(std.ot* c, udbauth.NextVerify* _Dest, std.ok* _Al_)
+	internal static unsafe std.ot* InitNextVerifyBackout(std.ot* c, udbauth.NextVerify* _Dest, std.ok* _Al_)
 	{
 		*(int*)c = (int)_Dest;
 		*(int*)((byte*)c + 4L) = (int)_Dest;
@@ -647,13 +647,13 @@ internal partial class Module1
 		return c;
 	}
 
-	internal static unsafe udbauth.YYUserInfo* bvf(std.ou* c)
+	internal static unsafe udbauth.YYUserInfo* ReleaseUserInfoBackout(std.ou* c)
 	{
 		*(int*)c = *(int*)((byte*)c + 4L);
 		return (udbauth.YYUserInfo*)(*(uint*)c);
 	}
 
-	internal static unsafe void bvg(std.ou* c)
+	internal static unsafe void DestroyUserInfoBackout(std.ou* c)
 	{
 		udbauth.YYUserInfo* value = (udbauth.YYUserInfo*)(*(uint*)((byte*)c + 4L));
 		udbauth.YYUserInfo* ptr = *(udbauth.YYUserInfo**)c;
@@ -668,7 +668,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.ou* bvh(std.ou* c, udbauth.YYUserInfo* _Dest, std.oj* _Al_)
+	internal static unsafe std.ou* InitUserInfoBackout(std.ou* c, udbauth.YYUserInfo* _Dest, std.oj* _Al_)
 	{
 		*(int*)c = (int)_Dest;
 		*(int*)((byte*)c + 4L) = (int)_Dest;
@@ -677,7 +677,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool bvi(std.ds* c, sbyte* _Ptr)
+	internal static unsafe bool TraitsEqualCString(std.ds* c, sbyte* _Ptr)
 	{
 		sbyte* ptr = _Ptr;
 		sbyte b = *_Ptr;
@@ -746,12 +746,12 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe udbauth.YYUserInfo* bvj(udbauth.YYUserInfo* _Arg)
+	internal static unsafe udbauth.YYUserInfo* MoveUserInfo(udbauth.YYUserInfo* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe void bvk(std.ou* c, udbauth.YYUserInfo* _Val)
+	internal static unsafe void EmplaceUserInfoBackout(std.ou* c, udbauth.YYUserInfo* _Val)
 	{
 		// Builds a copy at the current pointer and only then advances it by 148 bytes, so the
 		// range covers only finished elements.
@@ -759,19 +759,19 @@ internal partial class Module1
 		*(int*)((byte*)c + 4L) = *(int*)((byte*)c + 4L) + 148;
 	}
 
-	internal static unsafe udbauth.NextVerify* bvl(udbauth.NextVerify* _Arg)
+	internal static unsafe udbauth.NextVerify* MoveNextVerify(udbauth.NextVerify* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe void bvm(std.ot* c, udbauth.NextVerify* _Val)
+	internal static unsafe void EmplaceNextVerifyBackout(std.ot* c, udbauth.NextVerify* _Val)
 	{
 		Module1.cca(*(udbauth.NextVerify**)((byte*)c + 4L), _Val);
 		*(int*)((byte*)c + 4L) = *(int*)((byte*)c + 4L) + 112;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool bvn(sbyte* _Left, uint _Left_size, sbyte* _Right, uint _Right_size)
+	internal static unsafe bool TraitsEqualSized(sbyte* _Left, uint _Left_size, sbyte* _Right, uint _Right_size)
 	{
 		// Different lengths are never equal, whatever the bytes.
 		if (_Left_size != _Right_size)
@@ -809,22 +809,22 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe udbauth.YYUserInfo* bvo(udbauth.YYUserInfo* _Arg)
+	internal static unsafe udbauth.YYUserInfo* ForwardUserInfoArg(udbauth.YYUserInfo* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe void bvp(std.oj* __unnamed000, udbauth.YYUserInfo* _Ptr, udbauth.YYUserInfo* _Args)
+	internal static unsafe void ConstructUserInfoFrom(std.oj* __unnamed000, udbauth.YYUserInfo* _Ptr, udbauth.YYUserInfo* _Args)
 	{
 		Module1.cbz(_Ptr, _Args);
 	}
 
-	internal static unsafe udbauth.NextVerify* bvq(udbauth.NextVerify* _Arg)
+	internal static unsafe udbauth.NextVerify* ForwardNextVerifyArg(udbauth.NextVerify* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe void bvr(std.ok* __unnamed000, udbauth.NextVerify* _Ptr, udbauth.NextVerify* _Args)
+	internal static unsafe void ConstructNextVerifyFrom(std.ok* __unnamed000, udbauth.NextVerify* _Ptr, udbauth.NextVerify* _Args)
 	{
 		Module1.cca(_Ptr, _Args);
 	}
@@ -845,20 +845,20 @@ internal partial class Module1
 		return _Where;
 	}
 
-	internal static unsafe void bvv(ElriliaLogin.ELRILIAWatcher* c, sbyte* data, uint length)
+	internal static unsafe void WatcherSendToApp(ElriliaLogin.ELRILIAWatcher* c, sbyte* data, uint length)
 	{
 		// The GCHandle slot sits 4 bytes into the watcher. SDK output meant for the application is
 		// forwarded to the wrapper there.
-		Module1.bvx((qe*)((byte*)c + 4L)).LoginSdkSendToApp(data, length);
+		Module1.GcRootTarget((qe*)((byte*)c + 4L)).LoginSdkSendToApp(data, length);
 	}
 
-	internal static unsafe void bvw(ElriliaLogin.ELRILIAWatcher* c, ulong requestId, sbyte* data)
+	internal static unsafe void WatcherSendToServer(ElriliaLogin.ELRILIAWatcher* c, ulong requestId, sbyte* data)
 	{
-		Module1.bvx((qe*)((byte*)c + 4L)).LoginSdkSendToServer(requestId, data);
+		Module1.GcRootTarget((qe*)((byte*)c + 4L)).LoginSdkSendToServer(requestId, data);
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ElriliaLogin.LoginWrapper bvx(qe* c)
+	internal static unsafe ElriliaLogin.LoginWrapper GcRootTarget(qe* c)
 	{
 		// The word at the start of qe holds a GCHandle to the LoginWrapper. The handle keeps the
 		// wrapper reachable while native code holds only this integer.
@@ -869,7 +869,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void bvy(qe* c)
+	internal static unsafe void FreeGcRoot(qe* c)
 	{
 		IntPtr value = new IntPtr((void*)(*(uint*)c));
 		GCHandle gchandle = (GCHandle)value;
@@ -878,7 +878,7 @@ internal partial class Module1
 		*(int*)c = 0;
 	}
 
-	internal static unsafe qe* bvz(qe* c, ElriliaLogin.LoginWrapper _Val)
+	internal static unsafe qe* InitGcRoot(qe* c, ElriliaLogin.LoginWrapper _Val)
 	{
 		*(int*)c = (int)((IntPtr)GCHandle.Alloc(_Val)).ToPointer();
 		return c;
@@ -889,28 +889,28 @@ internal partial class Module1
 		return _Where;
 	}
 
-	internal static void bwa(Exception innerException, Exception nestedException)
+	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
 		throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
-	internal static void bwb(string errorMessage)
+	internal static void ThrowModuleLoadException(string errorMessage)
 	{
 		throw new b.ModuleLoadException(errorMessage);
 	}
 
-	internal static void bwb(string errorMessage, Exception innerException)
+	internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 	{
 		throw new b.ModuleLoadException(errorMessage, innerException);
 	}
 
-	internal static void bwc(EventHandler handler)
+	internal static void RegisterModuleUninitializer(EventHandler handler)
 	{
 		b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Guid bwd(_GUID* guid)
+	internal static unsafe Guid FromGuid(_GUID* guid)
 	{
 		// The native GUID layout is one 4-byte field, two 2-byte fields, and eight single bytes,
 		// read in that order.
@@ -925,7 +925,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe int bwg(void* cookie)
+	internal static unsafe int DoNothing(void* cookie)
 	{
 		GC.KeepAlive(2147483647);
 		return 0;
@@ -933,7 +933,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool bwj()
+	internal static bool NeedsInitialization()
 	{
 		return ((Module1.bwh() && !Module1.afc) || (Module1.bwi() && !Module1.afj && Module1.__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized));
 	}
@@ -980,28 +980,28 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe void bwu(b.LanguageSupport* c)
+	internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* c)
 	{
-		Module1.bxj((qg*)c, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		Module1.SetGcRootString((qg*)c, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		Module1.bwl();
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void bwy(b.LanguageSupport* c)
+	internal static unsafe void InitializeUninitializer(b.LanguageSupport* c)
 	{
-		Module1.bxj((qg*)c, "The C++ module failed to load during registration for the unload events.\n");
-		Module1.bwc(new EventHandler(Module1.bxd));
+		Module1.SetGcRootString((qg*)c, "The C++ module failed to load during registration for the unload events.\n");
+		Module1.RegisterModuleUninitializer(new EventHandler(Module1.DomainUnload));
 	}
 
 	[SecurityCritical]
-	internal static void bxa()
+	internal static void CallAppExitCallback()
 	{
 		Module1._app_exit_callback();
 	}
 
 	[SecurityCritical]
-	internal static unsafe int bxb(void* cookie)
+	internal static unsafe int UninitializeDefaultDomain(void* cookie)
 	{
 		Module1._exit_callback();
 		Module1.afc = false;
@@ -1020,14 +1020,14 @@ internal partial class Module1
 	[SecurityCritical]
 	[PrePrepareMethod]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal static void bxd(object A_0, EventArgs A_1)
+	internal static void DomainUnload(object A_0, EventArgs A_1)
 	{
 		// Runs only once the counter at afe is nonzero, and only on the first call, because aey is
 		// swapped to 1. Cleanup through bxc happens only when this was the last outstanding count.
 		if (Module1.afe != 0 && Interlocked.Exchange(ref Module1.aey, 1) == 0)
 		{
 			bool flag = Interlocked.Decrement(ref Module1.afd) == 0;
-			Module1.bxa();
+			Module1.CallAppExitCallback();
 			if (flag)
 			{
 				Module1.bxc();
@@ -1038,45 +1038,45 @@ internal partial class Module1
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal static unsafe void bxe(b.LanguageSupport* c, Exception innerException)
+	internal static unsafe void CleanupAfterFailedLoad(b.LanguageSupport* c, Exception innerException)
 	{
 		try
 		{
 			if (Interlocked.Decrement(ref Module1.afd) == 0)
 			{
-				Module1.bxa();
+				Module1.CallAppExitCallback();
 				Module1.bxc();
 			}
 			else
 			{
-				Module1.bxa();
+				Module1.CallAppExitCallback();
 			}
 		}
 		catch (Exception ex)
 		{
 			// An exception thrown while undoing a failed load is raised together with the original
 			// one instead of replacing it.
-			Module1.bwa(innerException, ex);
+			Module1.ThrowNestedModuleLoadException(innerException, ex);
 		}
 	}
 
 	[SecurityCritical]
-	internal static unsafe b.LanguageSupport* bxf(b.LanguageSupport* c)
+	internal static unsafe b.LanguageSupport* InitLanguageSupport(b.LanguageSupport* c)
 	{
-		Module1.bxl((qg*)c);
+		Module1.InitGcRootString((qg*)c);
 		return c;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void bxg(b.LanguageSupport* c)
+	internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* c)
 	{
-		Module1.bxk((qg*)c);
+		Module1.FreeGcRootString((qg*)c);
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal static unsafe void bxh(b.LanguageSupport* c)
+	internal static unsafe void InitializeLanguageSupport(b.LanguageSupport* c)
 	{
 		bool flag = false;
 		// The counter increment runs in a finally block inside a constrained region, so the flag
@@ -1087,7 +1087,7 @@ internal partial class Module1
 		{
 			// Each stage stores its own failure text in the handle, so the exception raised below
 			// reports the last stage reached.
-			Module1.bxj((qg*)c, "The C++ module failed to load.\n");
+			Module1.SetGcRootString((qg*)c, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -1103,14 +1103,14 @@ internal partial class Module1
 		{
 			if (flag)
 			{
-				Module1.bxe(c, ex);
+				Module1.CleanupAfterFailedLoad(c, ex);
 			}
-			Module1.bwb(Module1.bxi((qg*)c), ex);
+			Module1.ThrowModuleLoadException(Module1.GcRootString((qg*)c), ex);
 		}
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe string bxi(qg* c)
+	internal static unsafe string GcRootString(qg* c)
 	{
 		IntPtr value = new IntPtr((void*)(*(uint*)c));
 		GCHandle gchandle = (GCHandle)value;
@@ -1119,7 +1119,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe qg* bxj(qg* c, string _Val)
+	internal static unsafe qg* SetGcRootString(qg* c, string _Val)
 	{
 		IntPtr value = new IntPtr((void*)(*(uint*)c));
 		GCHandle gchandle = (GCHandle)value;
@@ -1129,7 +1129,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void bxk(qg* c)
+	internal static unsafe void FreeGcRootString(qg* c)
 	{
 		IntPtr value = new IntPtr((void*)(*(uint*)c));
 		GCHandle gchandle = (GCHandle)value;
@@ -1139,7 +1139,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe qg* bxl(qg* c)
+	internal static unsafe qg* InitGcRootString(qg* c)
 	{
 		*(int*)c = (int)((IntPtr)GCHandle.Alloc(null)).ToPointer();
 		return c;
@@ -1148,7 +1148,7 @@ internal partial class Module1
 	[SecurityPermission(SecurityAction.Assert, UnmanagedCode = true)]
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-	internal static unsafe int bxm(_EXCEPTION_POINTERS* pExPtrs)
+	internal static unsafe int TerminateOnCxxException(_EXCEPTION_POINTERS* pExPtrs)
 	{
 		EHExceptionRecord* ptr = *(EHExceptionRecord**)pExPtrs;
 		// Any exception record whose code differs is passed on by returning 0. A matching one is

@@ -7,35 +7,35 @@ using System.Security;
 
 internal partial class Module1
 {
-    internal static unsafe ELRILIAJson.Value.CZString* bgm(std.kh* _Val)
+    internal static unsafe ELRILIAJson.Value.CZString* ConstPairKey(std.kh* _Val)
     {
         return (ELRILIAJson.Value.CZString*)_Val;
     }
 
-    internal static unsafe std.kh* bgn(std.ka* c)
+    internal static unsafe std.kh* DerefTreeIterator(std.ka* c)
     {
         return (std.kh*)(*(int*)c + 16);
     }
 
     /// <summary>
-    /// 107374182 is the node limit from bgs: 4294967295 / 40 rounded down, the most 40-byte nodes a
+    /// 107374182 is the node limit from MapMaxSize: 4294967295 / 40 rounded down, the most 40-byte nodes a
     /// 32-bit size can count. Reaching it leads to asr.
     /// </summary>
-    internal static unsafe void bgp(std.kb* c)
+    internal static unsafe void CheckMapGrowth(std.kb* c)
     {
         if (107374182 == *(int*)((long)c + 4))
             asr();
     }
 
-    internal static unsafe void bgq(std.lr* c)
+    internal static unsafe void DestroyTempNodeHolder(std.lr* c)
     {
-        bgr((std.lp*)c);
+        FreeHeldNode((std.lp*)c);
     }
 
     /// <summary>
     /// Frees the held 40-byte node, and only when the pointer at 4 is nonzero.
     /// </summary>
-    internal static unsafe void bgr(std.lp* c)
+    internal static unsafe void FreeHeldNode(std.lp* c)
     {
         uint t = (uint)(*(int*)((long)c + 4));
         if (0U != t)
@@ -46,28 +46,28 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint bgs(std.kb* c)
+    internal static unsafe uint MapMaxSize(std.kb* c)
     {
         return 107374182U;
     }
 
-    internal static unsafe uint bgt(std.kr* A_0)
+    internal static unsafe uint NodeAllocatorMaxSize(std.kr* A_0)
     {
         return 107374182U;
     }
 
-    internal static std.kc bgv(std.kc _Val)
+    internal static std.kc PassPredicate(std.kc _Val)
     {
         return _Val;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bgx(std.kd* c, std.kh* _Left, std.kh* _Right)
+    internal static unsafe bool ComparePairsEqual(std.kd* c, std.kh* _Left, std.kh* _Right)
     {
-        return bhg(_Left, _Right);
+        return PairsEqual(_Left, _Right);
     }
 
-    internal static unsafe std.kn* bha(std.kb* c, std.kh* _Val, std.kb._Copy_tag __unnamed001, std.co __unnamed002)
+    internal static unsafe std.kn* BuyNodeForCopy(std.kb* c, std.kh* _Val, std.kb._Copy_tag __unnamed001, std.co __unnamed002)
     {
         return bhn((std.kr*)c, *(int*)c, _Val);
     }
@@ -77,18 +77,18 @@ internal partial class Module1
     /// the loop. Each node is freed only after its right subtree is gone and its left link has been
     /// read. The byte at 13 marks the sentinel, so an empty subtree frees nothing.
     /// </summary>
-    internal static unsafe void bhb(std.ko* c, std.kr* _Al, std.kn* _Rootnode)
+    internal static unsafe void EraseTree(std.ko* c, std.kr* _Al, std.kn* _Rootnode)
     {
         if (0 == *(sbyte*)((long)_Rootnode + 13L))
         {
             do
             {
-                bhb(c, _Al, (std.kn*)*(int*)((long)_Rootnode + 8L));
+                EraseTree(c, _Al, (std.kn*)*(int*)((long)_Rootnode + 8L));
 
                 std.kn* t = _Rootnode;
 
                 _Rootnode = (std.kn*)*(int*)_Rootnode;
-                bci(_Al, t);
+                FreeNode(_Al, t);
             }
             while (0 == *(sbyte*)((long)_Rootnode + 13L));
         }
@@ -97,7 +97,7 @@ internal partial class Module1
     /// <summary>
     /// Stores the new pointer and returns the old one.
     /// </summary>
-    internal static unsafe std.kn* bhc(std.kn** _Val, void** _New_val)
+    internal static unsafe std.kn* ExchangeNodeWithPointer(std.kn** _Val, void** _New_val)
     {
         int c = *(int*)_Val;
 
@@ -106,16 +106,16 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The pointer is cleared before bdd so that bgr, which frees only a nonzero pointer, has
-    /// nothing to release until bdd has returned.
+    /// The pointer is cleared before AllocateNodes so that FreeHeldNode, which frees only a nonzero pointer, has
+    /// nothing to release until AllocateNodes has returned.
     /// </summary>
-    internal static unsafe void bhe(std.lp* c)
+    internal static unsafe void AllocateHeldNode(std.lp* c)
     {
         *(int*)((long)c + 4L) = 0;
-        *(int*)((long)c + 4L) = bdd(*(int*)c, 1U);
+        *(int*)((long)c + 4L) = AllocateNodes(*(int*)c, 1U);
     }
 
-    internal static unsafe std.lp* bhf(std.lp* c, std.kr* _Al_)
+    internal static unsafe std.lp* InitNodeHolder(std.lp* c, std.kr* _Al_)
     {
         *(int*)c = (int)_Al_;
         *(int*)((long)c + 4) = 0;
@@ -126,7 +126,7 @@ internal partial class Module1
     /// Pair equality: both the key (CZString at 0) and the value (at 8) must match.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bhg(std.kh* _Left, std.kh* _Right)
+    internal static unsafe bool PairsEqual(std.kh* _Left, std.kh* _Right)
     {
         int c;
 
@@ -142,17 +142,17 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bhh(std.kc* c, std.kh* _Left, std.kh* _Right)
+    internal static unsafe bool ComparePairsLess(std.kc* c, std.kh* _Left, std.kh* _Right)
     {
-        return bhm(_Left, _Right);
+        return PairLess(_Left, _Right);
     }
 
-    internal static unsafe void bhj(std.kn** _Obj, std.kn** c)
+    internal static unsafe void ConstructNodePointerCopy(std.kn** _Obj, std.kn** c)
     {
         *(int*)_Obj = *(int*)c;
     }
 
-    internal static unsafe std.kn* bhk(std.kb* c, std.kh* t)
+    internal static unsafe std.kn* BuyNode(std.kb* c, std.kh* t)
     {
         return bhn((std.kr*)c, *(int*)c, t);
     }
@@ -162,7 +162,7 @@ internal partial class Module1
     /// left value is smaller.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bhm(std.kh* _Left, std.kh* _Right)
+    internal static unsafe bool PairLess(std.kh* _Left, std.kh* _Right)
     {
         int c;
 
@@ -183,13 +183,13 @@ internal partial class Module1
         return _Where;
     }
 
-    internal static unsafe std.ios_base* bhq(std.ios_base* _Iosbase)
+    internal static unsafe std.ios_base* Fixed(std.ios_base* _Iosbase)
     {
         bys(_Iosbase, 2048, 3584);
         return _Iosbase;
     }
 
-    internal static unsafe std.ios_base* bhr(std.ios_base* _Iosbase)
+    internal static unsafe std.ios_base* Uppercase(std.ios_base* _Iosbase)
     {
         bys(_Iosbase, 4);
         return _Iosbase;
@@ -200,7 +200,7 @@ internal partial class Module1
     /// and is true, while 0 gives 255 and 32 gives 31, both false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool bhv(sbyte ch)
+    internal static bool IsControlCharacter(sbyte ch)
     {
         int c;
 
@@ -217,10 +217,10 @@ internal partial class Module1
 
     /// <summary>
     /// Returns true as soon as any byte of the NUL-terminated string is 1 to 31, using the same
-    /// test as bhv. An empty string returns false.
+    /// test as IsControlCharacter. An empty string returns false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bhx(sbyte* str)
+    internal static unsafe bool ContainsControlCharacter(sbyte* str)
     {
         sbyte c = *str;
 
@@ -261,7 +261,7 @@ internal partial class Module1
         byw((std.en*)t);
     }
 
-    internal static unsafe void bif(ELRILIAJson.FastWriter* c)
+    internal static unsafe void EnableYamlCompatibility(ELRILIAJson.FastWriter* c)
     {
         *(sbyte*)((long)c + 28L) = 1;
     }
@@ -270,11 +270,11 @@ internal partial class Module1
     /// With the flag at 72 set, values are collected into the child list at 4 instead of being
     /// written into the document at 16.
     /// </summary>
-    internal static unsafe void bin(ELRILIAJson.StyledWriter* c, std.ds* value)
+    internal static unsafe void StyledPushValue(ELRILIAJson.StyledWriter* c, std.ds* value)
     {
         if (0 != *(byte*)((long)c + 72L))
         {
-            bkd((std.ki*)((long)c + 4L), value);
+            EmplaceString((std.ki*)((long)c + 4L), value);
         }
         else
         {
@@ -302,7 +302,7 @@ internal partial class Module1
     /// and a trailing space gets nothing. After a newline only the indent is added; after anything
     /// else, a newline and then the indent.
     /// </summary>
-    internal static unsafe void bio(ELRILIAJson.StyledWriter* c)
+    internal static unsafe void StyledWriteIndent(ELRILIAJson.StyledWriter* c)
     {
         std.ds* t, @as;
         sbyte* by;
@@ -366,9 +366,9 @@ internal partial class Module1
         akq((std.ds*)((long)c + 16L), by, (uint)(*(int*)((long)t + 16L)));
     }
 
-    internal static unsafe void bip(ELRILIAJson.StyledWriter* c, std.ds* value)
+    internal static unsafe void StyledWriteWithIndent(ELRILIAJson.StyledWriter* c, std.ds* value)
     {
-        bio(c);
+        StyledWriteIndent(c);
 
         sbyte* t = (sbyte*)value;
         int @as;
@@ -392,7 +392,7 @@ internal partial class Module1
     /// Shortens the indent at 40 by the step at 68. Because the subtraction is unsigned, the length
     /// at 56 must be at least that step.
     /// </summary>
-    internal static unsafe void bir(ELRILIAJson.StyledWriter* c)
+    internal static unsafe void StyledUnindent(ELRILIAJson.StyledWriter* c)
     {
         akm((std.ds*)((long)c + 40L), (uint)(*(int*)((long)c + 56L) - *(int*)((long)c + 68L)), 0);
     }
@@ -401,7 +401,7 @@ internal partial class Module1
     /// True when the value carries a comment in any of the three placements.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool biu(ELRILIAJson.StyledWriter* c, ELRILIAJson.Value* value)
+    internal static unsafe bool StyledHasCommentForValue(ELRILIAJson.StyledWriter* c, ELRILIAJson.Value* value)
     {
         int t;
 
@@ -420,33 +420,33 @@ internal partial class Module1
     /// With the flag at 68 set, values go to the child list at c; otherwise they go straight to the
     /// stream at 12.
     /// </summary>
-    internal static unsafe void bjb(ELRILIAJson.StyledStreamWriter* c, std.ds* value)
+    internal static unsafe void StreamPushValue(ELRILIAJson.StyledStreamWriter* c, std.ds* value)
     {
         if (0 != *(byte*)((long)c + 68L))
         {
-            bkd((std.ki*)c, value);
+            EmplaceString((std.ki*)c, value);
         }
         else
         {
-            bmc((std.el*)*(int*)((long)c + 12L), value);
+            WriteString((std.el*)*(int*)((long)c + 12L), value);
         }
     }
 
     /// <summary>
     /// Writes a newline and then the indent to the stream.
     /// </summary>
-    internal static unsafe void bjc(ELRILIAJson.StyledStreamWriter* c)
+    internal static unsafe void StreamWriteIndent(ELRILIAJson.StyledStreamWriter* c)
     {
-        bmc(bly(*(int*)((long)c + 12L), (sbyte)10), (std.ds*)((long)c + 16L));
+        WriteString(bly(*(int*)((long)c + 12L), (sbyte)10), (std.ds*)((long)c + 16L));
     }
 
-    internal static unsafe void bjd(ELRILIAJson.StyledStreamWriter* c, std.ds* value)
+    internal static unsafe void StreamWriteWithIndent(ELRILIAJson.StyledStreamWriter* c, std.ds* value)
     {
-        bmc(bly(*(int*)((long)c + 12L), (sbyte)10), (std.ds*)((long)c + 16L));
-        bmc((std.el*)*(int*)((long)c + 12L), value);
+        WriteString(bly(*(int*)((long)c + 12L), (sbyte)10), (std.ds*)((long)c + 16L));
+        WriteString((std.el*)*(int*)((long)c + 12L), value);
     }
 
-    internal static unsafe void bje(ELRILIAJson.StyledStreamWriter* c)
+    internal static unsafe void StreamIndent(ELRILIAJson.StyledStreamWriter* c)
     {
         std.ds* t = (std.ds*)((long)c + 44L);
         sbyte* @as = (sbyte*)t;
@@ -471,13 +471,13 @@ internal partial class Module1
     /// Same for the stream writer: indent at 16, step at 60, and the length at 32 must be at least
     /// the step.
     /// </summary>
-    internal static unsafe void bjf(ELRILIAJson.StyledStreamWriter* c)
+    internal static unsafe void StreamUnindent(ELRILIAJson.StyledStreamWriter* c)
     {
         akm((std.ds*)((long)c + 16L), (uint)(*(int*)((long)c + 32L) - *(int*)((long)c + 60L)), 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bji(ELRILIAJson.StyledStreamWriter* c, ELRILIAJson.Value* value)
+    internal static unsafe bool StreamHasCommentForValue(ELRILIAJson.StyledStreamWriter* c, ELRILIAJson.Value* value)
     {
         int t;
 
@@ -492,25 +492,25 @@ internal partial class Module1
         return (byte)t != 0;
     }
 
-    internal static unsafe std.mc* bjl(std.mc* c)
+    internal static unsafe std.mc* IncrementStringVectorIterator(std.mc* c)
     {
         *(int*)c += 24;
         return c;
     }
 
-    internal static unsafe std.ds* bjm(std.mc* c)
+    internal static unsafe std.ds* DerefStringVectorIterator(std.mc* c)
     {
         return (std.ds*)*(int*)c;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bjn(std.md* c, std.md* _Right)
+    internal static unsafe bool StringVectorConstIteratorNotEqual(std.md* c, std.md* _Right)
     {
         return (byte)(0 == (byte)((*(int*)c == *(int*)_Right) ? 1 : 0) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bjo(std.md* c, std.md* _Right)
+    internal static unsafe bool StringVectorConstIteratorEquals(std.md* c, std.md* _Right)
     {
         return (byte)((byte)((*(int*)c == *(int*)_Right) ? 1 : 0) != 0 ? 1 : 0) != 0;
     }
@@ -520,7 +520,7 @@ internal partial class Module1
     /// also be -1, match the previous character, or bit 2 at 60 must be clear. On success -1 is
     /// returned as 0 and other values unchanged; otherwise the result is -1.
     /// </summary>
-    internal static unsafe int bjs(std.me* c, int _Meta)
+    internal static unsafe int StringBufPutBack(std.me* c, int _Meta)
     {
         sbyte* t = bzi((std.ev*)c);
 
@@ -552,24 +552,24 @@ internal partial class Module1
     /// <summary>
     /// No bounds check is made; _Pos must be below the count, at 24 bytes per string.
     /// </summary>
-    internal static unsafe std.ds* bjy(std.ki* c, uint _Pos)
+    internal static unsafe std.ds* StringVectorAt(std.ki* c, uint _Pos)
     {
         return (std.ds*)((int)(_Pos * 24U) + *(int*)c);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bjz(std.ki* c)
+    internal static unsafe bool StringVectorEmpty(std.ki* c)
     {
         return (byte)((*(int*)c == *(int*)((long)c + 4)) ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.mc* bka(std.ki* c, std.mc* t)
+    internal static unsafe std.mc* StringVectorEnd(std.ki* c, std.mc* t)
     {
         *(int*)t = *(int*)((long)c + 4);
         return t;
     }
 
-    internal static unsafe std.mc* bkb(std.ki* c, std.mc* t)
+    internal static unsafe std.mc* StringVectorBegin(std.ki* c, std.mc* t)
     {
         *(int*)t = *(int*)c;
         return t;
@@ -578,7 +578,7 @@ internal partial class Module1
     /// <summary>
     /// Appends through bke while end differs from the capacity end at 8; a full vector goes to bmi.
     /// </summary>
-    internal static unsafe void cbg(std.ki* c, std.ds* _Val)
+    internal static unsafe void PushString(std.ki* c, std.ds* _Val)
     {
         uint t = (uint)(*(int*)((long)c + 4));
 
@@ -592,7 +592,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void bkd(std.ki* c, std.ds* t)
+    internal static unsafe void EmplaceString(std.ki* c, std.ds* t)
     {
         uint @as = (uint)(*(int*)((long)c + 4));
 
@@ -606,58 +606,58 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.mc* bkj(std.mc* c, std.ds* A_0, std._Container_base0* A_1)
+    internal static unsafe std.mc* InitStringVectorIterator(std.mc* c, std.ds* A_0, std._Container_base0* A_1)
     {
         *(int*)c = (int)A_0;
         return c;
     }
 
-    internal static unsafe void bkk(std.fh* c)
+    internal static unsafe void DestroyWideStringPair(std.fh* c)
     {
     }
 
-    internal static unsafe void bkl(std.fl* c)
+    internal static unsafe void DestroyWideStringVal(std.fl* c)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bkm(std.el.sentry* c)
+    internal static unsafe bool SentryOk(std.el.sentry* c)
     {
         return 0 != *(byte*)((long)c + 4L);
     }
 
-    internal static unsafe sbyte* bkp(sbyte* _Val)
+    internal static unsafe sbyte* AddressOfChars(sbyte* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe long bkq(std.fn* c)
+    internal static unsafe long FposToOffset(std.fn* c)
     {
         return *(long*)((long)c + 8L) + *(long*)c;
     }
 
-    internal static unsafe void bks(std.md* c, std.md* _Right)
+    internal static unsafe void CheckStringVectorIteratorsCompatible(std.md* c, std.md* _Right)
     {
     }
 
-    internal static unsafe std.md* bkt(std.md* c)
+    internal static unsafe std.md* IncrementStringVectorConstIterator(std.md* c)
     {
         *(int*)c += 24;
         return c;
     }
 
-    internal static unsafe std.ds* bku(std.md* c)
+    internal static unsafe std.ds* DerefStringVectorConstIterator(std.md* c)
     {
         return (std.ds*)*(int*)c;
     }
 
-    internal static unsafe std.md* bkv(std.md* c, std.ds* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.md* InitStringVectorConstIterator(std.md* c, std.ds* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)c = (int)_Parg;
         return c;
     }
 
-    internal static unsafe std.ft* bkz(std.dt* c)
+    internal static unsafe std.ft* WideStringAllocatorOf(std.dt* c)
     {
         return (std.ft*)c;
     }
@@ -666,22 +666,22 @@ internal partial class Module1
     /// Sets up an empty inline wide string: length 0, capacity 7 (8 slots less the terminator),
     /// first character zero.
     /// </summary>
-    internal static unsafe void blb(std.dt* c)
+    internal static unsafe void ResetToEmptyWideString(std.dt* c)
     {
         *(int*)((long)c + 16L) = 0;
         *(int*)((long)c + 20L) = 7;
         *(short*)c = 0;
     }
 
-    internal static unsafe void bld(std.fl._Bxty* c)
+    internal static unsafe void DestroyWideStringBuffer(std.fl._Bxty* c)
     {
     }
 
     /// <summary>
-    /// Wide variant of bmv. Eight two-byte characters fit inline, so the heap threshold is capacity
+    /// Wide variant of StringData. Eight two-byte characters fit inline, so the heap threshold is capacity
     /// 8 rather than 16.
     /// </summary>
-    internal static unsafe char* ble(std.fl* c)
+    internal static unsafe char* WideStringData(std.fl* c)
     {
         char* t = (char*)c;
         int @as;
@@ -704,7 +704,7 @@ internal partial class Module1
     /// <summary>
     /// Maps -1 to 0 and passes every other value through, so -1 never comes out.
     /// </summary>
-    internal static unsafe int blg(int* _Meta)
+    internal static unsafe int NotEof(int* _Meta)
     {
         int c = *_Meta;
         int t;
@@ -721,7 +721,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool blh(sbyte* _Left, sbyte* _Right)
+    internal static unsafe bool CharEquals(sbyte* _Left, sbyte* _Right)
     {
         return (byte)((*_Left == *_Right) ? 1 : 0) != 0;
     }
@@ -730,7 +730,7 @@ internal partial class Module1
     /// Maps mode bits: bit 1 clear gives 4, bit 2 clear adds 2, bit 8 adds 8, bit 4 adds 16.
     /// Examples: 3 gives 0, 2 gives 4, 1 gives 2, 12 gives 30.
     /// </summary>
-    internal static int bll(int _Mode)
+    internal static int GetStringBufState(int _Mode)
     {
         int @as = 0;
         int c = @as;
@@ -760,18 +760,18 @@ internal partial class Module1
         return @as;
     }
 
-    internal static unsafe std.ft* blm(std.fh* c)
+    internal static unsafe std.ft* WidePairAllocatorOf(std.fh* c)
     {
         return (std.ft*)c;
     }
 
-    internal static unsafe std.ft* cbt(std.dt* c)
+    internal static unsafe std.ft* ConstWideStringAllocatorOf(std.dt* c)
     {
         return (std.ft*)c;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool blp(std.fl* c)
+    internal static unsafe bool IsLargeWideString(std.fl* c)
     {
         int t;
 
@@ -786,22 +786,22 @@ internal partial class Module1
         return (byte)t != 0;
     }
 
-    internal static unsafe std.ft* blq(std.ft* c, std.ft* _Al)
+    internal static unsafe std.ft* CopyWideCharAllocator(std.ft* c, std.ft* _Al)
     {
         return c;
     }
 
-    internal static unsafe void bls(char* _Left, char* _Right)
+    internal static unsafe void AssignWideChar(char* _Left, char* _Right)
     {
         *(short*)_Left = *(short*)_Right;
     }
 
-    internal static unsafe std.ft* cbu(std.fh* c)
+    internal static unsafe std.ft* ConstWidePairAllocatorOf(std.fh* c)
     {
         return (std.ft*)c;
     }
 
-    internal static unsafe uint blt(std.dt* c)
+    internal static unsafe uint WideStringMaxSize(std.dt* c)
     {
         return 2147483646U;
     }
@@ -812,7 +812,7 @@ internal partial class Module1
     /// sizes through new, and zero returns null. Example: 2048 characters is 4096 bytes and takes
     /// the arn path.
     /// </summary>
-    internal static unsafe char* blu(std.ft* c, uint _Count)
+    internal static unsafe char* AllocateWideChars(std.ft* c, uint _Count)
     {
         if (_Count > 2147483647U)
         {
@@ -838,7 +838,7 @@ internal partial class Module1
         return (char*)@as;
     }
 
-    internal static unsafe uint blv(std.ft* A_0)
+    internal static unsafe uint WideCharAllocatorMaxSize(std.ft* A_0)
     {
         return 2147483647U;
     }
@@ -849,7 +849,7 @@ internal partial class Module1
         return c;
     }
 
-    internal static unsafe std.el* bmc(std.el* _Ostr, std.ds* _Str)
+    internal static unsafe std.el* WriteString(std.el* _Ostr, std.ds* _Str)
     {
         sbyte* c;
         uint t = (uint)(*(int*)((long)_Str + 16L));
@@ -876,7 +876,7 @@ internal partial class Module1
     /// <summary>
     /// The larger address wins by unsigned comparison; on a tie _Left is returned.
     /// </summary>
-    internal static unsafe sbyte** bmd(sbyte** _Left, sbyte** _Right)
+    internal static unsafe sbyte** MaxOfPointers(sbyte** _Left, sbyte** _Right)
     {
         sbyte** c;
 
@@ -901,49 +901,49 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.ds* bmg(std.ds* _Arg)
+    internal static unsafe std.ds* ForwardStringRef(std.ds* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.ft* bmj(std.ft* _Arg)
+    internal static unsafe std.ft* MoveWideCharAllocator(std.ft* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe sbyte* bml(sbyte* _Val)
+    internal static unsafe sbyte* CharsToAddress(sbyte* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void bmm(char** _Obj)
+    internal static unsafe void DestroyWideCharPointer(char** _Obj)
     {
     }
 
-    internal static unsafe char* bmn(char* _Ptr)
+    internal static unsafe char* UnfancyWideChars(char* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe std.fl* bmp(std.fl* _Val)
+    internal static unsafe std.fl* AddressOfWideStringVal(std.fl* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void bmq(char** _Obj, char** c)
+    internal static unsafe void ConstructWideCharPointer(char** _Obj, char** c)
     {
         *(int*)_Obj = *(int*)c;
     }
 
-    internal static unsafe std.fl* bmr(std.fl* _Val)
+    internal static unsafe std.fl* AddressOfConstWideStringVal(std.fl* _Val)
     {
         return _Val;
     }
 
     /// <summary>
-    /// Same guard as blu; returns the count shifted left by one as the byte size.
+    /// Same guard as AllocateWideChars; returns the count shifted left by one as the byte size.
     /// </summary>
-    internal static uint bms(uint _Count)
+    internal static uint SizeOfWideChars(uint _Count)
     {
         if (_Count > 2147483647U)
         {
@@ -964,7 +964,7 @@ internal partial class Module1
     /// capacity at 20. Capacity 16 or more means the first word points to heap text; below that the
     /// text is inline. The writers below repeat this test.
     /// </summary>
-    internal static unsafe sbyte* bmv(std.ds* c)
+    internal static unsafe sbyte* StringData(std.ds* c)
     {
         sbyte* t = (sbyte*)c;
         int @as;
@@ -984,22 +984,22 @@ internal partial class Module1
         return t;
     }
 
-    internal static unsafe std.fl._Bxty* bmw(std.fl._Bxty* c)
+    internal static unsafe std.fl._Bxty* InitWideStringBuffer(std.fl._Bxty* c)
     {
         return c;
     }
 
-    internal static unsafe std.ft* bmz(std.ft* _Arg)
+    internal static unsafe std.ft* ForwardWideCharAllocator(std.ft* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe char** bna(char** _Val)
+    internal static unsafe char** AddressOfWideCharPointer(char** _Val)
     {
         return _Val;
     }
 
-    internal static unsafe char** bnb(char** _Arg)
+    internal static unsafe char** MoveWideCharPointer(char** _Arg)
     {
         return _Arg;
     }
@@ -1008,7 +1008,7 @@ internal partial class Module1
     /// Clears the bit count (24, 28) and the buffer index (96), then loads the five standard SHA-1
     /// initial chaining values into words 4 to 20 in this order.
     /// </summary>
-    internal static unsafe void bng(SHA1* c)
+    internal static unsafe void Sha1Reset(SHA1* c)
     {
         *(int*)((long)c + 24L) = 0;
         *(int*)((long)c + 28L) = 0;
@@ -1024,7 +1024,7 @@ internal partial class Module1
     /// Adds a chunk length to the 64-bit bit count, kept as a low word at 24 and a high word at 28.
     /// The length itself is stored as the buffer index at 96.
     /// </summary>
-    internal static unsafe void bni(SHA1* c, int nDealDataLen)
+    internal static unsafe void Sha1CountBytes(SHA1* c, int nDealDataLen)
     {
         *(int*)((long)c + 96L) = nDealDataLen;
 
@@ -1046,7 +1046,7 @@ internal partial class Module1
     /// Example: for a 3-byte tail the marker lands at 3, bytes 4 to 55 are zero and byte 95 holds
     /// 24.
     /// </summary>
-    internal static unsafe void bnk(SHA1* c)
+    internal static unsafe void Sha1Final(SHA1* c)
     {
         int t;
         int @as = *(int*)((long)c + 96L);
@@ -1117,29 +1117,29 @@ internal partial class Module1
     /// Rotates word left by bits and is valid for 0 to 31. With 0, C# masks the right shift of 32
     /// to 0, so the word comes back unchanged. Example: bits 1 on 0x80000001 gives 0x00000003.
     /// </summary>
-    internal static unsafe uint bnl(SHA1* c, int bits, uint word)
+    internal static unsafe uint Sha1RotateLeft(SHA1* c, int bits, uint word)
     {
         return word >> 32 - bits | word << bits;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bnm(ELRILIAJson.ValueIteratorBase* c, ELRILIAJson.ValueIteratorBase* other)
+    internal static unsafe bool ValueIteratorNotEqual(ELRILIAJson.ValueIteratorBase* c, ELRILIAJson.ValueIteratorBase* other)
     {
         return (byte)(!atj(c, other) ? 1 : 0) != 0;
     }
 
-    internal static unsafe ELRILIAJson.ValueIterator* bnn(ELRILIAJson.ValueIterator* c)
+    internal static unsafe ELRILIAJson.ValueIterator* ValueIteratorPreIncrement(ELRILIAJson.ValueIterator* c)
     {
         atg((ELRILIAJson.ValueIteratorBase*)c);
         return c;
     }
 
-    internal static unsafe ELRILIAJson.Value* bno(ELRILIAJson.ValueIterator* c)
+    internal static unsafe ELRILIAJson.Value* ValueIteratorDeref(ELRILIAJson.ValueIterator* c)
     {
         return atf((ELRILIAJson.ValueIteratorBase*)c);
     }
 
-    internal static unsafe int bnq(udbauth.AuthError* c)
+    internal static unsafe int AuthErrorCode(udbauth.AuthError* c)
     {
         return *(int*)c;
     }
@@ -1184,28 +1184,28 @@ internal partial class Module1
         return false;
     }
 
-    internal static unsafe udbauth.NextVerify* bqj(std.nz* c)
+    internal static unsafe udbauth.NextVerify* DerefNextVerifyIterator(std.nz* c)
     {
         return (udbauth.NextVerify*)*(int*)c;
     }
 
-    internal static unsafe udbauth.NextVerify* bqk(udbauth.NextVerify* _Ptr)
+    internal static unsafe udbauth.NextVerify* UnfancyNextVerify(udbauth.NextVerify* _Ptr)
     {
         return _Ptr;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bql(std.oa* c, std.oa* _Right)
+    internal static unsafe bool NextVerifyConstIteratorEquals(std.oa* c, std.oa* _Right)
     {
         return (byte)((byte)((*(int*)c == *(int*)_Right) ? 1 : 0) != 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe udbauth.TimeoutEvent* bqm(std.ob* c)
+    internal static unsafe udbauth.TimeoutEvent* TimeoutEventPtrGet(std.ob* c)
     {
         return (udbauth.TimeoutEvent*)*(int*)c;
     }
 
-    internal static unsafe udbauth.TimeoutEvent* bqn(std.ob* c)
+    internal static unsafe udbauth.TimeoutEvent* TimeoutEventPtrArrow(std.ob* c)
     {
         return (udbauth.TimeoutEvent*)*(int*)c;
     }
@@ -1214,7 +1214,7 @@ internal partial class Module1
     /// Destroys the event through bsf and frees it with its 144-byte size; null does nothing. The
     /// sizes here and in the deleters below must match the object size used at allocation.
     /// </summary>
-    internal static unsafe void bqo(std.ob* c)
+    internal static unsafe void DestroyTimeoutEventPtr(std.ob* c)
     {
         udbauth.TimeoutEvent* t = (udbauth.TimeoutEvent*)*(int*)c;
 
@@ -1225,13 +1225,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ob* bqp(std.ob* c, udbauth.TimeoutEvent* _Ptr)
+    internal static unsafe std.ob* InitTimeoutEventPtr(std.ob* c, udbauth.TimeoutEvent* _Ptr)
     {
         *(int*)c = (int)_Ptr;
         return c;
     }
 
-    internal static unsafe udbauth.KickOffEvent* bqq(std.oc* c)
+    internal static unsafe udbauth.KickOffEvent* KickOffEventPtrGet(std.oc* c)
     {
         return (udbauth.KickOffEvent*)*(int*)c;
     }
@@ -1239,7 +1239,7 @@ internal partial class Module1
     /// <summary>
     /// Same for KickOffEvent, 168 bytes.
     /// </summary>
-    internal static unsafe void bqr(std.oc* c)
+    internal static unsafe void DestroyKickOffEventPtr(std.oc* c)
     {
         udbauth.KickOffEvent* t = (udbauth.KickOffEvent*)*(int*)c;
 
@@ -1250,18 +1250,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.oc* bqs(std.oc* c, udbauth.KickOffEvent* _Ptr)
+    internal static unsafe std.oc* InitKickOffEventPtr(std.oc* c, udbauth.KickOffEvent* _Ptr)
     {
         *(int*)c = (int)_Ptr;
         return c;
     }
 
-    internal static unsafe udbauth.SendSmsEvent* bqt(std.od* c)
+    internal static unsafe udbauth.SendSmsEvent* SendSmsEventPtrGet(std.od* c)
     {
         return (udbauth.SendSmsEvent*)*(int*)c;
     }
 
-    internal static unsafe udbauth.SendSmsEvent* bqu(std.od* c)
+    internal static unsafe udbauth.SendSmsEvent* SendSmsEventPtrArrow(std.od* c)
     {
         return (udbauth.SendSmsEvent*)*(int*)c;
     }
@@ -1269,7 +1269,7 @@ internal partial class Module1
     /// <summary>
     /// Same for SendSmsEvent, 136 bytes.
     /// </summary>
-    internal static unsafe void bqv(std.od* c)
+    internal static unsafe void DestroySendSmsEventPtr(std.od* c)
     {
         udbauth.SendSmsEvent* t = (udbauth.SendSmsEvent*)*(int*)c;
 
@@ -1280,18 +1280,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.od* bqw(std.od* c, udbauth.SendSmsEvent* _Ptr)
+    internal static unsafe std.od* InitSendSmsEventPtr(std.od* c, udbauth.SendSmsEvent* _Ptr)
     {
         *(int*)c = (int)_Ptr;
         return c;
     }
 
-    internal static unsafe udbauth.RegisterEvent* bqx(std.oe* c)
+    internal static unsafe udbauth.RegisterEvent* RegisterEventPtrGet(std.oe* c)
     {
         return (udbauth.RegisterEvent*)*(int*)c;
     }
 
-    internal static unsafe udbauth.RegisterEvent* bqy(std.oe* c)
+    internal static unsafe udbauth.RegisterEvent* RegisterEventPtrArrow(std.oe* c)
     {
         return (udbauth.RegisterEvent*)*(int*)c;
     }
@@ -1299,7 +1299,7 @@ internal partial class Module1
     /// <summary>
     /// Same for RegisterEvent, 192 bytes.
     /// </summary>
-    internal static unsafe void bqz(std.oe* c)
+    internal static unsafe void DestroyRegisterEventPtr(std.oe* c)
     {
         udbauth.RegisterEvent* t = (udbauth.RegisterEvent*)*(int*)c;
 
@@ -1310,18 +1310,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.oe* bra(std.oe* c, udbauth.RegisterEvent* _Ptr)
+    internal static unsafe std.oe* InitRegisterEventPtr(std.oe* c, udbauth.RegisterEvent* _Ptr)
     {
         *(int*)c = (int)_Ptr;
         return c;
     }
 
-    internal static unsafe udbauth.AnonymousEvent* brb(std.of* c)
+    internal static unsafe udbauth.AnonymousEvent* AnonymousEventPtrGet(std.of* c)
     {
         return (udbauth.AnonymousEvent*)*(int*)c;
     }
 
-    internal static unsafe udbauth.AnonymousEvent* brc(std.of* c)
+    internal static unsafe udbauth.AnonymousEvent* AnonymousEventPtrArrow(std.of* c)
     {
         return (udbauth.AnonymousEvent*)*(int*)c;
     }
@@ -1329,7 +1329,7 @@ internal partial class Module1
     /// <summary>
     /// Same for AnonymousEvent, 216 bytes.
     /// </summary>
-    internal static unsafe void brd(std.of* c)
+    internal static unsafe void DestroyAnonymousEventPtr(std.of* c)
     {
         udbauth.AnonymousEvent* t = (udbauth.AnonymousEvent*)*(int*)c;
 
@@ -1340,18 +1340,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.of* bre(std.of* c, udbauth.AnonymousEvent* _Ptr)
+    internal static unsafe std.of* InitAnonymousEventPtr(std.of* c, udbauth.AnonymousEvent* _Ptr)
     {
         *(int*)c = (int)_Ptr;
         return c;
     }
 
-    internal static unsafe udbauth.LoginEvent* brf(std.og* c)
+    internal static unsafe udbauth.LoginEvent* LoginEventPtrGet(std.og* c)
     {
         return (udbauth.LoginEvent*)*(int*)c;
     }
 
-    internal static unsafe udbauth.LoginEvent* brg(std.og* c)
+    internal static unsafe udbauth.LoginEvent* LoginEventPtrArrow(std.og* c)
     {
         return (udbauth.LoginEvent*)*(int*)c;
     }
@@ -1359,7 +1359,7 @@ internal partial class Module1
     /// <summary>
     /// Same for LoginEvent, 544 bytes.
     /// </summary>
-    internal static unsafe void brh(std.og* c)
+    internal static unsafe void DestroyLoginEventPtr(std.og* c)
     {
         udbauth.LoginEvent* t = (udbauth.LoginEvent*)*(int*)c;
 
@@ -1370,7 +1370,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.og* bri(std.og* c, udbauth.LoginEvent* _Ptr)
+    internal static unsafe std.og* InitLoginEventPtr(std.og* c, udbauth.LoginEvent* _Ptr)
     {
         *(int*)c = (int)_Ptr;
         return c;
@@ -1380,7 +1380,7 @@ internal partial class Module1
     /// Destroys each 148-byte YYUserInfo from begin to end, then sets end back to begin. The
     /// storage stays allocated.
     /// </summary>
-    internal static unsafe void brj(std.oh* c)
+    internal static unsafe void ClearUserInfoVector(std.oh* c)
     {
         udbauth.YYUserInfo* t;
         udbauth.YYUserInfo* @as = (udbauth.YYUserInfo*)*(int*)((long)c + 4);
@@ -1392,16 +1392,16 @@ internal partial class Module1
         *(int*)((long)c + 4) = *(int*)c;
     }
 
-    internal static unsafe void brk(std.oh* c, udbauth.YYUserInfo* _Val)
+    internal static unsafe void PushUserInfo(std.oh* c, udbauth.YYUserInfo* _Val)
     {
-        brl(c, _Val);
+        EmplaceUserInfo(c, _Val);
     }
 
     /// <summary>
     /// While end differs from the capacity end at 8, the element is constructed in place and end
     /// moves by 148. A full vector goes to btg.
     /// </summary>
-    internal static unsafe void brl(std.oh* c, udbauth.YYUserInfo* t)
+    internal static unsafe void EmplaceUserInfo(std.oh* c, udbauth.YYUserInfo* t)
     {
         udbauth.YYUserInfo** @as;
         uint by;
@@ -1423,13 +1423,13 @@ internal partial class Module1
     /// <summary>
     /// No capacity check is made, so there must be room for one more 148-byte element.
     /// </summary>
-    internal static unsafe void brm(std.oh* c, udbauth.YYUserInfo* t)
+    internal static unsafe void EmplaceUserInfoUnchecked(std.oh* c, udbauth.YYUserInfo* t)
     {
         bpg(*(int*)((long)c + 4), t);
         *(int*)((long)c + 4) += 148;
     }
 
-    internal static unsafe void brn(std.oh* c)
+    internal static unsafe void DestroyUserInfoVector(std.oh* c)
     {
         bsr(c);
     }
@@ -1437,7 +1437,7 @@ internal partial class Module1
     /// <summary>
     /// All three pointers null is the empty vector with no storage.
     /// </summary>
-    internal static unsafe std.oh* bro(std.oh* c)
+    internal static unsafe std.oh* InitUserInfoVector(std.oh* c)
     {
         *(int*)c = 0;
         *(int*)((long)c + 4L) = 0;
@@ -1448,18 +1448,18 @@ internal partial class Module1
     /// <summary>
     /// Element count with a 112-byte stride. Begin and end must lie a multiple of 112 bytes apart.
     /// </summary>
-    internal static unsafe uint brp(std.oi* c)
+    internal static unsafe uint NextVerifyVectorSize(std.oi* c)
     {
         return (uint)((*(int*)((long)c + 4) - *(int*)c) / 112);
     }
 
-    internal static unsafe std.nz* brq(std.oi* c, std.nz* t)
+    internal static unsafe std.nz* NextVerifyVectorEnd(std.oi* c, std.nz* t)
     {
         *(int*)t = *(int*)((long)c + 4);
         return t;
     }
 
-    internal static unsafe std.nz* brr(std.oi* c, std.nz* t)
+    internal static unsafe std.nz* NextVerifyVectorBegin(std.oi* c, std.nz* t)
     {
         *(int*)t = *(int*)c;
         return t;
