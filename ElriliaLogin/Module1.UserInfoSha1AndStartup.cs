@@ -16,35 +16,29 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.qf* InitNextVerifyConstIterator(std.qf* c, udbauth.NextVerify* _Parg, std._Container_base0* _Pvector)
     {
-        var d = _Parg;
-        *(int*)(checked((nint)c)) = (int)d;
+        *(int*)c = (int)_Parg;
 
-        var t = c;
-        return t;
+        return c;
     }
 
     internal static unsafe udbauth.SendSmsEvent* SendSmsEventPtrArrow(std.qg* c)
     {
-        var i = (udbauth.SendSmsEvent*)(*(int*)c);
-        return i;
+        return (udbauth.SendSmsEvent*)(*(int*)c);
     }
 
     internal static unsafe udbauth.KickOffEvent* KickOffEventPtrArrow(std.qi* c)
     {
-        var i = (udbauth.KickOffEvent*)(*(int*)c);
-        return i;
+        return (udbauth.KickOffEvent*)(*(int*)c);
     }
 
     internal static unsafe udbauth.RefreshPicEvent* RefreshPicEventPtrArrow(std.qj* c)
     {
-        var i = (udbauth.RefreshPicEvent*)(*(int*)c);
-        return i;
+        return (udbauth.RefreshPicEvent*)(*(int*)c);
     }
 
     internal static unsafe std.qt* UserInfoAllocatorOf(std.qp* c)
     {
-        var d = (std.qt*)((std.qp*)(c));
-        return d;
+        return (std.qt*)c;
     }
 
     internal static unsafe void OrphanUserInfoRange(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last)
@@ -74,8 +68,7 @@ internal partial class Module1
 
     internal static unsafe std.qu* NextVerifyAllocatorOf(std.qq* c)
     {
-        var d = (std.qu*)((std.qq*)(c));
-        return d;
+        return (std.qu*)c;
     }
 
     internal static unsafe void OrphanNextVerifyRange(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last)
@@ -104,43 +97,35 @@ internal partial class Module1
 
     internal static unsafe std.qt* UserInfoPairAllocatorOf(std.qy* c)
     {
-        var d = (std.qt*)((std.qy*)(c));
-        return d;
+        return (std.qt*)c;
     }
 
     internal static unsafe std.qu* NextVerifyPairAllocatorOf(std.qz* c)
     {
-        var d = (std.qu*)((std.qz*)(c));
-        return d;
+        return (std.qu*)c;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool StringNotEqualsCString([NotNull] std.cn* _Left, [NotNull] sbyte* _Right)
     {
         // True when the strings differ; StringsEqual is the equality form.
-        var d = (byte)((!TraitsEqual(_Left, _Right)) ? (1) : (0)) != 0;
-        return d;
+        return (byte)((!TraitsEqual(_Left, _Right)) ? (1) : (0)) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool StringsEqual([NotNull] std.cn* _Left, [NotNull] std.cn* _Right)
     {
-        var d = TraitsEqual(_Left, _Right);
-        return d;
+        return TraitsEqual(_Left, _Right);
     }
 
     internal static unsafe udbauth.YYUserInfo* ForwardUserInfo(udbauth.YYUserInfo* _Arg)
     {
-        var d = _Arg;
-        var t = d;
-        return t;
+        return _Arg;
     }
 
     internal static unsafe udbauth.YYUserInfo* UnfancyUserInfo(udbauth.YYUserInfo* _Ptr)
     {
-        var d = _Ptr;
-        var t = d;
-        return t;
+        return _Ptr;
     }
 
     internal static unsafe void ConstructUserInfo([NotNull] std.qt* __unnamed000, udbauth.YYUserInfo* _Ptr, [NotNull] udbauth.YYUserInfo* c)
@@ -155,34 +140,25 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.qy* InitUserInfoPair(std.qy* c, std._Zero_then_variadic_args_t A_0)
     {
-        var d = c;
-        *(int*)(checked((nint)d)) = 0;
-        var t = d;
-        *(int*)((nint)t + 4) = 0;
-        var i = d;
-        *(int*)((nint)i + 8) = 0;
-        var n = d;
-        return n;
+        *(int*)c = 0;
+        *(int*)((nint)c + 4) = 0;
+        *(int*)((nint)c + 8) = 0;
+        return c;
     }
 
     internal static unsafe std.rd* csg(std.rd* _Val)
     {
-        var d = _Val;
-        return d;
+        return _Val;
     }
 
     internal static unsafe udbauth.NextVerify* ForwardNextVerify(udbauth.NextVerify* _Arg)
     {
-        var d = _Arg;
-        var t = d;
-        return t;
+        return _Arg;
     }
 
     internal static unsafe udbauth.NextVerify* NextVerifyToAddress(udbauth.NextVerify* _Ptr)
     {
-        var d = _Ptr;
-        var t = d;
-        return t;
+        return _Ptr;
     }
 
     internal static unsafe void ConstructNextVerify([NotNull] std.qu* __unnamed000, udbauth.NextVerify* _Ptr, [NotNull] udbauth.NextVerify* c)
@@ -193,14 +169,10 @@ internal partial class Module1
 
     internal static unsafe std.qz* InitNextVerifyPair(std.qz* c, std._Zero_then_variadic_args_t A_0)
     {
-        var d = c;
-        *(int*)(checked((nint)d)) = 0;
-        var t = d;
-        *(int*)((nint)t + 4) = 0;
-        var i = d;
-        *(int*)((nint)i + 8) = 0;
-        var n = d;
-        return n;
+        *(int*)c = 0;
+        *(int*)((nint)c + 4) = 0;
+        *(int*)((nint)c + 8) = 0;
+        return c;
     }
 
     internal static unsafe void DestroyUserInfoElements(udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, [NotNull] std.qt* _Al)
@@ -237,14 +209,10 @@ internal partial class Module1
 
     internal static unsafe std.rj* cso(std.rj* c)
     {
-        var d = c;
-        *(int*)(checked((nint)d)) = 0;
-        var t = d;
-        *(int*)((nint)t + 4) = 0;
-        var i = d;
-        *(int*)((nint)i + 8) = 0;
-        var n = d;
-        return n;
+        *(int*)c = 0;
+        *(int*)((nint)c + 4) = 0;
+        *(int*)((nint)c + 8) = 0;
+        return c;
     }
 
     /// <summary>
@@ -255,7 +223,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint CalculateUserInfoGrowth(std.qp* c, uint _Newsize)
     {
-        var d = ((uint)((*(int*)((nint)c + 8) - *(int*)(checked((nint)c))) / 148));
+        var d = ((uint)((*(int*)((nint)c + 8) - *(int*)c) / 148));
         // 29020049 is the largest count whose byte size, 29020049 * 148 = 4294967252, still fits
         // in 32 bits.
         const uint i = 29020049;
@@ -270,41 +238,37 @@ internal partial class Module1
             }
         }
 
-        var t = _Newsize;
-        return t;
+        return _Newsize;
     }
 
     internal static unsafe void UmoveIfNoexceptUserInfos(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest)
     {
-        var d = (std.qt*)((std.qp*)(c));
+        var d = (std.qt*)c;
         cto(_First, _Last, _Dest, d);
         return;
     }
 
     internal static unsafe udbauth.YYUserInfo* UmoveUserInfos(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest)
     {
-        var d = (std.qt*)((std.qp*)(c));
-        var t = cto(_First, _Last, _Dest, d);
-        return t;
+        var d = (std.qt*)c;
+        return cto(_First, _Last, _Dest, d);
     }
 
     internal static unsafe uint UserInfoVectorMaxSize(std.qp* c)
     {
         const uint d = 29020049;
-        var t = d;
-        return t;
+        return d;
     }
 
     internal static unsafe udbauth.YYUserInfo* AllocateUserInfos([NotNull] std.qt* c, uint _Count)
     {
-        var d = _Count;
         const uint i = 29020049;
-        if (d > i)
+        if (_Count > i)
         {
             aor();
         }
 
-        var n = d * 148;
+        var n = _Count * 148;
         void* cp;
         if (n >= 4096)
         {
@@ -322,32 +286,25 @@ internal partial class Module1
             }
         }
 
-        var t = ((udbauth.YYUserInfo*)(cp));
-        return t;
+        return ((udbauth.YYUserInfo*)(cp));
     }
 
     internal static unsafe std.qt* GetUserInfoAllocator(std.qt* c)
     {
-        var d = c;
-        var t = c;
-        return t;
+        return c;
     }
 
     internal static unsafe std.rd* csx(std.rd* c)
     {
-        var d = c;
-        *(int*)(checked((nint)d)) = 0;
-        var t = d;
-        *(int*)((nint)t + 4) = 0;
-        var i = d;
-        *(int*)((nint)i + 8) = 0;
-        var n = d;
-        return n;
+        *(int*)c = 0;
+        *(int*)((nint)c + 4) = 0;
+        *(int*)((nint)c + 8) = 0;
+        return c;
     }
 
     internal static unsafe uint CalculateNextVerifyGrowth(std.qq* c, uint _Newsize)
     {
-        var d = ((uint)((*(int*)((nint)c + 8) - *(int*)(checked((nint)c))) / 112));
+        var d = ((uint)((*(int*)((nint)c + 8) - *(int*)c) / 112));
         // Same growth rule for 112-byte elements. 38347922 * 112 = 4294967264 is the largest such
         // size that fits in 32 bits.
         const uint i = 38347922;
@@ -361,29 +318,26 @@ internal partial class Module1
             }
         }
 
-        var t = _Newsize;
-        return t;
+        return _Newsize;
     }
 
     internal static unsafe void UmoveIfNoexceptNextVerifies(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest)
     {
-        var d = (std.qu*)((std.qq*)(c));
+        var d = (std.qu*)c;
         ctq(_First, _Last, _Dest, d);
         return;
     }
 
     internal static unsafe udbauth.NextVerify* UmoveNextVerifies(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest)
     {
-        var d = (std.qu*)((std.qq*)(c));
-        var t = ctq(_First, _Last, _Dest, d);
-        return t;
+        var d = (std.qu*)c;
+        return ctq(_First, _Last, _Dest, d);
     }
 
     internal static unsafe uint NextVerifyVectorMaxSize(std.qq* c)
     {
         const uint d = 38347922;
-        var t = d;
-        return t;
+        return d;
     }
 
     /// <summary>
@@ -391,14 +345,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe udbauth.NextVerify* AllocateNextVerifies([NotNull] std.qu* c, uint _Count)
     {
-        var d = _Count;
         const uint i = 38347922;
-        if (d > i)
+        if (_Count > i)
         {
             aor();
         }
 
-        var n = d * 112;
+        var n = _Count * 112;
         void* cp;
         if (n >= 4096)
         {
@@ -416,15 +369,12 @@ internal partial class Module1
             }
         }
 
-        var t = ((udbauth.NextVerify*)(cp));
-        return t;
+        return ((udbauth.NextVerify*)(cp));
     }
 
     internal static unsafe std.qu* GetNextVerifyAllocator([NotNull] std.qu* c)
     {
-        var d = c;
-        var t = c;
-        return t;
+        return c;
     }
 
     /// <summary>
@@ -476,21 +426,19 @@ internal partial class Module1
 
     internal static unsafe std.qt* ConstUserInfoAllocatorOf([NotNull] std.qp* c)
     {
-        var d = (std.qt*)((std.qp*)(c));
-        return d;
+        return (std.qt*)c;
     }
 
     internal static unsafe void UmoveIfNoexceptUserInfosTagged(std.qp* c, udbauth.YYUserInfo* _First, udbauth.YYUserInfo* _Last, udbauth.YYUserInfo* _Dest, std.y __unnamed003)
     {
-        var d = (std.qt*)((std.qp*)(c));
+        var d = (std.qt*)c;
         cto(_First, _Last, _Dest, d);
         return;
     }
 
     internal static unsafe uint UserInfoVectorCapacity(std.qp* c)
     {
-        var t = ((uint)((*(int*)((nint)c + 8) - *(int*)(checked((nint)c))) / 148));
-        return t;
+        return ((uint)((*(int*)((nint)c + 8) - *(int*)c) / 148));
     }
 
     internal static unsafe uint UserInfoAllocatorMaxSize([NotNull] std.qt* A_0)
@@ -501,21 +449,19 @@ internal partial class Module1
 
     internal static unsafe std.qu* ConstNextVerifyAllocatorOf([NotNull] std.qq* c)
     {
-        var d = (std.qu*)((std.qq*)(c));
-        return d;
+        return (std.qu*)c;
     }
 
     internal static unsafe void UmoveIfNoexceptNextVerifiesTagged(std.qq* c, udbauth.NextVerify* _First, udbauth.NextVerify* _Last, udbauth.NextVerify* _Dest, std.y __unnamed003)
     {
-        var d = (std.qu*)((std.qq*)(c));
+        var d = (std.qu*)c;
         ctq(_First, _Last, _Dest, d);
         return;
     }
 
     internal static unsafe uint NextVerifyVectorCapacity(std.qq* c)
     {
-        var t = ((uint)((*(int*)((nint)c + 8) - *(int*)(checked((nint)c))) / 112));
-        return t;
+        return ((uint)((*(int*)((nint)c + 8) - *(int*)c) / 112));
     }
 
     internal static unsafe uint NextVerifyAllocatorMaxSize([NotNull] std.qu* A_0)
@@ -526,14 +472,12 @@ internal partial class Module1
 
     internal static unsafe std.qt* ConstUserInfoPairAllocatorOf([NotNull] std.qy* c)
     {
-        var d = (std.qt*)((std.qy*)(c));
-        return d;
+        return (std.qt*)c;
     }
 
     internal static unsafe std.qu* ConstNextVerifyPairAllocatorOf([NotNull] std.qz* c)
     {
-        var d = (std.qu*)((std.qz*)(c));
-        return d;
+        return (std.qu*)c;
     }
 
     internal static unsafe void DestroyUserInfo([NotNull] std.qt* __unnamed000, udbauth.YYUserInfo* _Ptr)
@@ -559,9 +503,7 @@ internal partial class Module1
             aor();
         }
 
-        var d = _Count * 148;
-        var t = d;
-        return t;
+        return _Count * 148;
     }
 
     internal static uint GetBytesForNextVerifies(uint _Count)
@@ -571,9 +513,7 @@ internal partial class Module1
             aor();
         }
 
-        var d = _Count * 112;
-        var t = d;
-        return t;
+        return _Count * 112;
     }
 
     /// <summary>
@@ -583,44 +523,39 @@ internal partial class Module1
     internal static unsafe void* DeleteUserInfo(udbauth.YYUserInfo* c, uint A_0)
     {
         cnt(c);
-        var d = A_0;
-        var t = d & 1;
+        var t = A_0 & 1;
         if (((int)t) != 0)
         {
             delete((void*)c, 148);
         }
 
-        var i = ((void*)(c));
-        return i;
+        return ((void*)(c));
     }
 
     internal static unsafe void* DeleteNextVerify(udbauth.NextVerify* c, uint A_0)
     {
         cmr(c);
-        var d = A_0;
-        var t = d & 1;
+        var t = A_0 & 1;
         if (((int)t) != 0)
         {
             delete((void*)c, 112);
         }
 
-        var i = ((void*)(c));
-        return i;
+        return ((void*)(c));
     }
 
     internal static unsafe udbauth.NextVerify* ReleaseNextVerifyBackout([NotNull] std.rm* c)
     {
         var d = *(int*)((nint)c + 4);
-        *(int*)(checked((nint)c)) = d;
-        var t = (udbauth.NextVerify*)d;
-        return t;
+        *(int*)c = d;
+        return (udbauth.NextVerify*)d;
     }
 
     internal static unsafe void DestroyNextVerifyBackout([NotNull] std.rm* c)
     {
         var d = (udbauth.NextVerify*)(*(int*)((nint)c + 4));
         udbauth.NextVerify* i;
-        i = (udbauth.NextVerify*)(*(int*)(checked((nint)c)));
+        i = (udbauth.NextVerify*)(*(int*)c);
         if (i != d)
         {
             do
@@ -636,13 +571,10 @@ internal partial class Module1
 
     internal static unsafe std.rm* InitNextVerifyBackout(std.rm* c, udbauth.NextVerify* _Dest, std.qu* _Al_)
     {
-        var d = c;
-        *(int*)(checked((nint)d)) = (int)_Dest;
-        var t = d;
-        *(int*)((nint)t + 4) = (int)_Dest;
-        var i = d;
-        *(int*)((nint)i + 8) = (int)_Al_;
-        return d;
+        *(int*)c = (int)_Dest;
+        *(int*)((nint)c + 4) = (int)_Dest;
+        *(int*)((nint)c + 8) = (int)_Al_;
+        return c;
     }
 
     /// <summary>
@@ -652,9 +584,8 @@ internal partial class Module1
     internal static unsafe udbauth.YYUserInfo* ReleaseUserInfoBackout([NotNull] std.rn* c)
     {
         var d = *(int*)((nint)c + 4);
-        *(int*)(checked((nint)c)) = d;
-        var t = (udbauth.YYUserInfo*)d;
-        return t;
+        *(int*)c = d;
+        return (udbauth.YYUserInfo*)d;
     }
 
     /// <summary>
@@ -665,7 +596,7 @@ internal partial class Module1
     {
         var d = (udbauth.YYUserInfo*)(*(int*)((nint)c + 4));
         udbauth.YYUserInfo* i;
-        i = (udbauth.YYUserInfo*)(*(int*)(checked((nint)c)));
+        i = (udbauth.YYUserInfo*)(*(int*)c);
         if (i != d)
         {
             do
@@ -685,27 +616,20 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.rn* InitUserInfoBackout(std.rn* c, udbauth.YYUserInfo* _Dest, std.qt* _Al_)
     {
-        var d = c;
-        *(int*)(checked((nint)d)) = (int)_Dest;
-        var t = d;
-        *(int*)((nint)t + 4) = (int)_Dest;
-        var i = d;
-        *(int*)((nint)i + 8) = (int)_Al_;
-        return d;
+        *(int*)c = (int)_Dest;
+        *(int*)((nint)c + 4) = (int)_Dest;
+        *(int*)((nint)c + 8) = (int)_Al_;
+        return c;
     }
 
     internal static unsafe udbauth.YYUserInfo* UserInfoToAddress(udbauth.YYUserInfo* _Ptr)
     {
-        var d = _Ptr;
-        var t = d;
-        return t;
+        return _Ptr;
     }
 
     internal static unsafe udbauth.YYUserInfo* MoveUserInfo(udbauth.YYUserInfo* _Arg)
     {
-        var d = _Arg;
-        var t = d;
-        return t;
+        return _Arg;
     }
 
     /// <summary>
@@ -720,16 +644,12 @@ internal partial class Module1
 
     internal static unsafe udbauth.NextVerify* UnfancyNextVerifyPointer(udbauth.NextVerify* _Ptr)
     {
-        var d = _Ptr;
-        var t = d;
-        return t;
+        return _Ptr;
     }
 
     internal static unsafe udbauth.NextVerify* MoveNextVerify(udbauth.NextVerify* _Arg)
     {
-        var d = _Arg;
-        var t = d;
-        return t;
+        return _Arg;
     }
 
     internal static unsafe void EmplaceNextVerifyBackout([NotNull] std.rm* c, udbauth.NextVerify* d)
@@ -740,9 +660,7 @@ internal partial class Module1
 
     internal static unsafe udbauth.YYUserInfo* ForwardUserInfoArg(udbauth.YYUserInfo* _Arg)
     {
-        var d = _Arg;
-        var t = d;
-        return t;
+        return _Arg;
     }
 
     internal static unsafe void ConstructUserInfoFrom([NotNull] std.qt* __unnamed000, udbauth.YYUserInfo* _Ptr, [NotNull] udbauth.YYUserInfo* c)
@@ -753,9 +671,7 @@ internal partial class Module1
 
     internal static unsafe udbauth.NextVerify* ForwardNextVerifyArg(udbauth.NextVerify* _Arg)
     {
-        var d = _Arg;
-        var t = d;
-        return t;
+        return _Arg;
     }
 
     internal static unsafe void ConstructNextVerifyFrom([NotNull] std.qu* __unnamed000, udbauth.NextVerify* _Ptr, [NotNull] udbauth.NextVerify* c)
@@ -880,8 +796,7 @@ internal partial class Module1
     {
         var d = ((word >> (32 - bits))
              | (word << bits));
-        var t = d;
-        return t;
+        return d;
     }
 
     /// <summary>
@@ -916,9 +831,8 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe ElriliaLogin.LoginWrapper GcRootTarget(sj* c)
     {
-        var d = new System.IntPtr(*(int*)(checked((nint)c)));
-        var t = (ElriliaLogin.LoginWrapper)((System.Runtime.InteropServices.GCHandle)(d)).Target;
-        return t;
+        var d = new System.IntPtr(*(int*)c);
+        return (ElriliaLogin.LoginWrapper)((System.Runtime.InteropServices.GCHandle)(d)).Target;
     }
 
     /// <summary>
@@ -928,9 +842,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void FreeGcRoot(sj* c)
     {
-        var d = new System.IntPtr(*(int*)(checked((nint)c)));
+        var d = new System.IntPtr(*(int*)c);
         ((System.Runtime.InteropServices.GCHandle)(d)).Free();
-        *(int*)(checked((nint)c)) = 0;
+        *(int*)c = 0;
         return;
     }
 
@@ -941,9 +855,8 @@ internal partial class Module1
     internal static unsafe sj* InitGcRoot(sj* c, ElriliaLogin.LoginWrapper t)
     {
         var d = System.Runtime.InteropServices.GCHandle.Alloc(t);
-        *(int*)(checked((nint)c)) = (int)((System.IntPtr)d).ToPointer();
-        var i = c;
-        return i;
+        *(int*)c = (int)((System.IntPtr)d).ToPointer();
+        return c;
     }
 
     internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException)
@@ -974,9 +887,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe System.Guid FromGuid(_GUID* guid)
     {
-        var d = guid;
-        var t = new System.Guid(unchecked((uint)(*(int*)(checked((nint)d)))), *(ushort*)((nint)d + 4), *(ushort*)((nint)d + 6), *(byte*)((nint)d + 8), *(byte*)((nint)d + 9), *(byte*)((nint)d + 10), *(byte*)((nint)d + 11), *(byte*)((nint)d + 12), *(byte*)((nint)d + 13), *(byte*)((nint)d + 14), *(byte*)((nint)d + 15));
-        return t;
+        return new System.Guid(unchecked((uint)(*(int*)guid)), *(ushort*)((nint)guid + 4), *(ushort*)((nint)guid + 6), *(byte*)((nint)guid + 8), *(byte*)((nint)guid + 9), *(byte*)((nint)guid + 10), *(byte*)((nint)guid + 11), *(byte*)((nint)guid + 12), *(byte*)((nint)guid + 13), *(byte*)((nint)guid + 14), *(byte*)((nint)guid + 15));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -992,8 +903,7 @@ internal partial class Module1
             d = 0;
         }
 
-        var t = d != 0;
-        return t;
+        return d != 0;
     }
 
     [SecuritySafeCritical]
@@ -1018,15 +928,13 @@ internal partial class Module1
             d = 0;
         }
 
-        var t = (byte)(d) != 0;
-        return t;
+        return (byte)(d) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool cvl()
     {
-        var d = anf;
-        return d;
+        return anf;
     }
 
     internal static void cvn()
@@ -1171,8 +1079,7 @@ internal partial class Module1
     internal static unsafe b.LanguageSupport* InitLanguageSupport(b.LanguageSupport* c)
     {
         InitGcRootString((sl*)(c));
-        var d = c;
-        return d;
+        return c;
     }
 
     [SecurityCritical]
@@ -1236,29 +1143,27 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe string GcRootString(sl* c)
     {
-        var d = new System.IntPtr(*(int*)(checked((nint)c)));
-        var t = (string)((System.Runtime.InteropServices.GCHandle)(d)).Target;
-        return t;
+        var d = new System.IntPtr(*(int*)c);
+        return (string)((System.Runtime.InteropServices.GCHandle)(d)).Target;
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
     internal static unsafe sl* SetGcRootString(sl* c, string t)
     {
-        var d = new System.IntPtr(*(int*)(checked((nint)c)));
+        var d = new System.IntPtr(*(int*)c);
         var handle = (System.Runtime.InteropServices.GCHandle)(d);
         handle.Target = t;
-        var i = c;
-        return i;
+        return c;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static unsafe void FreeGcRootString(sl* c)
     {
-        var d = new System.IntPtr(*(int*)(checked((nint)c)));
+        var d = new System.IntPtr(*(int*)c);
         ((System.Runtime.InteropServices.GCHandle)(d)).Free();
-        *(int*)(checked((nint)c)) = 0;
+        *(int*)c = 0;
         return;
     }
 
@@ -1267,9 +1172,8 @@ internal partial class Module1
     internal static unsafe sl* InitGcRootString(sl* c)
     {
         var d = System.Runtime.InteropServices.GCHandle.Alloc(null);
-        *(int*)(checked((nint)c)) = (int)((System.IntPtr)d).ToPointer();
-        var i = c;
-        return i;
+        *(int*)c = (int)((System.IntPtr)d).ToPointer();
+        return c;
     }
 
     /// <summary>
@@ -1281,7 +1185,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     internal static unsafe int TerminateOnCxxException([NotNull] _EXCEPTION_POINTERS* pExPtrs)
     {
-        var t = (EHExceptionRecord*)(*(int*)(checked((nint)pExPtrs)));
+        var t = (EHExceptionRecord*)(*(int*)pExPtrs);
         if ((*(int*)t) != unchecked((int)0xe06d7363))
         {
             return 0;
@@ -1347,8 +1251,7 @@ internal partial class Module1
             d = 1;
         }
 
-        var t = (byte)(d) != 0;
-        return t;
+        return (byte)(d) != 0;
     }
 
     /// <summary>
